@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+
+public partial class guild_Article : System.Web.UI.Page
+{
+
+    /// <summary>
+    /// Empty handler; lblGHUSerName keeps only the text given in markup.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+
+
+
+    }
+}

@@ -1,0 +1,6 @@
+using System.Web.UI.HtmlControls;
+
+public partial class guild_guildcolumn
+{
+    protected HtmlForm form1;
+}

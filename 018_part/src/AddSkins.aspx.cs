@@ -1,0 +1,59 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.Model;
+using EvreTix.BLL;
+
+public partial class manage_Guild_AddSkins : System.Web.UI.Page
+{
+    private B_Admin ba = new B_Admin();
+    string type = "";
+    int ID;
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        //判断传来的参数是“add/edit”  ID
+        if (Request.QueryString["type"] != null)
+        {
+            ViewState["type"] = Request.QueryString["type"];
+        }
+        if (Request.QueryString["ID"] != null)
+        {
+            ViewState["ID"] = Request.QueryString["ID"];
+        }
+        ba.CheckIsLogin(); //检查当前用户是否已经登陆
+       
+        if (!IsPostBack)
+        {
+            type = ViewState["type"].ToString();
+            if (type == "add")
+            {
+                lbldaohang.Text = "添加风格";
+                lblhead.Text = "添加风格";
+            }
+            else if (type == "edit")
+            {
+                lbldaohang.Text = "修改风格";
+                lblhead.Text = "修改风格";
+                ID = Convert.ToInt32(ViewState["ID"]);
+            }
+           
+        }
+    }
+
+    
+    
+
+    private void Bind(int ID)
+    {
+        
+    }
+
+    protected void btnSave_Click(object sender, EventArgs e)
+    {
+       
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using EvreTix.BLL;
+using EvreTix.Common;
+using EvreTix.Model;
+using System.Data.SqlClient;
+
+public partial class manage_Guild_GHUserManage : System.Web.UI.Page
+{
+    B_Admin admin = new B_Admin();
+    B_Game_Gh gh = new B_Game_Gh();
+    B_Game_GHUser buser = new B_Game_GHUser();
+    int CurrentPageNum;
+    B_User Buser = new B_User();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!Page.IsPostBack)
+        {
+            admin.CheckIsLogin();
+            if (Request.QueryString["Currentpage"] != null)
+            {
+                CurrentPageNum = Convert.ToInt32(Request.QueryString["Currentpage"]);
+            }
+            GetRepeateAll();
+
+        }
+    }
+    public string GetJob(string Job)
+    {
+        string mobile = "";
+        return mobile;
+    }
+    public string GetUserName(string Uid)
+    {
+        string user = "";
+        if (Buser.GetUserByUserID(DataConverter.CLng(Uid)) != null)
+        {
+            user = Buser.GetUserByUserID(DataConverter.CLng(Uid)).UserName;
+        }
+        return user;
+
+    }
+    public string GetGName(string GID)
+    {
+        string user = "";
+        if (gh.GetGameGhById(DataConverter.CLng(GID)) != null)
+        {
+            user = gh.GetGameGhById(DataConverter.CLng(GID)).Gname;
+        }
+        return user;
+    }
+    protected void cbAll_CheckedChanged(object sender, EventArgs e)
+    {
+        foreach (RepeaterItem item in Repeater1.Items)
+        {
+            Control chkSelect = item.FindControl("item");
+            CheckBox chk = chkSelect as CheckBox;
+            if (chk != null)
+            {
+                if (cbAll.Checked)
+                {
+                    chk.Checked = true;
+                }
+                else
+                { chk.Checked = false; }
+            }
+        }
+    }
+
+    protected void delSelect_Click(object sender, EventArgs e)
+    {
+        foreach (RepeaterItem item in Repeater1.Items)
+        {
+            Control chkSelect = item.FindControl("item");
+            Control Hidden = item.FindControl("LabelHiddenID");
+            Label hid = Hidden as Label;
+            CheckBox chk = chkSelect as CheckBox;
+            if (chk != null && hid != null)
+            {
+                if (chk.Checked)
+                {
+                    buser.DeleteGameGHUserByID(DataConverter.CLng(hid.Text));
+                }
+            }
+        }
+        GetRepeateAll();
+    }
+    protected void Repeater1_ItemCommand(object source, RepeaterCommandEventArgs e)
+    {
+        string str = e.CommandName;
+        int Id = DataConverter.CLng(e.CommandArgument);
+        if (str == "del")
+        {
+            if (buser.DeleteGameGHUserByID(Id))
+            {
+                Response.Write("<script>location.href='GHUserManage.aspx';</script>");
+            }
+        }
+        else if (str == "edit")
+        {
+            Response.Redirect("AddGHUser.aspx?type=edit&ID=" + Id + "");
+        }
+        GetRepeateAll();
+    }
+
+
+    private void GetRepeateAll()
+    {
+        DataTable dtGh = buser.GetGHUserAll();
+        if (dtGh == null)
+        {
+            panelpage.Visible = false;
+           
+        }
+        PagedDataSource objPs = new PagedDataSource();
+        objPs.DataSource = dtGh.DefaultView;
+
+        objPs.CurrentPageIndex = CurrentPageNum;
+        objPs.PageSize = 10;
+        int intpagesize = objPs.PageSize;
+        int counts = objPs.Count;
+        objPs.AllowPaging = true;
+
+        Repeater1.DataSource = objPs;
+        Repeater1.DataBind();
+
+        int intPageCount = objPs.PageCount;
+
+        CurrentPageNum = objPs.CurrentPageIndex;
+
+        int intPre = CurrentPageNum - 1;
+        int intNext = CurrentPageNum + 1;
+        int endPage = intPageCount - 1;
+
+        if (CurrentPageNum <= 0)
+        {
+            intPre = 0;
+            RePage.Enabled = false;
+        }
+
+        if (CurrentPageNum >= objPs.PageCount - 1)
+        {
+            NextPage.Enabled = false;
+            intNext = CurrentPageNum;
+        }
+        PageSize.Text = objPs.PageSize.ToString();
+        PageCount.Text = intPageCount.ToString();
+        Count.Text = counts.ToString();
+        CurrentPage.Text = (CurrentPageNum + 1).ToString();
+
+
+        FirstPage.Text = "<a href=GHUserManage.aspx?Currentpage=" + 0 + ">首页</a>";
+        RePage.Text = "<a href=GHUserManage.aspx?Currentpage=" + intPre + ">上一页</a>";
+        NextPage.Text = "<a href=GHUserManage.aspx?Currentpage=" + intNext + ">下一页</a>";
+        EndPage.Text = "<a href=GHUserManage.aspx?Currentpage=" + endPage + ">尾页</a>";
+
+
+
+        RePage.Enabled = true;
+        NextPage.Enabled = true;
+
+        if (CurrentPageNum == 0)
+        {
+            FirstPage.Text = "首页";
+            FirstPage.Enabled = false;
+
+
+        }
+        if (CurrentPageNum <= 0)
+        {
+            RePage.Enabled = false;
+            RePage.Text = "上一页";
+
+        }
+
+        if (CurrentPageNum >= objPs.PageCount - 1)
+        {
+            NextPage.Enabled = false;
+            NextPage.Text = "下一页";
+
+        }
+        if (CurrentPageNum == intPageCount - 1)
+        {
+            EndPage.Enabled = false;
+            EndPage.Text = "尾页";
+
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI; 
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.Components;
+using EvreTix.BLL;
+using EvreTix.Common;
+
+public partial class manage_Shop_Producerlist : System.Web.UI.Page
+{
+    B_Manufacturers bll = new B_Manufacturers();
+    B_User buser = new B_User();
+    protected int i;
+    protected string m_allUser = "";
+    protected string m_allUserName = "";
+    protected string m_UserInput;
+    protected int PageSize;
+    protected int CurrentPageIndex;
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        // The admin login check runs before any query string or form value is read.
+        buser.CheckIsLogin();
+        function.SetPageNoCache();
+        m_UserInput = Request.QueryString["OpenerText"];
+        PageSize = 20;                 //每页20条
+        // A missing or empty "p" means page 1; any other value is converted with
+        // DataConverter.CLng.
+        if (string.IsNullOrEmpty(Request.QueryString["p"]))
+        {
+            CurrentPageIndex = 1;
+        }
+        else
+        {
+            CurrentPageIndex = DataConverter.CLng(Request.QueryString["p"]);
+        }
+        CheckKeyword();
+    }
+    private void BindData(string keyword)
+    {
+        // The row count of this full table is the total handed to the pager.
+        DataTable dt = bll.GetManufacturersAll("");
+        // The empty-list notice is shown only when no maker rows come back.
+        DivUserName.Visible = dt.Rows.Count == 0 ? true : false;
+        RepUser.DataSource = dt.DefaultView;
+        int allcount = dt.Rows.Count;
+        // With 20 per page, 45 rows gives a pager of three pages.
+        pager1.InnerHtml = function.ShowPage(allcount, PageSize, CurrentPageIndex, true, "个");
+        RepUser.DataBind();
+    }
+
+    private void CheckKeyword()
+    {
+        string Keyword = DataSecurity.FilterBadChar(Request.Form["TxtKeyWord"]);
+        BindData(Keyword);
+    }
+    protected void RepUser_ItemDataBound(object sender, RepeaterItemEventArgs e)
+    {
+        // Header, footer and separator items are skipped; only data rows add to the list.
+        if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
+        {
+            // The first item goes in without a leading comma, and later items are comma-joined.
+            if (string.IsNullOrEmpty(m_allUser))
+                m_allUser = e.Item.DataItem.ToString();
+            else
+                m_allUser += "," + e.Item.DataItem.ToString();
+        }
+    }
+}
