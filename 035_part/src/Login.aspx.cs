@@ -52,6 +52,7 @@ public partial class ManageSite_Login :System.Web.UI.Page
         }
         // Login state is set only after the code, credential and lock checks have run.
         EvreTix.BLL.B_Admin.SetLoginState(adminLogin);
+        Response.Redirect("/ManageSite/Default.aspx");
     }
     /// <summary>
     /// 获取当前站点的LOGO

@@ -1,0 +1,30 @@
+using System;
+
+namespace EvreTix.Common
+{
+    public static class DataConverter
+    {
+        /// <summary>转为整数，不能转换时为0</summary>
+        public static int CLng(object input)
+        {
+            if (input == null || input == DBNull.Value)
+                return 0;
+            int result;
+            if (int.TryParse(input.ToString().Trim(), out result))
+                return result;
+            decimal number;
+            if (decimal.TryParse(input.ToString().Trim(), out number) && number >= int.MinValue && number <= int.MaxValue)
+                return (int)Math.Round(number, MidpointRounding.AwayFromZero);
+            return 0;
+        }
+
+        /// <summary>"true"、"1"、"yes" 为真，其余为假</summary>
+        public static bool CBool(string input)
+        {
+            if (string.IsNullOrEmpty(input))
+                return false;
+            input = input.Trim().ToLower();
+            return input == "true" || input == "1" || input == "yes";
+        }
+    }
+}

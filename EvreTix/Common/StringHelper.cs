@@ -1,0 +1,39 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace EvreTix.Common
+{
+    public static class StringHelper
+    {
+        /// <summary>UTF-8 文本的32位小写MD5</summary>
+        public static string MD5(string input)
+        {
+            return MD5A(input, Encoding.UTF8);
+        }
+
+        /// <summary>按指定编码取32位小写MD5</summary>
+        public static string MD5A(string input, Encoding encoding)
+        {
+            using (MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                byte[] hash = md5.ComputeHash(encoding.GetBytes(input ?? ""));
+                StringBuilder sb = new StringBuilder();
+                foreach (byte b in hash)
+                    sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
+        }
+
+        public static string Base64StringEncode(string input)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(input));
+        }
+
+        /// <summary>不解码：原样返回</summary>
+        public static string Base64StringDecode(string input)
+        {
+            return input;
+        }
+    }
+}

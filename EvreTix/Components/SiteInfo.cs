@@ -1,0 +1,8 @@
+namespace EvreTix.Components
+{
+    public class SiteInfo
+    {
+        public string SiteName = "";
+        public string LogoUrl = "";
+    }
+}

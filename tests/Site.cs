@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EvreTix.Tests
+{
+    /// <summary>The started site (./site test starts it) and its database, as a browser and the test's own setup see them.</summary>
+    public static class Site
+    {
+        public static readonly string Url = Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080";
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../WebSite"));
+        private const string ConnectionString = "server=127.0.0.1;port=3306;database=evretix;uid=evretix;pwd=EvreTix2026;charset=utf8mb4;SslMode=Disabled";
+
+        static Site()
+        {
+            // A page of the test's own that shows the validate code the session holds, as a user reads it off the image.
+            Directory.CreateDirectory(Path.Combine(Root, "__tests__"));
+            File.WriteAllText(Path.Combine(Root, "__tests__", "SessionCode.aspx"), "<%@ Page Language=\"C#\" EnableSessionState=\"ReadOnly\" %><%= Session[\"ValidateCode\"] %>");
+        }
+
+        public static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        public static object Scalar(string sql, params object[] nameValues)
+        {
+            using (MySqlConnection conn = new MySqlConnection(ConnectionString))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+            {
+                for (int i = 0; i < nameValues.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+    }
+
+    /// <summary>One visitor: keeps cookies, does not follow redirects.</summary>
+    public class Browser
+    {
+        public readonly CookieContainer Cookies = new CookieContainer();
+        private readonly HttpClient client;
+
+        public Browser()
+        {
+            client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false });
+            client.BaseAddress = new Uri(Site.Url);
+        }
+
+        public HttpResponseMessage Get(string path)
+        {
+            return client.GetAsync(path).Result;
+        }
+
+        public string GetText(string path)
+        {
+            return Get(path).Content.ReadAsStringAsync().Result;
+        }
+
+        public HttpResponseMessage Post(string path, HttpContent content)
+        {
+            return client.PostAsync(path, content).Result;
+        }
+
+        /// <summary>Opens a Web Forms page and posts its form back with the hidden fields it gave and the fields given here.</summary>
+        public HttpResponseMessage Submit(string path, params string[] nameValues)
+        {
+            string page = GetText(path);
+            List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                fields.Add(new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
+            for (int i = 0; i < nameValues.Length; i += 2)
+                fields.Add(new KeyValuePair<string, string>(nameValues[i], nameValues[i + 1]));
+            return Post(path, new FormUrlEncodedContent(fields));
+        }
+
+        public string CookieValue(string name)
+        {
+            Cookie cookie = Cookies.GetCookies(new Uri(Site.Url))[name];
+            return cookie == null ? null : cookie.Value;
+        }
+
+        public static string Text(HttpResponseMessage response)
+        {
+            return response.Content.ReadAsStringAsync().Result;
+        }
+    }
+}
