@@ -1,0 +1,38 @@
+using System;
+
+namespace EvreTix.Model
+{
+    public class M_UserInfo
+    {
+        public M_UserInfo()
+        {
+            IsNull = true;
+            UserName = "";
+            UserPwd = "";
+            Email = "";
+            Question = "";
+            Answer = "";
+            CheckNum = "";
+            LastLoginIP = "";
+        }
+
+        public bool IsNull { get; set; }
+        public int UserID { get; set; }
+        public string UserName { get; set; }
+        /// <summary>密码的MD5</summary>
+        public string UserPwd { get; set; }
+        public string Email { get; set; }
+        public string Question { get; set; }
+        public string Answer { get; set; }
+        public int GroupID { get; set; }
+        public string CheckNum { get; set; }
+        public string LastLoginIP { get; set; }
+        public DateTime LastLockTime { get; set; }
+        public DateTime LastLoginTimes { get; set; }
+        public DateTime LastPwdChangeTime { get; set; }
+        public int LoginTimes { get; set; }
+        public DateTime RegTime { get; set; }
+        /// <summary>0正常，1锁定，2未通过邮件验证，4未通过管理员认证</summary>
+        public int Status { get; set; }
+    }
+}
