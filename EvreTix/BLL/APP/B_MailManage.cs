@@ -25,6 +25,7 @@ namespace EvreTix.BLL.APP
             if (CreateThread == null || !CreateThread.IsAlive)
             {
                 CreateThread = new Thread(Run);
+                CreateThread.Name = "MailSends";
                 CreateThread.IsBackground = true;
                 CreateThread.Start();
             }
