@@ -9,8 +9,7 @@ namespace EvreTix.Tests
         private static HttpResponseMessage SignIn(Browser browser, string name, string password, string code = null)
         {
             Assert.Equal("image/png", browser.Get("/ManageSite/ValidateCode.aspx").Content.Headers.ContentType.MediaType);
-            code = code ?? browser.GetText("/__tests__/SessionCode.aspx");
-            return browser.Submit("/ManageSite/Login.aspx", "TxtUserName", name, "TxtPassword", password, "TxtValidateCode", code, "IbtnEnter.x", "4", "IbtnEnter.y", "4");
+            return browser.SignInAdmin(name, password, code);
         }
 
         [Fact]

@@ -83,6 +83,42 @@ namespace EvreTix.Tests
             return Post(path, new FormUrlEncodedContent(fields));
         }
 
+        /// <summary>Signs in at the console with the code the session holds (or the one given).</summary>
+        public HttpResponseMessage SignInAdmin(string name = "admin", string password = "admin888", string code = null)
+        {
+            Get("/ManageSite/ValidateCode.aspx");
+            code = code ?? GetText("/__tests__/SessionCode.aspx");
+            return Submit("/ManageSite/Login.aspx", "TxtUserName", name, "TxtPassword", password, "TxtValidateCode", code, "IbtnEnter.x", "4", "IbtnEnter.y", "4");
+        }
+
+        /// <summary>Signs a member in through /User/Login.aspx.</summary>
+        public HttpResponseMessage SignInUser(string name, string password)
+        {
+            return Submit("/User/Login.aspx", "TxtUserName", name, "TxtPassword", password, "BtnLogin", "登录");
+        }
+
+        /// <summary>A browser signed in as a new member (password secret123, the given group); its name is in UserName.</summary>
+        public static Browser NewUser(int groupId = 0)
+        {
+            Browser browser = new Browser();
+            browser.UserName = Site.Unique("u");
+            browser.UserID = Convert.ToInt32(Site.Scalar("INSERT INTO ZL_User (UserName, UserPwd, Email, GroupID, RegTime) VALUES (@n, MD5('secret123'), CONCAT(@n, '@example.com'), @g, NOW()); SELECT LAST_INSERT_ID();",
+                "@n", browser.UserName, "@g", groupId));
+            browser.SignInUser(browser.UserName, "secret123");
+            return browser;
+        }
+
+        /// <summary>A browser signed in at the console as admin.</summary>
+        public static Browser Admin()
+        {
+            Browser browser = new Browser();
+            browser.SignInAdmin();
+            return browser;
+        }
+
+        public string UserName;
+        public int UserID;
+
         public string CookieValue(string name)
         {
             Cookie cookie = Cookies.GetCookies(new Uri(Site.Url))[name];

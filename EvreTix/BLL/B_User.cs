@@ -75,6 +75,23 @@ namespace EvreTix.BLL
             return SqlHelper.ExecuteModel<M_UserInfo>("SELECT * FROM ZL_User WHERE UserID=@UserID", SqlHelper.Param("@UserID", userID));
         }
 
+        public M_UserInfo SeachByID(int userID)
+        {
+            return GetUserByUserID(userID);
+        }
+
+        public M_Uinfo GetUserBaseByuserid(int userID)
+        {
+            return SqlHelper.ExecuteModel<M_Uinfo>("SELECT * FROM ZL_UserBase WHERE UserId=@UserId", SqlHelper.Param("@UserId", userID));
+        }
+
+        public bool UpdateBase(M_Uinfo info)
+        {
+            return SqlHelper.ExecuteSql("UPDATE ZL_UserBase SET Address=@Address, Fax=@Fax, Mobile=@Mobile, UserSex=@UserSex WHERE UserId=@UserId",
+                SqlHelper.Param("@Address", info.Address), SqlHelper.Param("@Fax", info.Fax), SqlHelper.Param("@Mobile", info.Mobile),
+                SqlHelper.Param("@UserSex", info.UserSex), SqlHelper.Param("@UserId", info.UserId)) > 0;
+        }
+
         public M_UserInfo GetUserByName(string userName)
         {
             return SqlHelper.ExecuteModel<M_UserInfo>("SELECT * FROM ZL_User WHERE UserName=@UserName", SqlHelper.Param("@UserName", userName));

@@ -26,5 +26,40 @@ namespace EvreTix.Common
             input = input.Trim().ToLower();
             return input == "true" || input == "1" || input == "yes";
         }
+
+        /// <summary>转为日期，不能转换时为当前时间</summary>
+        public static DateTime CDate(object input)
+        {
+            if (input is DateTime)
+                return (DateTime)input;
+            DateTime result;
+            if (input != null && input != DBNull.Value && DateTime.TryParse(input.ToString().Trim(), out result))
+                return result;
+            return DateTime.Now;
+        }
+
+        /// <summary>转为双精度数，不能转换时为0</summary>
+        public static double CDouble(object input)
+        {
+            double result;
+            if (input != null && input != DBNull.Value && double.TryParse(input.ToString().Trim(), out result))
+                return result;
+            return 0;
+        }
+
+        /// <summary>转为单精度数，不能转换时为0</summary>
+        public static float CFloat(object input)
+        {
+            return (float)CDouble(input);
+        }
+
+        /// <summary>转为十进制数，不能转换时为0</summary>
+        public static decimal CDecimal(object input)
+        {
+            decimal result;
+            if (input != null && input != DBNull.Value && decimal.TryParse(input.ToString().Trim(), out result))
+                return result;
+            return 0;
+        }
     }
 }

@@ -45,6 +45,20 @@ namespace EvreTix.Common
             return length;
         }
 
+        /// <summary>去掉可用于拼接SQL或HTML的字符：' " ; &lt; &gt; 与 --</summary>
+        public static string FilterBadChar(string input)
+        {
+            if (string.IsNullOrEmpty(input))
+                return "";
+            return Regex.Replace(input, "['\";<>]|--", "").Trim();
+        }
+
+        /// <summary>以时间和随机数组成的文件名（不含扩展名）</summary>
+        public static string MakeFileRndName()
+        {
+            return DateTime.Now.ToString("yyyyMMddHHmmssfff") + RandomNum(4);
+        }
+
         /// <summary>指定位数的随机数字串</summary>
         public static string RandomNum(int length)
         {

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Specialized;
+using System.Text;
 using System.Web;
 
 namespace EvreTix.Common
@@ -16,10 +19,22 @@ namespace EvreTix.Common
             WriteMessagePage("错误信息", msg, url);
         }
 
+        /// <summary>显示错误信息并结束响应，返回上一页</summary>
+        public static void WriteErrMsg(string msg)
+        {
+            WriteMessagePage("错误信息", msg, "javascript:history.back()");
+        }
+
         /// <summary>显示成功信息并结束响应</summary>
         public static void WriteSuccessMsg(string msg, string url)
         {
             WriteMessagePage("成功信息", msg, url);
+        }
+
+        /// <summary>显示给定标题的信息并结束响应</summary>
+        public static void WriteMessage(string msg, string url, string title)
+        {
+            WriteMessagePage(title, msg, url);
         }
 
         private static void WriteMessagePage(string title, string msg, string url)
@@ -30,6 +45,56 @@ namespace EvreTix.Common
             response.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>" + title + "</title></head><body><h3>" + title
                 + "</h3><ul>" + msg + "</ul><p><a href=\"" + HttpUtility.HtmlAttributeEncode(url) + "\">返回</a></p></body></html>");
             response.End();
+        }
+
+        /// <summary>页面不被浏览器缓存</summary>
+        public static void SetPageNoCache()
+        {
+            HttpResponse response = HttpContext.Current.Response;
+            response.Cache.SetCacheability(HttpCacheability.NoCache);
+            response.Cache.SetNoStore();
+            response.Expires = -1;
+        }
+
+        /// <summary>弹出提示框，页面照常输出</summary>
+        public static void JsAlert(string msg)
+        {
+            HttpContext.Current.Response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script>");
+        }
+
+        /// <summary>弹出提示框后转到 url，并结束响应</summary>
+        public static void JsAlert(string msg, string url)
+        {
+            HttpResponse response = HttpContext.Current.Response;
+            response.Clear();
+            response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');location.href='"
+                + HttpUtility.JavaScriptStringEncode(url) + "';</script>");
+            response.End();
+        }
+
+        /// <summary>分页导航：链接为本页网址加查询串 p=页码，其余查询串保留</summary>
+        public static string ShowPage(int recordCount, int pageSize, int currentPage, bool showTotal, string unit)
+        {
+            int pageCount = Math.Max(1, (recordCount + pageSize - 1) / pageSize);
+            currentPage = Math.Min(Math.Max(currentPage, 1), pageCount);
+            StringBuilder sb = new StringBuilder();
+            if (showTotal)
+                sb.Append("共 " + recordCount + " " + unit + "&nbsp;&nbsp;");
+            sb.Append(PageLink("首页", 1, currentPage > 1)).Append(PageLink("上一页", currentPage - 1, currentPage > 1));
+            sb.Append(PageLink("下一页", currentPage + 1, currentPage < pageCount)).Append(PageLink("尾页", pageCount, currentPage < pageCount));
+            sb.Append("页次：" + currentPage + "/" + pageCount + "页&nbsp;&nbsp;" + pageSize + " " + unit + "/页");
+            return sb.ToString();
+        }
+
+        private static string PageLink(string text, int page, bool enabled)
+        {
+            if (!enabled)
+                return text + "&nbsp;&nbsp;";
+            HttpRequest request = HttpContext.Current.Request;
+            NameValueCollection query = HttpUtility.ParseQueryString("");
+            query.Add(request.QueryString);
+            query["p"] = page.ToString();
+            return "<a href=\"" + HttpUtility.HtmlAttributeEncode(request.Path + "?" + query) + "\">" + text + "</a>&nbsp;&nbsp;";
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace EvreTix.Common
+{
+    public enum FsoMethod
+    {
+        Folder,
+        File,
+        All
+    }
+}
