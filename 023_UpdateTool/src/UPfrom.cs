@@ -7,6 +7,72 @@ namespace UpdateTool
 {
     public partial class UPfrom : Form
     {
+        private int stored;
+        private int refused;
+
+        public UPfrom()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 在后台线程中更新，窗口不因等待数据库而停止响应
+        /// </summary>
+        private void btnStart_Click(object sender, System.EventArgs e)
+        {
+            btnStart.Enabled = false;
+            string connectionString = txtConnection.Text;
+            new Thread(() =>
+            {
+                string result = Run(connectionString);
+                Invoke(new MethodInvoker(() => { lblResult.Text = result; btnStart.Enabled = true; }));
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// 打开连接，逐条写入字段注释，返回写入与被拒绝的条数
+        /// </summary>
+        public string Run(string connectionString)
+        {
+            stored = 0;
+            refused = 0;
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            {
+                try
+                {
+                    connection.Open();
+                }
+                catch (System.Exception ex)
+                {
+                    return "连接数据库失败：" + ex.Message;
+                }
+                CreateNote("", connection, new SqlCommand());
+            }
+            return "完成：写入 " + stored + " 条，拒绝 " + refused + " 条";
+        }
+
+        /// <summary>
+        /// 每条语句单独作为一批执行；被拒绝的语句只计数，不影响后面的语句
+        /// </summary>
+        private void Execute(SqlCommand command, SqlConnection connection, string sqlstr)
+        {
+            command.Connection = connection;
+            command.CommandText = sqlstr;
+            try
+            {
+                command.ExecuteNonQuery();
+                stored++;
+            }
+            catch (SqlException)
+            {
+                refused++;
+            }
+            catch (System.InvalidOperationException)
+            {
+                refused++;
+            }
+        }
+
         /// <summary>
         /// 注释信息
         /// </summary>
@@ -2201,7 +2267,7 @@ namespace UpdateTool
             sqlstr = "exec sp_addextendedproperty N'MS_Description', N'摊位ID', N'user', N'dbo', N'table', N'ZL_Dbooth', N'column', N'Dboothid'";
             Execute(command, connection, sqlstr);
 
-            sqlstr = "exec sp_addextendedproperty N'MS_Description', N'摊位LOExecute(command, connection, sqlstr);', N'user', N'dbo', N'table', N'ZL_Dbooth', N'column', N'DboothLoExecute(command, connection, sqlstr);'";
+            sqlstr = "exec sp_addextendedproperty N'MS_Description', N'摊位LOGO', N'user', N'dbo', N'table', N'ZL_Dbooth', N'column', N'DboothLogo'";
             Execute(command, connection, sqlstr);
 
             sqlstr = "exec sp_addextendedproperty N'MS_Description', N'摊位名称', N'user', N'dbo', N'table', N'ZL_Dbooth', N'column', N'DboothName'";
