@@ -87,6 +87,7 @@ public partial class manage_BBS_UserEdit : System.Web.UI.Page
         DropUser.DataSource = broles.Select_All();
         DropUser.DataTextField = "Name";
         DropUser.DataValueField = "RoleID";
+        DropUser.DataBind();
         ListItem lis = new ListItem();
         lis.Text = "--请选择--";
         lis.Value = "-1";
