@@ -60,13 +60,13 @@ public partial class manage_Flex_AddProteat : System.Web.UI.Page
             if (id == 0)
             {
                 int insertid = pll.GetInsert(model);
-                Response.Write("<script>alert('添加成功!');location.href='Addproduct.aspx';</script>");
+                Response.Write("<script>alert('添加成功!');location.href='AddProteat.aspx';</script>");
             }
             else
             {
                 model.p_ID = id;
                 pll.GetUpdate(model);
-                Response.Write("<script>alert('修改成功!');location.href='productManage.aspx';</script>");
+                Response.Write("<script>alert('修改成功!');location.href='ProteatManage.aspx';</script>");
             }
         }
     }

@@ -43,8 +43,8 @@ public partial class manage_Flex_EditModelxml : System.Web.UI.Page
             float gaoint= DataConverter.CLng(guigearr[1]) * days;
             //宽
             float kuanint= DataConverter.CLng(guigearr[0]) * days;
-            Image1.Width = (int)gaoint;
-            Image1.Height = (int)kuanint;
+            Image1.Width = (int)kuanint;
+            Image1.Height = (int)gaoint;
         }
         if (guige != "" && guige.IndexOf("|") > -1)
         {
@@ -55,7 +55,7 @@ public partial class manage_Flex_EditModelxml : System.Web.UI.Page
             float guigege = DataConverter.CLng(guigearr[1].ToString()) * days;
             //宽
             float guigekuan = DataConverter.CLng(guigearr[0].ToString()) * days;
-            this.Page.RegisterStartupScript("", "<script>var obc = $('mapIframe');obc.style.width=\""+guigege.ToString()+"\";obc.style.height=\""+guigekuan.ToString()+"\";</script>");
+            this.Page.RegisterStartupScript("", "<script>var obc = $('mapIframe');obc.style.width=\""+guigekuan.ToString()+"\";obc.style.height=\""+guigege.ToString()+"\";</script>");
         }
     }
     protected void Button2_Click(object sender, EventArgs e)

@@ -26,7 +26,7 @@ public partial class manage_Flex_ProteatManage : System.Web.UI.Page
             // delete reports success. The list below is still built in the same response.
             if (menu == "del" && pll.GetDelete(id))
             {
-                Response.Write("<script>alert('删除成功!');location.href='productManage.aspx';</script>");
+                Response.Write("<script>alert('删除成功!');location.href='ProteatManage.aspx';</script>");
             }
         }
         DataTable dt = pll.Select_All();
@@ -149,7 +149,7 @@ public partial class manage_Flex_ProteatManage : System.Web.UI.Page
                 delid = DataConverter.CLng(s2.ToString());
                 pll.GetDelete(delid);
             }
-            Response.Redirect("productManage.aspx");
+            Response.Redirect("ProteatManage.aspx");
         }
     }
 }

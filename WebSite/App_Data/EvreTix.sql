@@ -115,3 +115,53 @@ CREATE TABLE ZL_Commodities (
 
 -- 超级管理员 admin / admin888（密码存MD5）
 INSERT INTO ZL_Manager (AdminName, AdminPassword, AdminType, EnableMultiLogin) VALUES ('admin', MD5('admin888'), 1, 1);
+
+-- 像册设计（manage/Flex）：产品、模板分类、模板、页面
+CREATE TABLE ZL_MuProduct (
+  p_ID INT AUTO_INCREMENT PRIMARY KEY,
+  p_Name VARCHAR(100) NOT NULL DEFAULT '',
+  p_num INT NOT NULL DEFAULT 0,
+  p_Type INT NOT NULL DEFAULT 1,
+  p_IspageTemplate INT NOT NULL DEFAULT 0,
+  p_info TEXT NULL,
+  p_DoublePage INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE ZL_MuClass (
+  cl_ID INT AUTO_INCREMENT PRIMARY KEY,
+  cl_Name VARCHAR(100) NOT NULL DEFAULT '',
+  cl_Num INT NOT NULL DEFAULT 0,
+  cl_GuiGe VARCHAR(50) NOT NULL DEFAULT '',
+  cl_Paiban INT NOT NULL DEFAULT 0,
+  cl_PClass INT NOT NULL DEFAULT 0,
+  cl_Class VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE ZL_MuTemp (
+  Mu_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Mu_Title VARCHAR(100) NOT NULL DEFAULT '',
+  Mu_Class INT NOT NULL DEFAULT 0,
+  Mu_PClass INT NOT NULL DEFAULT 0,
+  Mu_Guige VARCHAR(50) NOT NULL DEFAULT '',
+  Mu_BackImg VARCHAR(255) NOT NULL DEFAULT '',
+  Mu_Xml MEDIUMTEXT NULL,
+  Mu_Num INT NOT NULL DEFAULT 0,
+  Mu_ModelTemp INT NOT NULL DEFAULT 0,
+  Mu_PageType INT NOT NULL DEFAULT 0,
+  Mu_UserChange INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE ZL_MuPage (
+  U_PageID INT AUTO_INCREMENT PRIMARY KEY,
+  U_Class INT NOT NULL DEFAULT 0,
+  U_PClass INT NOT NULL DEFAULT 0,
+  U_Tid INT NOT NULL DEFAULT 0,
+  U_Pagenum INT NOT NULL DEFAULT 0,
+  U_PageUrl VARCHAR(500) NOT NULL DEFAULT '',
+  U_Xml MEDIUMTEXT NULL
+);
+
+-- 首次使用的产品、分类与模板（后台没有添加模板的页面）
+INSERT INTO ZL_MuProduct (p_ID, p_Name, p_num, p_Type, p_IspageTemplate, p_info, p_DoublePage) VALUES (1, '默认像册', 0, 1, 1, '', 3);
+INSERT INTO ZL_MuClass (cl_ID, cl_Name, cl_Num, cl_GuiGe, cl_Paiban, cl_PClass, cl_Class) VALUES (1, '默认分类', 0, '580|400', 0, 1, '');
+INSERT INTO ZL_MuTemp (Mu_ID, Mu_Title, Mu_Class, Mu_PClass, Mu_Guige, Mu_BackImg, Mu_Xml, Mu_Num) VALUES (1, '默认模板', 1, 1, '580|400', 'UploadFiles/Flex/back.png|UploadFiles/Flex/back.png', '', 0);
