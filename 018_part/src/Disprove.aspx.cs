@@ -40,7 +40,7 @@ public partial class manage_Guild_Disprove : System.Web.UI.Page
         }
         else if (e.CommandName == "Edit")
         {
-            Response.Redirect("EditDisprove.aspx?Did=" + Id + "");
+            Response.Redirect("EditDisprove.aspx?id=" + Id + "");
         }
         else if (e.CommandName == "View")
         {

@@ -35,7 +35,7 @@ public partial class manage_Guild_EditDisprove : System.Web.UI.Page
         model.Uid = Uid;
         model.Gid = Gid;
         back.UpdateGameFeedback(model);
-        Response.Redirect("Disprover.aspx");
+        Response.Redirect("Disprove.aspx");
     }
 
     ///根据id获得Disprover实体类

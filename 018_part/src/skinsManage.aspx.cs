@@ -137,7 +137,7 @@ public partial class manage_Guild_skinsManage : System.Web.UI.Page
         }
         else if (e.CommandName == "Edit")
         {
-            Response.Redirect("EditSkins.aspx" + eid);
+            Response.Redirect("EditSkins.aspx?id=" + eid);
         }
     }
 

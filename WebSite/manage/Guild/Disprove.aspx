@@ -1,0 +1,16 @@
+<%@ Page Language="C#" Inherits="manage_Guild_Disprove" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>反馈管理</title></head>
+<body>
+<form id="form1" runat="server">
+<h1>反馈管理</h1>
+<asp:Repeater ID="Repeater1" runat="server" OnItemCommand="Repeater1_ItemCommand">
+<HeaderTemplate><table><tr><th>ID</th><th>标题</th><th>类型</th><th>状态</th><th>操作</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# Eval("FeedbackId") %></td><td><%# Eval("ArticleTitle") %></td><td><%# Eval("FeedbackType") %></td><td><%# GetIsAuditing(Eval("IsAuditing").ToString()) %></td><td><asp:LinkButton ID="View" runat="server" CommandName="View" CommandArgument='<%# Eval("FeedbackId") %>' Text="查看" /> <asp:LinkButton ID="Edit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("FeedbackId") %>' Text="修改" /> <asp:LinkButton ID="Del" runat="server" CommandName="Del" CommandArgument='<%# Eval("FeedbackId") %>' Text="删除" /></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<asp:Panel ID="panelpage" runat="server">共 <asp:Label ID="Count" runat="server" /> 条，每页 <asp:Label ID="PageSize" runat="server" /> 条，第 <asp:Label ID="CurrentPage" runat="server" />/<asp:Label ID="PageCount" runat="server" /> 页 <asp:Label ID="FirstPage" runat="server" /> <asp:Label ID="RePage" runat="server" /> <asp:Label ID="NextPage" runat="server" /> <asp:Label ID="EndPage" runat="server" /></asp:Panel>
+</form>
+</body>
+</html>

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" Inherits="manage_Guild_SpaceLogManage" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>空间日志管理</title></head>
+<body>
+<form id="form1" runat="server">
+<h1>空间日志管理</h1>
+<asp:Repeater ID="Repeater1" runat="server" OnItemCommand="Repeater1_ItemCommand">
+<HeaderTemplate><table><tr><th></th><th>ID</th><th>标题</th><th>用户</th><th>类型</th><th>操作</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="itme" runat="server" /><asp:Label ID="lblHide" runat="server" Visible="false" Text='<%# Eval("Lid") %>' /></td><td><%# Eval("Lid") %></td><td><%# Eval("LTitle") %></td><td><%# GetUserName(Eval("UserID").ToString()) %></td><td><%# Eval("LogType") %></td><td><asp:LinkButton ID="view" runat="server" CommandName="view" CommandArgument='<%# Eval("Lid") %>' Text="查看" /> <asp:LinkButton ID="Del" runat="server" CommandName="Del" CommandArgument='<%# Eval("Lid") %>' Text="删除" /></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<p><asp:CheckBox ID="CheckBox2" runat="server" AutoPostBack="true" OnCheckedChanged="CheckBox2_CheckedChanged" Text="全选" /> <asp:Button ID="Button1" runat="server" Text="删除选中" OnClick="Button1_Click" /></p>
+<asp:Panel ID="panelpage" runat="server">共 <asp:Label ID="Count" runat="server" /> 条，每页 <asp:Label ID="PageSize" runat="server" /> 条，第 <asp:Label ID="CurrentPage" runat="server" />/<asp:Label ID="PageCount" runat="server" /> 页 <asp:Label ID="FirstPage" runat="server" /> <asp:Label ID="RePage" runat="server" /> <asp:Label ID="NextPage" runat="server" /> <asp:Label ID="EndPage" runat="server" /></asp:Panel>
+</form>
+</body>
+</html>
