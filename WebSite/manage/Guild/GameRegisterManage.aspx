@@ -6,8 +6,8 @@
 <form id="form1" runat="server">
 <h1>公会注册管理</h1>
 <asp:Repeater ID="Repeater1" runat="server" OnItemCommand="Repeater1_ItemCommand">
-<HeaderTemplate><table><tr><th></th><th>ID</th><th>用户ID</th><th>公会ID</th><th>注册时间</th><th>操作</th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="item" runat="server" /><asp:Label ID="lblHide" runat="server" Visible="false" Text='<%# Eval("ID") %>' /></td><td><%# Eval("ID") %></td><td><%# Eval("UserID") %></td><td><%# Eval("Gid") %></td><td><%# Eval("RegTime") %></td><td><asp:LinkButton ID="Del" runat="server" CommandName="Del" CommandArgument='<%# Eval("ID") %>' Text="删除" /></td></tr></ItemTemplate>
+<HeaderTemplate><table><tr><th></th><th>ID</th><th>公会名</th><th>游戏类别</th><th>QQ</th><th>申请时间</th><th>操作</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="item" runat="server" /><asp:Label ID="lblHide" runat="server" Visible="false" Text='<%# Eval("ID") %>' /></td><td><%# Eval("ID") %></td><td><%# Eval("GuildName") %></td><td><%# Eval("GameClass") %></td><td><%# Eval("GuildQQ") %></td><td><%# Eval("RegTime") %></td><td><asp:LinkButton ID="Del" runat="server" CommandName="Del" CommandArgument='<%# Eval("ID") %>' Text="删除" /></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <p><asp:CheckBox ID="CheckBox2" runat="server" AutoPostBack="true" OnCheckedChanged="CheckBox2_CheckedChanged" Text="全选" /> <asp:Button ID="Button2" runat="server" Text="删除选中" OnClick="Button2_Click" /></p>
