@@ -58,7 +58,7 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
         string validkey = plat.MD5Key;//交易安全检验码
 
         //使用付款成功通知ID通知支付宝
-        const string verifyUrl = "http://notify.alipay.com/trade/notify_query.do?";
+        string verifyUrl = System.Configuration.ConfigurationManager.AppSettings["ReturnZfb.verifyUrl"] ?? "http://notify.alipay.com/trade/notify_query.do?";
         string partnerid = partner;  //合作ID
 
         string veryfystr = verifyUrl + "&partner=" + partnerid + "&notify_id=" + Request.QueryString["notify_id"];

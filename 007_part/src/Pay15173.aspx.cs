@@ -84,7 +84,7 @@ public partial class User_Game_Pay15173 : System.Web.UI.Page
         }
         if (!IsPostBack)
         {
-            string HttpUrl = "http://zl.15173.net/Pay_digate.aspx";
+            string HttpUrl = System.Configuration.ConfigurationManager.AppSettings["Pay15173.HttpUrl"] ?? "http://zl.15173.net/Pay_digate.aspx";
 
             //----支付参数----//	
             string bargainor_id = Request.Form["bargainor_id"]; //商户ID

@@ -73,7 +73,7 @@ public partial class User_Game_Pay51 : System.Web.UI.Page
             }
             Response.End();
         }
-        string HttpUrl = "http://202.75.218.94/gateway/zfgateway.asp";
+        string HttpUrl = System.Configuration.ConfigurationManager.AppSettings["Pay51.HttpUrl"] ?? "http://202.75.218.94/gateway/zfgateway.asp";
 
         //----支付参数----//
         string sdcustomno = Request.Form["sdcustomno"]; //订单编号

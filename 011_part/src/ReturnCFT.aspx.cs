@@ -56,6 +56,7 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
         //获取支付信息
         M_Payment pinfo = new M_Payment();
         Md5Pay md5Pay = new Md5Pay();
+        md5Pay.Key = key;
         //从URL获取支付信息
         //验证MD5签名
         m_GM_Pay = b_GM_Pay.GetPayBypmn(mch_vno);

@@ -11,13 +11,13 @@ namespace com.ralvatec
 	public abstract class BuyDiffluenceOld
 	{
 		//分流生产环境接口字符串
-		private static String nodeAuthorizationURL = "https://www.paygate.example/app-airsupport/AirSupportService.action";
+		private static String nodeAuthorizationURL = System.Configuration.ConfigurationManager.AppSettings["BuyDiffluenceOld.NodeAuthorizationURL"] ?? "https://www.paygate.example/app-airsupport/AirSupportService.action";
 		/// <summary>
 		/// These endpoints are static and can be changed through the NodeAuthorizationURL* setters.
 		/// A change therefore applies to every later call in the process, on every thread.
 		/// </summary>
 		private static String nodeAuthorizationURL_1 = "https://www.paygate.example/selfservice/indirectRegister.action";
-		private static String nodeAuthorizationURL_2 = "https://yws.paygate.example/invoke/command.action";
+		private static String nodeAuthorizationURL_2 = System.Configuration.ConfigurationManager.AppSettings["BuyDiffluenceOld.NodeAuthorizationURL_2"] ?? "https://yws.paygate.example/invoke/command.action";
 		private static String nodeAuthorizationURL_3 = "https://www.paygate.example/app-merchant-proxy/controller.action";
 		private static String nodeAuthorizationURL_4 = "https://www.paygate.example/app-merchant-proxy/cash.action";
 		

@@ -8,7 +8,7 @@ namespace com.ralvatec
 	/// </summary>
 	public abstract class Epos
 	{
-		private static string nodeAuthorizationURL = "https://www.ralvatec.com/app-merchant-proxy/command";
+		private static string nodeAuthorizationURL = System.Configuration.ConfigurationManager.AppSettings["Epos.NodeAuthorizationURL"] ?? "https://www.ralvatec.com/app-merchant-proxy/command";
 
 		public static EposAuthResult EposAuth(
 			string p1_MerId, 		//商户编号

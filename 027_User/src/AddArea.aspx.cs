@@ -168,7 +168,7 @@ public partial class playgame_AddArea : System.Web.UI.Page
         b_Game_Area.addGArea(m_Game_Area);
 
         Response.Write("<script>alert('添加成功！')</script>");
-        Response.Redirect("AreaList.aspx?gID=" + m_Game_Area.gID);
+        Response.Redirect("/manage/playgame/AreaList.aspx?gID=" + m_Game_Area.gID);
     }
     protected void reset_Click(object sender, EventArgs e)
     {
