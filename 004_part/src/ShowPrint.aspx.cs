@@ -27,7 +27,7 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
         if (!bubll.CheckLogin())
         {
             Button1.Visible = false;
-            Label2.Text = "请先<a href='javascript:void{}' onclick='javascript:window.parent.window.location.href =\"/Login.aspx\"; window.close();'>登陆</a>，才能保存图片";
+            Label2.Text = "请先<a href='javascript:void{}' onclick='javascript:window.parent.window.location.href =\"/User/Login.aspx\"; window.close();'>登陆</a>，才能保存图片";
         }
         if (Request.QueryString["PID"] != null && Request.QueryString["Item"] != null && hfImg.Value != "")
         {

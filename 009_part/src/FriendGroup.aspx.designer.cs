@@ -3,8 +3,8 @@ public partial class User_UserFriend_FriendGroup
     protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
     protected global::System.Web.UI.WebControls.Label LblUserName;
     protected global::System.Web.UI.WebControls.Label LblSiteName;
-    protected global::User_UserZone_WebUserControlTop WebUserControlTop2;
-    protected global::User_UserFriend_WebUserControlTop WebUserControlTop1;
+    protected global::User_UserShop_WebUserControlTop2 WebUserControlTop2;
+    protected global::User_UserShop_WebUserControlTop WebUserControlTop1;
     protected global::System.Web.UI.WebControls.GridView GridView1;
     protected global::System.Web.UI.WebControls.Label Allnum;
     protected global::System.Web.UI.WebControls.Label Toppage;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Specialized;
+using System.Data;
+using System.IO;
 using System.Text;
 using System.Web;
 
@@ -70,6 +72,15 @@ namespace EvreTix.Common
             response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');location.href='"
                 + HttpUtility.JavaScriptStringEncode(url) + "';</script>");
             response.End();
+        }
+
+        /// <summary>把XML读为DataSet；空串时为空DataSet</summary>
+        public static DataSet XmlToTable(string xml)
+        {
+            DataSet ds = new DataSet();
+            if (!string.IsNullOrEmpty(xml))
+                ds.ReadXml(new StringReader(xml));
+            return ds;
         }
 
         /// <summary>分页导航：链接为本页网址加查询串 p=页码，其余查询串保留</summary>

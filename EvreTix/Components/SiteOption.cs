@@ -7,5 +7,7 @@ namespace EvreTix.Components
         /// <summary>日志保留天数，更早的日志被清除</summary>
         public int LogKeepDays = 30;
         public string FlexKey = "";
+        /// <summary>上传文件夹的网址（以 / 开头，不以 / 结尾）</summary>
+        public string UploadDir = "/UploadFiles";
     }
 }

@@ -115,3 +115,65 @@ CREATE TABLE ZL_Commodities (
 
 -- 超级管理员 admin / admin888（密码存MD5）
 INSERT INTO ZL_Manager (AdminName, AdminPassword, AdminType, EnableMultiLogin) VALUES ('admin', MD5('admin888'), 1, 1);
+
+-- 印刷类型（004）：P_Ream 为各面图片的XML，P_Mask 为 2 时提供 P_MaskUrl 中的遮罩
+CREATE TABLE ZL_PrintType (
+  P_ID INT AUTO_INCREMENT PRIMARY KEY,
+  P_Name VARCHAR(100) NOT NULL DEFAULT '',
+  P_PicLocality VARCHAR(100) NOT NULL DEFAULT '',
+  P_Ream TEXT NULL,
+  P_Proportion VARCHAR(50) NOT NULL DEFAULT '',
+  P_Mask INT NOT NULL DEFAULT 0,
+  P_MaskUrl VARCHAR(1000) NOT NULL DEFAULT '',
+  P_AddTime DATETIME NULL
+);
+
+-- 用户设计的印刷图片（004）：P_Ream 为图层列表，P_PID 为商品ID
+CREATE TABLE ZL_Print (
+  P_ID INT AUTO_INCREMENT PRIMARY KEY,
+  P_Type_ID INT NOT NULL DEFAULT 0,
+  P_PID INT NOT NULL DEFAULT 0,
+  P_UserID INT NOT NULL DEFAULT 0,
+  P_Ream TEXT NULL,
+  P_State INT NOT NULL DEFAULT 0,
+  P_AddTime DATETIME NULL,
+  KEY (P_UserID)
+);
+
+-- 好友分组（009）：BlackGroup 为 1 时是黑名单
+CREATE TABLE ZL_UserFriendGroup (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  UserID INT NOT NULL DEFAULT 0,
+  GroupName VARCHAR(50) NOT NULL DEFAULT '',
+  BlackGroup INT NOT NULL DEFAULT 0,
+  OrderID INT NOT NULL DEFAULT 0,
+  KEY (UserID)
+);
+
+-- 厂商（028、014）
+CREATE TABLE ZL_Manufacturers (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  Producername VARCHAR(255) NOT NULL DEFAULT '',
+  Smallname VARCHAR(100) NOT NULL DEFAULT '',
+  CoClass VARCHAR(100) NOT NULL DEFAULT '',
+  Coadd VARCHAR(255) NOT NULL DEFAULT '',
+  Telpho VARCHAR(50) NOT NULL DEFAULT '',
+  FaxCode VARCHAR(50) NOT NULL DEFAULT '',
+  PostCode VARCHAR(20) NOT NULL DEFAULT '',
+  Email VARCHAR(100) NOT NULL DEFAULT '',
+  CoWebsite VARCHAR(255) NOT NULL DEFAULT '',
+  CoPhoto VARCHAR(255) NOT NULL DEFAULT '',
+  Content TEXT NULL,
+  CreateTime DATETIME NULL,
+  Disable INT NOT NULL DEFAULT 0,
+  Isbest INT NOT NULL DEFAULT 0,
+  Istop INT NOT NULL DEFAULT 0
+);
+
+-- 一个印刷类型：正面图片与一个遮罩（图片在 WebSite/UploadFiles/PrintType/）
+INSERT INTO ZL_PrintType (P_ID, P_Name, P_PicLocality, P_Ream, P_Proportion, P_Mask, P_MaskUrl, P_AddTime) VALUES (1, 'T恤', 'obverse',
+  '<Ream><Item><ShowType>obverse</ShowType><ShowPic>/UploadFiles/PrintType/face.png</ShowPic><ShowMask>/UploadFiles/PrintType/mask.png</ShowMask></Item></Ream>',
+  '4:3', 2, '/UploadFiles/PrintType/mask.png', NOW());
+
+-- 两个厂商
+INSERT INTO ZL_Manufacturers (Producername, Smallname, CreateTime) VALUES ('易维制衣厂', '易维', NOW()), ('华东印刷公司', '华东', NOW());
