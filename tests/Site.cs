@@ -71,7 +71,7 @@ namespace EvreTix.Tests
             return client.PostAsync(path, content).Result;
         }
 
-        /// <summary>Opens a Web Forms page and posts its form back with the hidden fields it gave and the fields given here.</summary>
+        /// <summary>Opens a Web Forms page and posts its form back with the hidden fields it gave and the fields given here (which replace hidden ones of the same name).</summary>
         public HttpResponseMessage Submit(string path, params string[] nameValues)
         {
             string page = GetText(path);
@@ -79,7 +79,11 @@ namespace EvreTix.Tests
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                 fields.Add(new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
             for (int i = 0; i < nameValues.Length; i += 2)
-                fields.Add(new KeyValuePair<string, string>(nameValues[i], nameValues[i + 1]));
+            {
+                string name = nameValues[i];
+                fields.RemoveAll(f => f.Key == name);
+                fields.Add(new KeyValuePair<string, string>(name, nameValues[i + 1]));
+            }
             return Post(path, new FormUrlEncodedContent(fields));
         }
 
