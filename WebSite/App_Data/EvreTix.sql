@@ -189,6 +189,7 @@ CREATE TABLE ZL_GuestBook (
 );
 
 INSERT INTO ZL_GuestBookCate (CateName, NeedLog) VALUES ('意见建议', 0), ('会员留言', 1);
+
 -- 像册设计（manage/Flex）：产品、模板分类、模板、页面
 CREATE TABLE ZL_MuProduct (
   p_ID INT AUTO_INCREMENT PRIMARY KEY,
@@ -238,6 +239,7 @@ CREATE TABLE ZL_MuPage (
 INSERT INTO ZL_MuProduct (p_ID, p_Name, p_num, p_Type, p_IspageTemplate, p_info, p_DoublePage) VALUES (1, '默认像册', 0, 1, 1, '', 3);
 INSERT INTO ZL_MuClass (cl_ID, cl_Name, cl_Num, cl_GuiGe, cl_Paiban, cl_PClass, cl_Class) VALUES (1, '默认分类', 0, '580|400', 0, 1, '');
 INSERT INTO ZL_MuTemp (Mu_ID, Mu_Title, Mu_Class, Mu_PClass, Mu_Guige, Mu_BackImg, Mu_Xml, Mu_Num) VALUES (1, '默认模板', 1, 1, '580|400', 'UploadFiles/Flex/back.png|UploadFiles/Flex/back.png', '', 0);
+
 -- 公会（010、018）
 CREATE TABLE ZL_Game_Gh (
   Gid INT AUTO_INCREMENT PRIMARY KEY,
@@ -359,6 +361,8 @@ CREATE TABLE ZL_Game_Log (
   UserID INT NOT NULL DEFAULT 0,
   Content VARCHAR(255) NOT NULL DEFAULT '',
   AddTime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
 -- 支付平台；PayClass为接口类别：1支付宝 2快钱 3网银在线 4财付通 5易宝 6 51卡 7易宝卡 8 15173卡；leadtoGroup形如",1,2,"
 CREATE TABLE ZL_PayPlat (
   PayPlatID INT AUTO_INCREMENT PRIMARY KEY,
@@ -455,6 +459,7 @@ CREATE TABLE GM_Balance (
   BalTime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   payRemark VARCHAR(255) NOT NULL DEFAULT ''
 );
+
 -- 印刷类型（004）：P_Ream 为各面图片的XML，P_Mask 为 2 时提供 P_MaskUrl 中的遮罩
 CREATE TABLE ZL_PrintType (
   P_ID INT AUTO_INCREMENT PRIMARY KEY,
