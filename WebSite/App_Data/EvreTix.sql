@@ -115,3 +115,51 @@ CREATE TABLE ZL_Commodities (
 
 -- 超级管理员 admin / admin888（密码存MD5）
 INSERT INTO ZL_Manager (AdminName, AdminPassword, AdminType, EnableMultiLogin) VALUES ('admin', MD5('admin888'), 1, 1);
+
+-- 竞猜游戏分类
+CREATE TABLE ZL_GuessGameCate (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  GuessCateName VARCHAR(100) NOT NULL DEFAULT '',
+  GuessCateColor VARCHAR(50) NOT NULL DEFAULT '',
+  OrderID INT NOT NULL DEFAULT 0
+);
+
+-- 竞猜比赛：matchType 为分类ID，OverTime 为投注截止时间；IsOver 0未发布 1投注中 2结果公布或取消 3投注结束未公布
+CREATE TABLE ZL_GuessGame (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  matchType VARCHAR(20) NOT NULL DEFAULT '',
+  matchTime DATETIME NOT NULL,
+  OverTime DATETIME NOT NULL,
+  firstTeam VARCHAR(100) NOT NULL DEFAULT '',
+  secondTeam VARCHAR(100) NOT NULL DEFAULT '',
+  firstReturn VARCHAR(20) NOT NULL DEFAULT '',
+  secondReturn VARCHAR(20) NOT NULL DEFAULT '',
+  bigPReturn VARCHAR(20) NOT NULL DEFAULT '',
+  sPReturn VARCHAR(20) NOT NULL DEFAULT '',
+  concedePoints VARCHAR(20) NOT NULL DEFAULT '',
+  bsPoints VARCHAR(20) NOT NULL DEFAULT '',
+  concedeResult VARCHAR(20) NOT NULL DEFAULT '',
+  bsResult VARCHAR(20) NOT NULL DEFAULT '',
+  score VARCHAR(50) NOT NULL DEFAULT '',
+  IsOver VARCHAR(1) NOT NULL DEFAULT '0'
+);
+
+-- 竞猜投注：betType 0让分 1大小，betTeam 0主队/大 1客队/小，betWin 为结算的输赢
+CREATE TABLE ZL_GuessBet (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  userName VARCHAR(50) NOT NULL DEFAULT '',
+  betTime DATETIME NOT NULL,
+  betGameID INT NOT NULL,
+  betType INT NOT NULL DEFAULT 0,
+  betTeam INT NOT NULL DEFAULT 0,
+  betMoney INT NOT NULL DEFAULT 0,
+  betWin DOUBLE NOT NULL DEFAULT 0,
+  betRemark TEXT NULL
+);
+
+-- 会员的竞猜游戏币
+CREATE TABLE ZL_GuessMP (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  username VARCHAR(50) NOT NULL UNIQUE,
+  MPNum DOUBLE NOT NULL DEFAULT 0
+);
