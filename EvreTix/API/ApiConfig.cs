@@ -11,6 +11,8 @@ namespace EvreTix.API
         public string ApiEnable { get; private set; }
         public string SysKey { get; private set; }
         public string AppID { get; private set; }
+        /// <summary>竞猜游戏币是否同步到 Discuz 论坛（true/false，缺省为否）</summary>
+        public string Discuz { get; private set; }
 
         public ApiConfig(string virtualPath)
         {
@@ -20,6 +22,7 @@ namespace EvreTix.API
             ApiEnable = Read(document, "ApiEnable");
             SysKey = Read(document, "SysKey");
             AppID = Read(document, "AppID");
+            Discuz = Read(document, "Discuz");
         }
 
         private static string Read(XmlDocument document, string name)

@@ -31,6 +31,12 @@ namespace EvreTix.Common
             WriteMessagePage("成功信息", msg, url);
         }
 
+        /// <summary>显示成功信息并结束响应，返回上一页</summary>
+        public static void WriteSuccessMsg(string msg)
+        {
+            WriteMessagePage("成功信息", msg, "javascript:history.back()");
+        }
+
         /// <summary>显示给定标题的信息并结束响应</summary>
         public static void WriteMessage(string msg, string url, string title)
         {
