@@ -102,6 +102,9 @@ public class CN_galmerel_Content_AddVideo : System.Web.UI.Page
                         M_VideoInfo mmvi = bnvi.GetSelect(DataConverter.CLng(Request.QueryString["ID"]));
                         mnvi.Vid = mmvi.Vid;
                         mnvi.Uploadtime = mmvi.Uploadtime;
+                        mnvi.UserID = mmvi.UserID;
+                        mnvi.ComapnyID = mmvi.ComapnyID;
+                        mnvi.VidClass = mmvi.VidClass;
                         bnvi.GetUpdate(mnvi);
                     }
                     else

@@ -7,5 +7,9 @@ namespace EvreTix.Components
         /// <summary>日志保留天数，更早的日志被清除</summary>
         public int LogKeepDays = 30;
         public string FlexKey = "";
+        /// <summary>上传视频的大小上限（KB）</summary>
+        public int UploadMdaMaxSize = 10240;
+        /// <summary>允许上传的视频扩展名，以 | 分隔</summary>
+        public string UploadMdaExts = "flv|mp4";
     }
 }
