@@ -9,5 +9,9 @@ namespace EvreTix.Components
         public string FlexKey = "";
         /// <summary>上传文件夹的网址（以 / 开头，不以 / 结尾）</summary>
         public string UploadDir = "/UploadFiles";
+        /// <summary>上传视频的大小上限（KB）</summary>
+        public int UploadMdaMaxSize = 10240;
+        /// <summary>允许上传的视频扩展名，以 | 分隔</summary>
+        public string UploadMdaExts = "flv|mp4";
     }
 }
