@@ -218,7 +218,7 @@ public partial class ManageSite_Config_AddSite : System.Web.UI.Page
 
                 string DirPath = bnbll.GetDir(nodeInfo.ParentID, "");
                 if (DirPath.EndsWith("\\")) { DirPath = DirPath.Substring(0, DirPath.Length - 1); }
-                string dir = Server.MapPath("\\Site\\" + DirPath);
+                string dir = Server.MapPath("/Site/" + DirPath);
                 if (!IsInsideFolder(dir, nodeInfo.NodeDir))
                 {
                     function.JsAlert("存放文件夹名无效！请重新输入存放文件夹名！");
@@ -227,7 +227,7 @@ public partial class ManageSite_Config_AddSite : System.Web.UI.Page
 
                 //修改频道配置文件数据
                 XmlDocument doc = new XmlDocument();
-                doc.Load(Server.MapPath("\\Config\\Site.config"));
+                doc.Load(Server.MapPath("/Config/Site.config"));
                 XmlNodeList nodelist = doc.SelectSingleNode("SiteConfig").ChildNodes;
                 foreach (XmlNode xn in nodelist)
                 {
@@ -254,7 +254,7 @@ public partial class ManageSite_Config_AddSite : System.Web.UI.Page
                 }
                 //修改水印配置文件数据
                 XmlDocument doc1 = new XmlDocument();
-                doc1.Load(Server.MapPath("\\Config\\WaterConfig.config"));
+                doc1.Load(Server.MapPath("/Config/WaterConfig.config"));
 
                 XmlElement root = doc.DocumentElement;
                 XmlNode WaterConfig = doc1.SelectSingleNode("WaterModuleConfig").SelectSingleNode("WaterConfig");
@@ -353,19 +353,19 @@ public partial class ManageSite_Config_AddSite : System.Web.UI.Page
                         string Opath = "";
                         if (nodeInfo.ParentID == 0)
                         {
-                            Opath = Server.MapPath(bnbll.GetDir(oldnodeInfo.ParentID, "") + "\\" + oldnodeInfo.NodeDir);
-                            dir = Server.MapPath(bnbll.GetDir(nodeInfo.ParentID, "") + nodeInfo.NodeDir);
+                            Opath = Server.MapPath("/Site" + bnbll.GetDir(oldnodeInfo.ParentID, "") + "/" + oldnodeInfo.NodeDir);
+                            dir = Server.MapPath("/Site" + bnbll.GetDir(nodeInfo.ParentID, "") + "/" + nodeInfo.NodeDir);
                         }
                         else
                         {
-                            Opath = Server.MapPath(bnbll.GetDir(oldnodeInfo.ParentID, "") + "\\" + oldnodeInfo.NodeDir);
-                            dir = Server.MapPath(bnbll.GetDir(nodeInfo.ParentID, "") + "\\" + nodeInfo.NodeDir);
+                            Opath = Server.MapPath("/Site" + bnbll.GetDir(oldnodeInfo.ParentID, "") + "/" + oldnodeInfo.NodeDir);
+                            dir = Server.MapPath("/Site" + bnbll.GetDir(nodeInfo.ParentID, "") + "/" + nodeInfo.NodeDir);
                         }
                         if (FileSystemObject.IsExist(Opath, FsoMethod.Folder))
                         {
-                            if (!FileSystemObject.IsExist(Server.MapPath(bnbll.GetDir(nodeInfo.ParentID, "")), FsoMethod.Folder))
+                            if (!FileSystemObject.IsExist(Server.MapPath("/Site" + bnbll.GetDir(nodeInfo.ParentID, "")), FsoMethod.Folder))
                             {
-                                FileSystemObject.Create(Server.MapPath(bnbll.GetDir(nodeInfo.ParentID, "")), FsoMethod.Folder);
+                                FileSystemObject.Create(Server.MapPath("/Site" + bnbll.GetDir(nodeInfo.ParentID, "")), FsoMethod.Folder);
                             }
                             FileSystemObject.Move(Opath, dir, FsoMethod.Folder);
                         }
@@ -494,7 +494,7 @@ public partial class ManageSite_Config_AddSite : System.Web.UI.Page
         string basePath = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/');
         string fullPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(basePath + "\\", subDir ?? "")).TrimEnd('\\', '/');
         return fullPath.Equals(basePath, StringComparison.OrdinalIgnoreCase)
-            || fullPath.StartsWith(basePath + "\\", StringComparison.OrdinalIgnoreCase);
+            || fullPath.StartsWith(basePath + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
     }
 
     private void UpXml(XmlElement xe, string NodeName, string NodeValue)

@@ -1,8 +1,10 @@
 using System;
+using System.Data;
 using System.Web;
 using EvreTix.Common;
 using EvreTix.Model;
 using EvreTix.SQLDAL;
+using MySql.Data.MySqlClient;
 
 namespace EvreTix.BLL
 {
@@ -80,11 +82,63 @@ namespace EvreTix.BLL
             }
         }
 
-        /// <summary>超级管理员有全部权限，其余看权限代码表</summary>
+        /// <summary>超级管理员有全部权限，其余看所属角色的操作权限</summary>
         public bool ChkPermissions(string code)
         {
             M_AdminInfo adminInfo = GetAdminLogin();
-            return adminInfo.AdminType == 1 || Array.IndexOf(adminInfo.AdminRole.Split(','), code) >= 0;
+            return adminInfo.AdminType == 1 || DataConverter.CLng(SqlHelper.ExecuteScalar("SELECT COUNT(*) FROM ZL_RolePermissions WHERE OperateCode=@Code AND FIND_IN_SET(RoleID, @Roles)",
+                SqlHelper.Param("@Code", code), SqlHelper.Param("@Roles", adminInfo.RoleList))) > 0;
+        }
+
+        /// <summary>全部管理员（AdminID、AdminName、AdminType）</summary>
+        public DataTable GetAdminList()
+        {
+            return SqlHelper.ExecuteTable("SELECT AdminID, AdminName, AdminType FROM ZL_Manager ORDER BY AdminID");
+        }
+
+        /// <summary>按给定的字段、条件与排序查询管理员</summary>
+        public static DataTable GetAdminSelect(string fields, string where, string order)
+        {
+            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_Manager WHERE " + where + (string.IsNullOrEmpty(order) ? "" : " ORDER BY " + order));
+        }
+
+        public static M_AdminInfo GetAdminByAdminId(int adminId)
+        {
+            return SqlHelper.ExecuteModel<M_AdminInfo>("SELECT * FROM ZL_Manager WHERE AdminID=@AdminID", SqlHelper.Param("@AdminID", adminId));
+        }
+
+        public static bool IsExist(string adminName)
+        {
+            return DataConverter.CLng(SqlHelper.ExecuteScalar("SELECT COUNT(*) FROM ZL_Manager WHERE AdminName=@AdminName", SqlHelper.Param("@AdminName", adminName))) > 0;
+        }
+
+        public static bool Add(M_AdminInfo info)
+        {
+            return SqlHelper.ExecuteSql("INSERT INTO ZL_Manager (AdminName, AdminPassword, AdminRole, AdminType, ManageNode, UserName, DefaultStart, EnableMultiLogin, EnableModifyPassword, IsLock, Theme, AddUserID, LastLoginIP, LastLoginTime, LastLogoutTime, LastModifyPwdTime, LoginTimes, RandNumber)"
+                + " VALUES (@AdminName, @AdminPassword, @AdminRole, @AdminType, @ManageNode, @UserName, @DefaultStart, @EnableMultiLogin, @EnableModifyPassword, @IsLock, @Theme, @AddUserID, @LastLoginIP, @LastLoginTime, @LastLogoutTime, @LastModifyPwdTime, @LoginTimes, @RandNumber)",
+                Params(info)) > 0;
+        }
+
+        /// <summary>保存管理员的帐号、角色、节点与设置（登录记录不在此改）</summary>
+        public static bool Update(M_AdminInfo info)
+        {
+            return SqlHelper.ExecuteSql("UPDATE ZL_Manager SET AdminName=@AdminName, AdminPassword=@AdminPassword, AdminRole=@AdminRole, AdminType=@AdminType, ManageNode=@ManageNode, UserName=@UserName,"
+                + " DefaultStart=@DefaultStart, EnableMultiLogin=@EnableMultiLogin, EnableModifyPassword=@EnableModifyPassword, IsLock=@IsLock, Theme=@Theme WHERE AdminID=@AdminID",
+                Params(info)) > 0;
+        }
+
+        private static MySqlParameter[] Params(M_AdminInfo info)
+        {
+            return new[]
+            {
+                SqlHelper.Param("@AdminID", info.AdminId), SqlHelper.Param("@AdminName", info.AdminName), SqlHelper.Param("@AdminPassword", info.AdminPassword),
+                SqlHelper.Param("@AdminRole", info.RoleList), SqlHelper.Param("@AdminType", info.AdminType), SqlHelper.Param("@ManageNode", info.ManageNode),
+                SqlHelper.Param("@UserName", info.UserName), SqlHelper.Param("@DefaultStart", info.DefaultStart), SqlHelper.Param("@EnableMultiLogin", info.EnableMultiLogin),
+                SqlHelper.Param("@EnableModifyPassword", info.EnableModifyPassword), SqlHelper.Param("@IsLock", info.IsLock), SqlHelper.Param("@Theme", info.Theme),
+                SqlHelper.Param("@AddUserID", info.AddUserID), SqlHelper.Param("@LastLoginIP", info.LastLoginIP), SqlHelper.Param("@LastLoginTime", info.LastLoginTime),
+                SqlHelper.Param("@LastLogoutTime", info.LastLogoutTime), SqlHelper.Param("@LastModifyPwdTime", info.LastModifyPasswordTime),
+                SqlHelper.Param("@LoginTimes", info.LoginTimes), SqlHelper.Param("@RandNumber", info.RandNumber)
+            };
         }
     }
 }

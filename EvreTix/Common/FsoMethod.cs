@@ -4,6 +4,6 @@ namespace EvreTix.Common
     {
         Folder,
         File,
-        All
+        FileFolder
     }
 }

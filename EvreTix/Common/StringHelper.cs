@@ -25,6 +25,14 @@ namespace EvreTix.Common
             }
         }
 
+        /// <summary>把 value 接到 sb 后，与已有内容以逗号分隔</summary>
+        public static void AppendString(StringBuilder sb, string value)
+        {
+            if (sb.Length > 0)
+                sb.Append(",");
+            sb.Append(value);
+        }
+
         public static string Base64StringEncode(string input)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(input));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Text;
 using System.Web;
+using System.Xml;
 
 namespace EvreTix.Common
 {
@@ -45,6 +46,18 @@ namespace EvreTix.Common
             response.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>" + title + "</title></head><body><h3>" + title
                 + "</h3><ul>" + msg + "</ul><p><a href=\"" + HttpUtility.HtmlAttributeEncode(url) + "\">返回</a></p></body></html>");
             response.End();
+        }
+
+        /// <summary>节点列表及其下各级中第一个名为 name 的元素的文字，没有时为空串</summary>
+        public static string GetXmlNode(XmlNodeList nodes, string name)
+        {
+            foreach (XmlNode node in nodes)
+            {
+                XmlNode found = node.Name == name ? node : node.SelectSingleNode(".//" + name);
+                if (found != null)
+                    return found.InnerText;
+            }
+            return "";
         }
 
         /// <summary>页面不被浏览器缓存</summary>

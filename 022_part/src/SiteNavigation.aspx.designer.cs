@@ -1,0 +1,5 @@
+public partial class ManageSite_Guide_SiteNavigation
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl sitename;
+    protected global::System.Web.UI.WebControls.Label Label1;
+}
