@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace EvreTix.Tests
@@ -52,11 +53,41 @@ namespace EvreTix.Tests
             return Path.Combine(Site.Root, "Site", dir);
         }
 
+        /// <summary>
+        /// A web.config written or removed under the site restarts the application about a second later (ASP.NET does the
+        /// same), and requests that come while it unloads get no answer: waits until a session made before is gone.
+        /// </summary>
+        private static void WaitForRestart(Browser sessionHolder)
+        {
+            using (HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = sessionHolder.Cookies }) { BaseAddress = new Uri(Site.Url), Timeout = TimeSpan.FromSeconds(3) })
+            {
+                for (DateTime until = DateTime.Now.AddSeconds(30); DateTime.Now < until; Thread.Sleep(500))
+                {
+                    try
+                    {
+                        HttpResponseMessage response = client.GetAsync("/__tests__/SessionCode.aspx").Result;
+                        if (response.StatusCode == HttpStatusCode.OK && response.Content.ReadAsStringAsync().Result == "")
+                            return;
+                    }
+                    catch (AggregateException)
+                    {
+                    }
+                }
+            }
+        }
+
+        private static Browser SessionHolder()
+        {
+            Browser browser = new Browser();
+            browser.Get("/ManageSite/ValidateCode.aspx");
+            return browser;
+        }
+
         [Fact]
         public void AddSiteBuildsTheNodeAndItsFolderFromTheChosenTemplate()
         {
             int adminId;
-            Browser admin = NewAdmin(1, "1", out adminId);
+            Browser admin = NewAdmin(1, "1", out adminId), sessionHolder = SessionHolder();
             string name = Site.Unique("频道"), dir = Site.Unique("site");
             try
             {
@@ -78,14 +109,16 @@ namespace EvreTix.Tests
                 foreach (string folder in new[] { "Skin", "JS", "UserUpload" })
                     Assert.True(Directory.Exists(Path.Combine(SiteFolder(dir), folder)));
                 Assert.Contains("<add key=\"NodeID\" value=\"" + nodeId + "\"/>", File.ReadAllText(Path.Combine(SiteFolder(dir), "web.config")));
-                foreach (string source in new[] { "ColumnList", "Content", "CounterLink", "NodePage" })
-                    Assert.True(File.Exists(Path.Combine(SiteFolder(dir), source + ".aspx")));
-                Assert.Contains("频道首页", new Browser().GetText("/Site/" + dir + "/Default.aspx"));
+                foreach (string source in new[] { "ColumnList", "Content", "CounterLink", "Default", "NodePage" })
+                    Assert.Equal(File.ReadAllText(Path.Combine(Site.Root, "Site", "source", source + ".aspx")), File.ReadAllText(Path.Combine(SiteFolder(dir), source + ".aspx")));
             }
             finally
             {
+                WaitForRestart(sessionHolder);
+                sessionHolder = SessionHolder();
                 if (Directory.Exists(SiteFolder(dir)))
                     Directory.Delete(SiteFolder(dir), true);
+                WaitForRestart(sessionHolder);
             }
         }
 
@@ -95,25 +128,25 @@ namespace EvreTix.Tests
             int adminId, chosenId, formerId;
             Browser admin = NewAdmin(1, "1", out adminId);
             NewAdmin(2, "2", out chosenId);
-            string parent = Site.Unique("父频道"), child = Site.Unique("子频道"), parentDir = Site.Unique("p"), childDir = Site.Unique("c");
+            NewAdmin(2, "2", out formerId);
+            string parentDir = Site.Unique("p"), childDir = Site.Unique("c"), child = Site.Unique("子频道");
+            int parentId = Convert.ToInt32(Site.Scalar("INSERT INTO ZL_Node (NodeName, NodeDir, NodeBySite, Depth) VALUES (@n, @d, 5, 1); SELECT LAST_INSERT_ID();", "@n", Site.Unique("父频道"), "@d", parentDir));
+            int childId = Convert.ToInt32(Site.Scalar("INSERT INTO ZL_Node (NodeName, NodeDir, NodeBySite, Depth) VALUES (@n, @d, 5, 1); SELECT LAST_INSERT_ID();", "@n", child, "@d", childDir));
+            Site.Scalar("UPDATE ZL_Manager SET ManageNode=@m WHERE AdminID=@id", "@m", "1," + childId, "@id", formerId);
+            Directory.CreateDirectory(SiteFolder(childDir));
+            File.WriteAllText(Path.Combine(SiteFolder(childDir), "Default.aspx"), "频道首页");
             try
             {
-                AddSiteAs(admin, parent, parentDir);
-                AddSiteAs(admin, child, childDir);
-                int parentId = NodeId(parent), childId = NodeId(child);
-                NewAdmin(2, "2", out formerId);
-                Site.Scalar("UPDATE ZL_Manager SET ManageNode=@m WHERE AdminID=@id", "@m", "1," + childId, "@id", formerId);
-
                 string path = AddSite + "?ID=" + childId;
                 string form = admin.GetText(path);
                 Assert.Contains("value=\"" + childDir + "\"", form);
                 Assert.Contains("disabled=\"disabled\"", form);
-                string result = Browser.Text(admin.Submit(path, "btnNext2", "修 改", "ddlSite", parentId.ToString(), "txtSite", child + "改", "rblType", "2", "ddlAdminList", chosenId.ToString()));
+                string result = PostBack(admin, path, form, "btnNext2", "修 改", "ddlSite", parentId.ToString(), "txtSite", child + "改", "rblType", "2", "ddlAdminList", chosenId.ToString());
 
                 Assert.Contains("频道修改成功！", result);
                 Assert.Equal(child + "改", Site.Scalar("SELECT NodeName FROM ZL_Node WHERE NodeID=@id", "@id", childId));
                 Assert.Equal(parentId, Convert.ToInt32(Site.Scalar("SELECT ParentID FROM ZL_Node WHERE NodeID=@id", "@id", childId)));
-                Assert.True(File.Exists(Path.Combine(SiteFolder(parentDir), childDir, "web.config")));
+                Assert.True(File.Exists(Path.Combine(SiteFolder(parentDir), childDir, "Default.aspx")));
                 Assert.False(Directory.Exists(SiteFolder(childDir)));
                 Assert.Equal(childId.ToString(), Site.Scalar("SELECT ManageNode FROM ZL_Manager WHERE AdminID=@id", "@id", chosenId));
                 Assert.Equal("1", Site.Scalar("SELECT ManageNode FROM ZL_Manager WHERE AdminID=@id", "@id", formerId));
