@@ -24,7 +24,7 @@ namespace EvreTix.Tests
         {
             string row = Regex.Match(admin.GetText("/manage/BBS/AdminUser.aspx"), "<tr>(?:(?!</tr>).)*<td>" + name + "</td>.*?</tr>", RegexOptions.Singleline).Value;
             string target = Regex.Match(row, "__doPostBack\\(&#39;([^&]+" + command + ")&#39;").Groups[1].Value;
-            return GuestBookTests.PostBack(admin, "/manage/BBS/AdminUser.aspx", "__EVENTTARGET", target);
+            return admin.Submit("/manage/BBS/AdminUser.aspx", "__EVENTTARGET", target);
         }
 
         [Fact]
@@ -48,7 +48,7 @@ namespace EvreTix.Tests
             int id = NewBbsUser(name), role = NewRole();
             Browser admin = Browser.Admin();
             Assert.EndsWith("UserEdit.aspx?type=edit&UserID=" + id, ClickInRow(admin, name, "LnkModify").Headers.Location.OriginalString);
-            HttpResponseMessage response = GuestBookTests.PostBack(admin, "/manage/BBS/UserEdit.aspx?type=edit&UserID=" + id,
+            HttpResponseMessage response = admin.Submit("/manage/BBS/UserEdit.aspx?type=edit&UserID=" + id,
                 "DropUser", role.ToString(), "UserTitle", "新头衔", "Button3", "保存修改");
             Assert.EndsWith("AdminUser.aspx", response.Headers.Location.OriginalString);
             Assert.Equal(name + "|新头衔|" + role, Site.Scalar("SELECT CONCAT(UserName, '|', UserTitle, '|', UserRoleID) FROM ZL_BBS_Users WHERE UserID=@id", "@id", id));
@@ -81,7 +81,7 @@ namespace EvreTix.Tests
             string name = Site.Unique("新手");
             int role = NewRole();
             Browser admin = Browser.Admin();
-            HttpResponseMessage response = GuestBookTests.PostBack(admin, "/manage/BBS/UserRankAdd.aspx?type=add",
+            HttpResponseMessage response = admin.Submit("/manage/BBS/UserRankAdd.aspx?type=add",
                 "DropDownList1", role.ToString(), "PostingCountMin", "100", "RankName", name, "Button1", "保存");
             Assert.EndsWith("serRank.aspx", response.Headers.Location.OriginalString);
             int rank = Convert.ToInt32(Site.Scalar("SELECT RankID FROM ZL_BBS_Ranks WHERE RankName=@n AND RoleID=@r AND PostingCountMin=100", "@n", name, "@r", role));
@@ -90,7 +90,7 @@ namespace EvreTix.Tests
             string page = admin.GetText(edit);
             Assert.Contains("value=\"" + name + "\"", page);
             Assert.Contains("<option selected=\"selected\" value=\"" + role + "\">", page);
-            GuestBookTests.PostBack(admin, edit, "PostingCountMin", "200", "RankName", name + "改", "Button1", "保存");
+            admin.Submit(edit, "PostingCountMin", "200", "RankName", name + "改", "Button1", "保存");
             Assert.Equal(name + "改|200", Site.Scalar("SELECT CONCAT(RankName, '|', PostingCountMin) FROM ZL_BBS_Ranks WHERE RankID=@id", "@id", rank));
         }
 

@@ -25,17 +25,6 @@ namespace EvreTix.Tests
             return browser;
         }
 
-        /// <summary>Posts the form of an already loaded page back with its hidden fields and the given fields.</summary>
-        private static string PostBack(Browser browser, string path, string page, params string[] nameValues)
-        {
-            List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                fields.Add(new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
-            for (int i = 0; i < nameValues.Length; i += 2)
-                fields.Add(new KeyValuePair<string, string>(nameValues[i], nameValues[i + 1]));
-            return Browser.Text(browser.Post(path, new FormUrlEncodedContent(fields)));
-        }
-
         private static string AddSiteAs(Browser browser, string name, string dir, params string[] more)
         {
             List<string> fields = new List<string> { "btnNext2", "添 加", "ddlSite", "0", "txtSite", name, "txtFileName", dir };
@@ -93,8 +82,8 @@ namespace EvreTix.Tests
             {
                 string page = admin.GetText(AddSite);
                 string index = Regex.Match(page, "name=\"selectRad\" value=\"(\\d+)\" /> Default ").Groups[1].Value;
-                page = PostBack(admin, AddSite, page, "RadioButtonList1", "1", "selectRad", index, "btnNext1", "下一步");
-                string result = PostBack(admin, AddSite, page, "ddlSite", "0", "txtSite", name, "txtFileName", dir, "rblType", "0", "btnNext2", "添 加");
+                page = Browser.Text(admin.SubmitPage(AddSite, page, "RadioButtonList1", "1", "selectRad", index, "btnNext1", "下一步"));
+                string result = Browser.Text(admin.SubmitPage(AddSite, page, "ddlSite", "0", "txtSite", name, "txtFileName", dir, "rblType", "0", "btnNext2", "添 加"));
                 Assert.Contains("频道添加成功！", result);
 
                 int nodeId = NodeId(name);
@@ -141,7 +130,7 @@ namespace EvreTix.Tests
                 string form = admin.GetText(path);
                 Assert.Contains("value=\"" + childDir + "\"", form);
                 Assert.Contains("disabled=\"disabled\"", form);
-                string result = PostBack(admin, path, form, "btnNext2", "修 改", "ddlSite", parentId.ToString(), "txtSite", child + "改", "rblType", "2", "ddlAdminList", chosenId.ToString());
+                string result = Browser.Text(admin.SubmitPage(path, form, "btnNext2", "修 改", "ddlSite", parentId.ToString(), "txtSite", child + "改", "rblType", "2", "ddlAdminList", chosenId.ToString()));
 
                 Assert.Contains("频道修改成功！", result);
                 Assert.Equal(child + "改", Site.Scalar("SELECT NodeName FROM ZL_Node WHERE NodeID=@id", "@id", childId));
@@ -279,7 +268,7 @@ namespace EvreTix.Tests
             Assert.Contains(">" + table + "稿0</option>", list);
             Assert.Contains(">" + table + "稿1</option>", list);
 
-            string result = PostBack(browser, path, list, "TextBox1", "内容重复", "Button1", "退稿");
+            string result = Browser.Text(browser.SubmitPage(path, list, "TextBox1", "内容重复", "Button1", "退稿"));
             Assert.Contains("alert('退搞成功!!');self.close();opener.document.location='../Content/ContentManage.aspx?NodeID=7'", result);
             foreach (int id in ids)
             {

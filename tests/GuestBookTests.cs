@@ -10,33 +10,6 @@ namespace EvreTix.Tests
     /// <summary>The guestbook (/BBS/) and the OA pages.</summary>
     public class GuestBookTests
     {
-        /// <summary>Posts a page's form back as a browser would: every input, select and textarea it shows, then the fields given here.</summary>
-        internal static HttpResponseMessage PostBack(Browser browser, string path, params string[] nameValues)
-        {
-            string page = browser.GetText(path);
-            Dictionary<string, string> fields = new Dictionary<string, string>();
-            foreach (Match tag in Regex.Matches(page, "<input [^>]*>"))
-            {
-                Dictionary<string, string> a = new Dictionary<string, string>();
-                foreach (Match attr in Regex.Matches(tag.Value, "(\\w+)=\"([^\"]*)\""))
-                    a[attr.Groups[1].Value] = WebUtility.HtmlDecode(attr.Groups[2].Value);
-                if (a.ContainsKey("name") && (a["type"] == "text" || a["type"] == "hidden"))
-                    fields[a["name"]] = a.ContainsKey("value") ? a["value"] : "";
-            }
-            foreach (Match select in Regex.Matches(page, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
-            {
-                Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-                option = option.Success ? option : Regex.Match(select.Value, "<option value=\"([^\"]*)\"");
-                if (option.Success)
-                    fields[select.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value);
-            }
-            foreach (Match area in Regex.Matches(page, "<textarea name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                fields[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value).TrimStart('\r', '\n');
-            for (int i = 0; i < nameValues.Length; i += 2)
-                fields[nameValues[i]] = nameValues[i + 1];
-            return browser.Post(path, new FormUrlEncodedContent(fields));
-        }
-
         private static int NewCate(int needLog, out string name)
         {
             name = Site.Unique("类");
@@ -76,7 +49,7 @@ namespace EvreTix.Tests
             int cate = NewCate(needLog, out cateName);
             Browser browser = signedIn ? Browser.NewUser() : new Browser();
             string path = "/BBS/Default.aspx?CateID=" + cate;
-            HttpResponseMessage response = PostBack(browser, path, "TxtTTitle", title, "TxtTContent", "内容", "EBtnSubmit", "发表留言");
+            HttpResponseMessage response = browser.Submit(path, "TxtTTitle", title, "TxtTContent", "内容", "EBtnSubmit", "发表留言");
             object userId = Site.Scalar("SELECT UserID FROM ZL_GuestBook WHERE CateID=@c AND ParentID=0", "@c", cate);
             if (saved)
             {
@@ -101,7 +74,7 @@ namespace EvreTix.Tests
             NewMessage(cate, first);
             NewMessage(cate, second);
             NewMessage(cate, other);
-            string page = Browser.Text(PostBack(new Browser(), "/BBS/Default.aspx", "txtName", word, "Button1", "搜索"));
+            string page = Browser.Text(new Browser().Submit("/BBS/Default.aspx", "txtName", word, "Button1", "搜索"));
             Assert.DoesNotContain(other, page);
             Assert.True(page.IndexOf(second) >= 0 && page.IndexOf(second) < page.IndexOf(first));
         }
@@ -120,8 +93,8 @@ namespace EvreTix.Tests
             Assert.Contains(title + "的内容", page);
             Assert.Contains(user.UserName, page);
 
-            Assert.Contains("登陆后才能发表留言！", Browser.Text(PostBack(new Browser(), path, "TxtContents", "匿名回复", "Button1", "回复")));
-            HttpResponseMessage response = PostBack(user, path, "TxtContents", "我的回复", "Button1", "回复");
+            Assert.Contains("登陆后才能发表留言！", Browser.Text(new Browser().Submit(path, "TxtContents", "匿名回复", "Button1", "回复")));
+            HttpResponseMessage response = user.Submit(path, "TxtContents", "我的回复", "Button1", "回复");
             Assert.EndsWith("GuestShow.aspx?GID=" + gid, response.Headers.Location.OriginalString);
             Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM ZL_GuestBook WHERE ParentID=@g AND CateID=@c AND UserID=@u AND TContent='我的回复'", "@g", gid, "@c", cate, "@u", user.UserID));
             Assert.Contains("我的回复", new Browser().GetText(path));

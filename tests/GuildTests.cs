@@ -39,17 +39,6 @@ namespace EvreTix.Tests
             return response.Headers.Location == null ? null : response.Headers.Location.OriginalString;
         }
 
-        /// <summary>Posts the page back with the hidden fields it gave, the given fields replacing them.</summary>
-        private HttpResponseMessage PostBack(string path, string page, params string[] nameValues)
-        {
-            Dictionary<string, string> fields = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-            for (int i = 0; i < nameValues.Length; i += 2)
-                fields[nameValues[i]] = nameValues[i + 1];
-            return admin.Post(path, new FormUrlEncodedContent(fields));
-        }
-
         /// <summary>The list row that shows the text, or null.</summary>
         private static string Row(string page, string text)
         {
@@ -61,7 +50,7 @@ namespace EvreTix.Tests
         {
             string page = admin.GetText(path);
             string target = Regex.Match(Row(page, text), @"__doPostBack\(&#39;(Repeater1\$ctl\d+\$" + command + ")&#39;").Groups[1].Value;
-            return PostBack(path, page, "__EVENTTARGET", target);
+            return admin.SubmitPage(path, page, "__EVENTTARGET", target);
         }
 
         /// <summary>Ticks the rows that show the texts and clicks the button.</summary>
@@ -71,7 +60,7 @@ namespace EvreTix.Tests
             List<string> fields = new List<string> { button, "x" };
             foreach (string text in texts)
                 fields.AddRange(new[] { Regex.Match(Row(page, text), "name=\"(Repeater1\\$ctl\\d+\\$\\w+)\"").Groups[1].Value, "on" });
-            return PostBack(path, page, fields.ToArray());
+            return admin.SubmitPage(path, page, fields.ToArray());
         }
 
         /// <summary>Adds a row holding a value of its own in the column; returns the text that its list row shows.</summary>

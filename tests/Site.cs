@@ -71,19 +71,36 @@ namespace EvreTix.Tests
             return client.PostAsync(path, content).Result;
         }
 
-        /// <summary>Opens a Web Forms page and posts its form back with the hidden fields it gave and the fields given here (which replace hidden ones of the same name).</summary>
+        /// <summary>Opens a Web Forms page and posts its form back as a browser would, with the fields given here.</summary>
         public HttpResponseMessage Submit(string path, params string[] nameValues)
         {
-            string page = GetText(path);
-            List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                fields.Add(new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
-            for (int i = 0; i < nameValues.Length; i += 2)
+            return SubmitPage(path, GetText(path), nameValues);
+        }
+
+        /// <summary>Posts the form of a page already opened: its hidden and text inputs, selects and textareas as they
+        /// stand, then the fields given here in their place.</summary>
+        public HttpResponseMessage SubmitPage(string path, string page, params string[] nameValues)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (Match tag in Regex.Matches(page, "<input [^>]*>"))
             {
-                string name = nameValues[i];
-                fields.RemoveAll(f => f.Key == name);
-                fields.Add(new KeyValuePair<string, string>(name, nameValues[i + 1]));
+                Dictionary<string, string> a = new Dictionary<string, string>();
+                foreach (Match attr in Regex.Matches(tag.Value, "(\\w+)=\"([^\"]*)\""))
+                    a[attr.Groups[1].Value] = WebUtility.HtmlDecode(attr.Groups[2].Value);
+                if (a.ContainsKey("name") && a.ContainsKey("type") && (a["type"] == "text" || a["type"] == "hidden"))
+                    fields[a["name"]] = a.ContainsKey("value") ? a["value"] : "";
             }
+            foreach (Match select in Regex.Matches(page, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
+            {
+                Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+                option = option.Success ? option : Regex.Match(select.Value, "<option value=\"([^\"]*)\"");
+                if (option.Success)
+                    fields[select.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value);
+            }
+            foreach (Match area in Regex.Matches(page, "<textarea name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+                fields[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value).TrimStart('\r', '\n');
+            for (int i = 0; i < nameValues.Length; i += 2)
+                fields[nameValues[i]] = nameValues[i + 1];
             return Post(path, new FormUrlEncodedContent(fields));
         }
 
