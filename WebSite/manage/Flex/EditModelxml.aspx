@@ -3,12 +3,10 @@
 <head><meta charset="utf-8" /><title>编辑模板版面</title>
 <script type="text/javascript">
 function $(id) { return document.getElementById(id); }
-function addItem(color) { mapIframe.document.body.innerHTML += '<img style="position: absolute; top: 10px; left: 10px; width: 100px; height: 100px; border-bottom: 3px solid; border-bottom-color: ' + color + ';">'; }
 </script>
 </head>
 <body>
 <form id="form1" runat="server">
-<p><input type="button" value="添加图片框" onclick="addItem('blue')" /> <input type="button" value="添加文字框" onclick="addItem('red')" /> <input type="button" value="添加模块框" onclick="addItem('yellow')" /></p>
 <div style="position:relative">
 <asp:Image ID="Image1" runat="server" />
 <iframe id="mapIframe" name="mapIframe" src="about:blank" style="position:absolute;left:0;top:0" onload="this.contentWindow.document.designMode='on'"></iframe>
