@@ -25,7 +25,7 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
             string sid = Request.QueryString["sid"];
             string id = oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo;
             DataTable DT = oll.Getsouchinfo(1, id.ToString());
-            if (DT != null && DT.Rows.Count > 1)
+            if (DT != null && DT.Rows.Count > 0)
             {
                 int ordid = DataConverter.CLng(DT.Rows[0]["id"] + "");
 
@@ -67,7 +67,7 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
         DataTable DTor = oll.Getsouchinfo(1, id.ToString());
         int ordid = 0;
         string money = "";
-        if (DTor != null && DTor.Rows.Count > 1)
+        if (DTor != null && DTor.Rows.Count > 0)
         {
 
             ordid = DataConverter.CLng(DTor.Rows[0]["id"]);

@@ -162,7 +162,7 @@ public partial class User_Shopfee_PaypalDefray : System.Web.UI.Page {
         html.Append("&business=" + bussly);
         html.Append("&upload=1");
         html.Append("&cancel_return=" + SiteConfig.SiteInfo.SiteUrl);
-        html.Append("&return=" + SiteConfig.SiteInfo.SiteUrl + "User/Shopfee/PaypalSuccess.aspx?state=OK&d=" + Request.QueryString["sid"]);
+        html.Append("&return=" + SiteConfig.SiteInfo.SiteUrl + "User/Shopfee/PaypalSuccess.aspx?state=OK&d=" + Request.QueryString["d"]);
         html.Append("&item_number=" + OrderCodeno);
         html.Append("&quantity=1");
         html.Append("&amount=" + sum);

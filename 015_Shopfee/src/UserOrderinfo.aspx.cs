@@ -23,7 +23,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page
     }
 
     protected B_MoneyManage mll = new B_MoneyManage();
-    protected B_Product bll = new B_Product();
+    protected B_Products bll = new B_Products();
     protected B_User buser = new B_User();
     protected B_CartPro Cll = new B_CartPro();
     protected B_Cart ACl = new B_Cart();
@@ -113,7 +113,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page
         if (userid > 0)
         {
             string lng1 = Request.Cookies["Shopby"]["OrderNo"].ToString();
-            M_Product mp = bll.GetproductByid(userid);
+            M_Products mp = bll.GetproductByid(userid);
 
             M_CartPro model = new M_CartPro();
             model.Addtime = System.DateTime.Now;
@@ -155,7 +155,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page
 
 
 
-                M_Product mp = bll.GetproductByid(pro_id);
+                M_Products mp = bll.GetproductByid(pro_id);
 
                 int allowed = mp.Allowed;
                 if (mp.JisuanFs == 1 && allowed == 0)
@@ -264,7 +264,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page
                             int m_num = DataConverter.CLng(UPcart_pro.Rows[j]["Pronum"].ToString());
                             int p_sid = DataConverter.CLng(UPcart_pro.Rows[j]["ProID"].ToString());
 
-                            M_Product mp = bll.GetproductByid(p_sid);
+                            M_Products mp = bll.GetproductByid(p_sid);
                             if (mp.JisuanFs == 1)
                             {
                                 int SY_snum = mp.Stock - m_num;

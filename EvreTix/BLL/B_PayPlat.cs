@@ -18,5 +18,10 @@ namespace EvreTix.BLL
             return SqlHelper.ExecuteTable("SELECT * FROM ZL_PayPlat WHERE leadtoGroup LIKE @Group ORDER BY PayPlatID",
                 SqlHelper.Param("@Group", "%," + groupID + ",%"));
         }
+
+        public DataTable GetPayPlatAll()
+        {
+            return SqlHelper.ExecuteTable("SELECT * FROM ZL_PayPlat ORDER BY PayPlatID");
+        }
     }
 }

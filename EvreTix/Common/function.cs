@@ -93,6 +93,12 @@ namespace EvreTix.Common
             response.End();
         }
 
+        /// <summary>HTML 编码；null 为空串</summary>
+        public static string HtmlEncode(string input)
+        {
+            return HttpUtility.HtmlEncode(input ?? "");
+        }
+
         /// <summary>把XML读为DataSet；空串时为空DataSet</summary>
         public static DataSet XmlToTable(string xml)
         {

@@ -4,5 +4,7 @@ namespace EvreTix.Components
     {
         public string SiteName = "";
         public string LogoUrl = "";
+        /// <summary>网站地址，以 "/" 结尾</summary>
+        public string SiteUrl = "";
     }
 }

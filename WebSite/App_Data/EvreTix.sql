@@ -783,3 +783,120 @@ CREATE TABLE ZL_Pub (
   PubSiteID INT NOT NULL DEFAULT 0,
   PubIsDel INT NOT NULL DEFAULT 0
 );
+
+-- ===== 商店订单（015）：购物车、订单、送货方式、货币、PayPal帐户、VIP卡 =====
+-- 购物车：Cartid 为存于 Cookie "Shopby"（子键 OrderNo）的购物车编号
+CREATE TABLE ZL_Cart (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  Cartid VARCHAR(50) NOT NULL DEFAULT '',
+  Username VARCHAR(50) NOT NULL DEFAULT '',
+  Userid INT NOT NULL DEFAULT 0,
+  Addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  Getip VARCHAR(50) NOT NULL DEFAULT '',
+  AllMoney DOUBLE NOT NULL DEFAULT 0,
+  Pronum INT NOT NULL DEFAULT 0
+);
+
+-- 购物车中的商品；Orderlistid 为下单后所属的订单
+CREATE TABLE ZL_CartPro (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  CartID INT NOT NULL DEFAULT 0,
+  ProID INT NOT NULL DEFAULT 0,
+  Pronum INT NOT NULL DEFAULT 0,
+  Shijia DOUBLE NOT NULL DEFAULT 0,
+  Danwei VARCHAR(20) NOT NULL DEFAULT '',
+  Proname VARCHAR(255) NOT NULL DEFAULT '',
+  AllMoney DOUBLE NOT NULL DEFAULT 0,
+  Username VARCHAR(50) NOT NULL DEFAULT '',
+  Bindpro VARCHAR(255) NOT NULL DEFAULT '',
+  Addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  Orderlistid INT NOT NULL DEFAULT 0
+);
+
+-- 订单；Paymentstatus 1 已经汇款，Settle 1 已结算，Aside 1 存档，Delivery 为送货方式ID；PayPal订单的订单号以 "_购物车ID" 结尾
+CREATE TABLE ZL_Orderinfo (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  OrderNo VARCHAR(50) NOT NULL DEFAULT '',
+  Aside INT NOT NULL DEFAULT 0,
+  Paymentstatus INT NOT NULL DEFAULT 0,
+  Settle INT NOT NULL DEFAULT 0,
+  Payment INT NOT NULL DEFAULT 0,
+  Delivery INT NOT NULL DEFAULT 0,
+  Outstock INT NOT NULL DEFAULT 0,
+  OrderStatus INT NOT NULL DEFAULT 0,
+  StateLogistics INT NOT NULL DEFAULT 0,
+  Signed INT NOT NULL DEFAULT 0,
+  Suspended INT NOT NULL DEFAULT 0,
+  Ordertype INT NOT NULL DEFAULT 0,
+  Userid INT NOT NULL DEFAULT 0,
+  Integral INT NOT NULL DEFAULT 0,
+  Developedvotes INT NOT NULL DEFAULT 0,
+  Mobile INT NOT NULL DEFAULT 0,
+  Ordersamount DOUBLE NOT NULL DEFAULT 0,
+  Receivablesamount DOUBLE NOT NULL DEFAULT 0,
+  Specifiedprice DOUBLE NOT NULL DEFAULT 0,
+  Freight DOUBLE NOT NULL DEFAULT 0,
+  Balance_price DOUBLE NOT NULL DEFAULT 0,
+  Service_charge DOUBLE NOT NULL DEFAULT 0,
+  IsCount TINYINT(1) NOT NULL DEFAULT 0,
+  AddTime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  Receiver VARCHAR(50) NOT NULL DEFAULT '',
+  Reuser VARCHAR(50) NOT NULL DEFAULT '',
+  `Rename` VARCHAR(50) NOT NULL DEFAULT '',
+  Jiedao VARCHAR(255) NOT NULL DEFAULT '',
+  Email VARCHAR(100) NOT NULL DEFAULT '',
+  Invoice VARCHAR(255) NOT NULL DEFAULT '',
+  city VARCHAR(50) NOT NULL DEFAULT '',
+  Phone VARCHAR(50) NOT NULL DEFAULT '',
+  ZipCode VARCHAR(20) NOT NULL DEFAULT '',
+  Guojia VARCHAR(50) NOT NULL DEFAULT '',
+  Shengfen VARCHAR(50) NOT NULL DEFAULT '',
+  Chengshi VARCHAR(50) NOT NULL DEFAULT '',
+  Diqu VARCHAR(50) NOT NULL DEFAULT '',
+  Ordermessage VARCHAR(1000) NOT NULL DEFAULT '',
+  Merchandiser VARCHAR(50) NOT NULL DEFAULT '',
+  Internalrecords VARCHAR(1000) NOT NULL DEFAULT '',
+  AddUser VARCHAR(50) NOT NULL DEFAULT '',
+  Freight_remark VARCHAR(255) NOT NULL DEFAULT '',
+  Balance_remark VARCHAR(255) NOT NULL DEFAULT ''
+);
+
+-- 送货方式：delitype 为运费，shuilv 为税率（%）
+CREATE TABLE ZL_Delivier (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  deliname VARCHAR(50) NOT NULL DEFAULT '',
+  delitype DOUBLE NOT NULL DEFAULT 0,
+  shuilv DOUBLE NOT NULL DEFAULT 0
+);
+INSERT INTO ZL_Delivier (deliname, delitype, shuilv) VALUES ('普通快递', 10, 0);
+
+-- 货币：Money_rate 为对本位币（Is_flag 1）的汇率；PayPal付款用英镑（GBP）
+CREATE TABLE ZL_MoneyManage (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  Money_code VARCHAR(10) NOT NULL DEFAULT '',
+  money_sign VARCHAR(10) NOT NULL DEFAULT '',
+  Money_rate DOUBLE NOT NULL DEFAULT 1,
+  Is_flag INT NOT NULL DEFAULT 0
+);
+INSERT INTO ZL_MoneyManage (Money_code, money_sign, Money_rate, Is_flag) VALUES ('CNY', '￥', 1, 1), ('GBP', '£', 0.1, 0);
+
+-- PayPal收款帐户：Client_id 为收款的PayPal帐户（第一行有效）
+CREATE TABLE ZL_Defray (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  Client_id VARCHAR(100) NOT NULL DEFAULT ''
+);
+INSERT INTO ZL_Defray (Client_id) VALUES ('paypal@example.com');
+
+-- VIP卡（CardState 2 已激活，CircumscribeTime 为有效期）与其类型（iscount 为优惠比例）
+CREATE TABLE ZL_Card (
+  Card_ID INT AUTO_INCREMENT PRIMARY KEY,
+  UserID INT NOT NULL DEFAULT 0,
+  CardState INT NOT NULL DEFAULT 0,
+  CircumscribeTime DATETIME NULL,
+  VIPType INT NOT NULL DEFAULT 0
+);
+CREATE TABLE ZL_CardType (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  typename VARCHAR(50) NOT NULL DEFAULT '',
+  iscount DOUBLE NOT NULL DEFAULT 0
+);

@@ -12,7 +12,7 @@ namespace Evretix.Website.User.Shopfee
         B_OrderList bll = new B_OrderList();//调用数据逻辑类
         B_Node bNode = new B_Node();
         B_Model bmode = new B_Model();
-        B_Product Pll = new B_Product();
+        B_Products Pll = new B_Products();
         B_CartPro Cll = new B_CartPro();
         B_Delivier dll = new B_Delivier();
         B_MoneyManage mm = new B_MoneyManage();
@@ -342,7 +342,7 @@ namespace Evretix.Website.User.Shopfee
                     {
                         int ggpronum = DataConverter.CLng(cotable.Rows[jjj]["Pronum"]);//订单记录表中产品个数
                         int prname = DataConverter.CLng(cotable.Rows[jjj]["ProID"]);//订单记录表中产品ID
-                        EvreTix.Model.M_Product pmod = Pll.GetproductByid(prname);
+                        EvreTix.Model.M_Products pmod = Pll.GetproductByid(prname);
                         if (pmod.JisuanFs == 1)
                         {
                             int cccoo = pmod.Stock + ggpronum;

@@ -1,0 +1,4 @@
+public partial class User_Shopfee_PaypalDefray
+{
+    protected global::System.Web.UI.WebControls.Repeater Repeater1;
+}
