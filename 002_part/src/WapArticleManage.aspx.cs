@@ -90,10 +90,10 @@ public partial class manage_WAP_WapArticleManage : System.Web.UI.Page
         }
 
 
-        Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + por + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + next + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + pall + ">尾页</a>";
+        Toppage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=0>首页</a>";
+        Nextpage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=" + por + ">上一页</a>";
+        Downpage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=" + next + ">下一页</a>";
+        Endpage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=" + pall + ">尾页</a>";
         Nowpage.Text = page.ToString();
         PageSize.Text = intPageCount.ToString();
         pagess.Text = objPds.PageSize.ToString();
@@ -135,7 +135,7 @@ public partial class manage_WAP_WapArticleManage : System.Web.UI.Page
     {
 
         string deid = Request.Form["Item"];
-        if (!string.IsNullOrEmpty(deid) && bw.GetDelete(DataConverter.CLng(deid)))
+        if (!string.IsNullOrEmpty(deid) && Array.TrueForAll(deid.Split(','), id => bw.GetDelete(DataConverter.CLng(id))))
         {
             Response.Write("<script language=javascript> alert('批量删除成功！');location.href='WapArticleManage.aspx?nodeid=0';</script>");
         }

@@ -85,10 +85,10 @@ public partial class manage_WAP_manageOrder : System.Web.UI.Page
         }
 
 
-        Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + por + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + next + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + pall + ">尾页</a>";
+        Toppage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=0>首页</a>";
+        Nextpage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=" + por + ">上一页</a>";
+        Downpage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=" + next + ">下一页</a>";
+        Endpage.Text = "<a href=?nodeid=" + HiddenNode.Value + "&Currentpage=" + pall + ">尾页</a>";
         Nowpage.Text = page.ToString();
         PageSize.Text = intPageCount.ToString();
         pagess.Text = objPds.PageSize.ToString();

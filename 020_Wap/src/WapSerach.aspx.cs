@@ -92,7 +92,7 @@ public partial class Wap_WapSerach : System.Web.UI.Page
         strHTML = strHTML + "<a href=\"?Currentpage=" + LPage.ToString() + "&amp;key=" + urlKey + "&amp;Sclass=" + urlSclass + "\">尾页</a> ";
         strHTML = strHTML + "<input type=\"text\" name=\"m_p\" size=\"2\" value=\"" + objPage.CurrentPageIndex + "\"/>";
         strHTML = strHTML + "<anchor>GO";
-        strHTML = strHTML + "<go href=\"WapColumnList.aspx\" method=\"get\">";
+        strHTML = strHTML + "<go href=\"WapSerach.aspx\" method=\"get\">";
         strHTML = strHTML + "<postfield name=\"Currentpage\" value=\"$(m_p)\"/>";
         strHTML = strHTML + "<postfield name=\"key\" value=\"" + HttpUtility.HtmlEncode(key) + "\"/>";
         strHTML = strHTML + "<postfield name=\"Sclass\" value=\"" + HttpUtility.HtmlEncode(Sclass) + "\"/>";

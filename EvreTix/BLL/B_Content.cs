@@ -1,4 +1,5 @@
 using System.Data;
+using EvreTix.Model;
 using EvreTix.SQLDAL;
 
 namespace EvreTix.BLL
@@ -6,6 +7,12 @@ namespace EvreTix.BLL
     /// <summary>内容：退稿与归档数据</summary>
     public class B_Content
     {
+        /// <summary>内容的公共数据；不存在时为空实例</summary>
+        public M_CommonData GetCommonData(int generalId)
+        {
+            return SqlHelper.ExecuteModel<M_CommonData>("SELECT * FROM ZL_CommonModel WHERE GeneralID=@GeneralID", SqlHelper.Param("@GeneralID", generalId));
+        }
+
         /// <summary>某表待退的稿件（title、cast_file 为内容ID）</summary>
         public DataTable GetBack_file(string tbName)
         {

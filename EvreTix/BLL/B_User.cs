@@ -19,6 +19,13 @@ namespace EvreTix.BLL
                 SqlHelper.Param("@UserName", userName), SqlHelper.Param("@UserPwd", StringHelper.MD5(password)));
         }
 
+        /// <summary>WAP登录：会员名与密码的MD5都对时为该会员，否则为空实例</summary>
+        public M_UserInfo WapLogUser(string userName, string md5Password)
+        {
+            return SqlHelper.ExecuteModel<M_UserInfo>("SELECT * FROM ZL_User WHERE UserName=@UserName AND UserPwd=@UserPwd",
+                SqlHelper.Param("@UserName", userName), SqlHelper.Param("@UserPwd", md5Password));
+        }
+
         /// <summary>记下本次登录并写入登录Cookie；cookieStatus 为 Day、Month、Year 时保存相应时长，否则随浏览器关闭失效</summary>
         public void SetLoginState(M_UserInfo userInfo, string cookieStatus)
         {
@@ -118,8 +125,8 @@ namespace EvreTix.BLL
         public bool UpDateUser(M_UserInfo userInfo)
         {
             return SqlHelper.ExecuteSql("UPDATE ZL_User SET UserName=@UserName, UserPwd=@UserPwd, Email=@Email, Question=@Question, Answer=@Answer, GroupID=@GroupID, CheckNum=@CheckNum,"
-                + " LastLoginIP=@LastLoginIP, LastLockTime=@LastLockTime, LastLoginTimes=@LastLoginTimes, LastPwdChangeTime=@LastPwdChangeTime, LoginTimes=@LoginTimes, RegTime=@RegTime, Status=@Status"
-                + " WHERE UserID=@UserID", Parameters(userInfo)) > 0;
+                + " LastLoginIP=@LastLoginIP, LastLockTime=@LastLockTime, LastLoginTimes=@LastLoginTimes, LastPwdChangeTime=@LastPwdChangeTime, LoginTimes=@LoginTimes, RegTime=@RegTime, Status=@Status,"
+                + " UserPoint=@UserPoint, UserExp=@UserExp WHERE UserID=@UserID", Parameters(userInfo)) > 0;
         }
 
         /// <summary>删除会员；userNames 为已加引号、逗号分隔的会员名列表</summary>
@@ -136,7 +143,8 @@ namespace EvreTix.BLL
                 SqlHelper.Param("@GroupID", userInfo.GroupID), SqlHelper.Param("@CheckNum", userInfo.CheckNum), SqlHelper.Param("@LastLoginIP", userInfo.LastLoginIP),
                 SqlHelper.Param("@LastLockTime", userInfo.LastLockTime), SqlHelper.Param("@LastLoginTimes", userInfo.LastLoginTimes),
                 SqlHelper.Param("@LastPwdChangeTime", userInfo.LastPwdChangeTime), SqlHelper.Param("@LoginTimes", userInfo.LoginTimes),
-                SqlHelper.Param("@RegTime", userInfo.RegTime), SqlHelper.Param("@Status", userInfo.Status) };
+                SqlHelper.Param("@RegTime", userInfo.RegTime), SqlHelper.Param("@Status", userInfo.Status),
+                SqlHelper.Param("@UserPoint", userInfo.UserPoint), SqlHelper.Param("@UserExp", userInfo.UserExp) };
         }
     }
 }

@@ -41,6 +41,14 @@ namespace EvreTix.Common
             return input.Substring(0, length) + "...";
         }
 
+        /// <summary>截取前 length 个字符，截断时接上 tail</summary>
+        public static string CutText(string input, int length, string tail)
+        {
+            if (string.IsNullOrEmpty(input) || input.Length <= length)
+                return input ?? "";
+            return input.Substring(0, length) + tail;
+        }
+
         /// <summary>HTML 编码，换行转为 br</summary>
         public static string Htmlcode(string input)
         {

@@ -25,6 +25,12 @@ namespace EvreTix.Common
             }
         }
 
+        /// <summary>以 separator 分隔的 list 中是否有 item</summary>
+        public static bool FoundCharInArr(string list, string item, string separator)
+        {
+            return System.Array.IndexOf(list.Split(new[] { separator }, System.StringSplitOptions.None), item) >= 0;
+        }
+
         /// <summary>把 value 接到 sb 后，与已有内容以逗号分隔</summary>
         public static void AppendString(StringBuilder sb, string value)
         {

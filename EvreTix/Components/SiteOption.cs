@@ -13,5 +13,9 @@ namespace EvreTix.Components
         public int UploadMdaMaxSize = 10240;
         /// <summary>允许上传的视频扩展名，以 | 分隔</summary>
         public string UploadMdaExts = "flv|mp4";
+        /// <summary>模板文件夹的网址（以 / 开头）</summary>
+        public string TemplateDir = "/Template";
+        /// <summary>后台管理文件夹（不以 / 开头），如 manage</summary>
+        public string ManageDir = "manage";
     }
 }

@@ -16,6 +16,11 @@ namespace EvreTix.Model
             LastLoginIP = "";
         }
 
+        public M_UserInfo(bool isNull) : this()
+        {
+            IsNull = isNull;
+        }
+
         public bool IsNull { get; set; }
         public int UserID { get; set; }
         public string UserName { get; set; }
@@ -34,5 +39,9 @@ namespace EvreTix.Model
         public DateTime RegTime { get; set; }
         /// <summary>0正常，1锁定，2未通过邮件验证，4未通过管理员认证</summary>
         public int Status { get; set; }
+        /// <summary>金币（WAP付费阅读时扣除）</summary>
+        public int UserPoint { get; set; }
+        /// <summary>积分</summary>
+        public int UserExp { get; set; }
     }
 }

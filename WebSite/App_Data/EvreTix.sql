@@ -783,3 +783,83 @@ CREATE TABLE ZL_Pub (
   PubSiteID INT NOT NULL DEFAULT 0,
   PubIsDel INT NOT NULL DEFAULT 0
 );
+
+-- ===== WAP（002、020）：节点、版面条目、文章、付费记录；内容评论与标签；会员的金币与积分 =====
+-- WAP节点：PNodeid 为上级（0 为顶级），Child 为 1 时有下级；limit 1所有人 2会员 3付费
+CREATE TABLE ZL_WapNode (
+  N_ID INT AUTO_INCREMENT PRIMARY KEY,
+  NodeName VARCHAR(255) NOT NULL DEFAULT '',
+  NodeInfo TEXT NULL,
+  PNodeid INT NOT NULL DEFAULT 0,
+  Depth INT NOT NULL DEFAULT 1,
+  Child INT NOT NULL DEFAULT 0,
+  `limit` INT NOT NULL DEFAULT 1,
+  Points INT NOT NULL DEFAULT 0,
+  addtime DATETIME NULL
+);
+
+-- WAP页面的版面条目：MainNode 为所在页面（0 为首页）；UbbType 1栏目链接（Nodeid 为节点，0 为首页）2UBB 3WML；Postion 1顶部 2中部 3底部；NBR 1 其后换行
+CREATE TABLE ZL_WapOrder (
+  O_ID INT AUTO_INCREMENT PRIMARY KEY,
+  MainNode INT NOT NULL DEFAULT 0,
+  Nodeid INT NOT NULL DEFAULT -1,
+  UbbType INT NOT NULL DEFAULT 1,
+  UbbContent TEXT NULL,
+  Postion INT NOT NULL DEFAULT 1,
+  OMore VARCHAR(255) NOT NULL DEFAULT '',
+  NBR INT NOT NULL DEFAULT 1,
+  OrderID INT NOT NULL DEFAULT 0
+);
+
+-- WAP文章：limit 1所有人 2会员 3付费（Points 金币）；GOTOP 1 置顶；rate 1普通 2推荐 3精品
+CREATE TABLE ZL_WapArticle (
+  A_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Nodeid INT NOT NULL DEFAULT 0,
+  title VARCHAR(255) NOT NULL DEFAULT '',
+  author VARCHAR(100) NOT NULL DEFAULT '',
+  soucer VARCHAR(100) NOT NULL DEFAULT '',
+  KewWord VARCHAR(255) NOT NULL DEFAULT '',
+  content MEDIUMTEXT NULL,
+  pic VARCHAR(255) NOT NULL DEFAULT '',
+  `limit` INT NOT NULL DEFAULT 1,
+  Points INT NOT NULL DEFAULT 0,
+  GOTOP INT NOT NULL DEFAULT 0,
+  rate INT NOT NULL DEFAULT 1,
+  addTime DATETIME NULL
+);
+
+-- 会员为阅读付过的金币：TableType 1 为WAP文章，TableID 为其ID
+CREATE TABLE ZL_WapGolds (
+  G_ID INT AUTO_INCREMENT PRIMARY KEY,
+  userid INT NOT NULL,
+  Golds INT NOT NULL DEFAULT 0,
+  TableID INT NOT NULL,
+  TableType INT NOT NULL DEFAULT 1,
+  addtime DATETIME NULL,
+  endtime DATETIME NULL
+);
+
+-- 内容评论：GeneralID 为内容ID，Title 为评论的标题（内容标题），PK 0反对 1支持，UserID 0 为匿名
+CREATE TABLE ZL_Comment (
+  CommentID INT AUTO_INCREMENT PRIMARY KEY,
+  GeneralID INT NOT NULL,
+  UserID INT NOT NULL DEFAULT 0,
+  Title VARCHAR(255) NOT NULL DEFAULT '',
+  Contents TEXT NULL,
+  Score INT NOT NULL DEFAULT 0,
+  PK TINYINT(1) NOT NULL DEFAULT 1,
+  Audited TINYINT(1) NOT NULL DEFAULT 0,
+  CommentTime DATETIME NULL
+);
+
+-- 标签：模板中 {ZL.Label id="名称" /} 引用的内容
+CREATE TABLE ZL_Label (
+  LabelID INT AUTO_INCREMENT PRIMARY KEY,
+  LabelName VARCHAR(100) NOT NULL UNIQUE,
+  Content TEXT NULL
+);
+
+-- 会员的金币（WAP付费阅读时扣除）与积分
+ALTER TABLE ZL_User
+  ADD COLUMN IF NOT EXISTS UserPoint INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS UserExp INT NOT NULL DEFAULT 0;

@@ -1,0 +1,3 @@
+public partial class manage_WapNodeManage {
+    protected global::System.Web.UI.WebControls.Repeater Repeater1;
+}

@@ -1,0 +1,3 @@
+public partial class manage_WAP_WapTree {
+    protected global::System.Web.UI.WebControls.TreeView tvNav;
+}
