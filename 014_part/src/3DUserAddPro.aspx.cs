@@ -16,7 +16,7 @@ public partial class _3D_DUserAddPro : System.Web.UI.Page
     protected B_Model bmode = new B_Model();
     protected B_ShowField bshow = new B_ShowField();
     protected B_ModelField bfield = new B_ModelField();
-    protected B_Product bll = new B_Product();
+    protected B_Products bll = new B_Products();
 
     protected B_SpecInfo bspec = new B_SpecInfo();
     protected B_Content Cll = new B_Content();
@@ -121,7 +121,7 @@ public partial class _3D_DUserAddPro : System.Web.UI.Page
                 #region Editing content
                 ID.Value = Request.QueryString["id"].ToString();
                 int id = DataConverter.CLng(Request.QueryString["id"]);
-                M_Product m_pro = bll.GetproductByid(id);
+                M_Products m_pro = bll.GetproductByid(id);
                 ProCode.Text = m_pro.ProCode.ToString();
                 BarCode.Text = m_pro.BarCode.ToString();
                 Proname.Text = m_pro.Proname.ToString();
@@ -301,7 +301,7 @@ public partial class _3D_DUserAddPro : System.Web.UI.Page
             #endregion
 
             #region Adding Product
-            M_Product tempproduct = new M_Product();
+            M_Products tempproduct = new M_Products();
             tempproduct.ID = DataConverter.CLng(Request.Form["ID"]);//If it is DataConverter.CLng(Request.Form["ID"])=0?"0":Request.Form["ID"]; writing is not correct, otherwise the data can not be added
             tempproduct.Class = 0;//Ordinary products
             tempproduct.Nodeid = NodeID;
@@ -366,9 +366,9 @@ public partial class _3D_DUserAddPro : System.Web.UI.Page
             tempproduct.MakeHtml = 0;
             tempproduct.ComModelID = DataConverter.CLng(Request.Form["ComModelID"]);
 
-            tempproduct.Ishot = 0;
-            tempproduct.Isnew = 0;
-            tempproduct.Isbest = 0;
+            tempproduct.ishot = 0;
+            tempproduct.isnew = 0;
+            tempproduct.isbest = 0;
             if (Request.Form["Allowed"]=="on")
             {
                 tempproduct.Allowed = 1;

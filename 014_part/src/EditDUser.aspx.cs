@@ -127,7 +127,7 @@ public partial class _3D_EditDUser : System.Web.UI.Page
         string menu = Request.QueryString["menu"];
         if (menu == "edit")
         {
-            getway_dt = both.Select_Where(" Dboothid not in (select DuShow from ZL_Duser where DuShow<>0 and DuShow<>(select DuShow from ZL_Duser where DUid=" + HiddenDuserid.Value + "))", " * ", "");
+            getway_dt = both.Select_Where(" Dboothid not in (select DuShow from ZL_Duser where DuShow<>0 and DuShow<>(select DuShow from ZL_Duser where Duserid=" + HiddenDuserid.Value + "))", " * ", "");
         }
         else
         {

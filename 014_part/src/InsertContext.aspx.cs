@@ -26,7 +26,7 @@ public partial class _3D_InsertContext : System.Web.UI.Page
             md.Caddtime = DateTime.Now;
             md.Cadduser = user.GetLogin().UserName;
 
-            string content = Request.Form.ToString();
+            string content = function.FormString();
             content = Server.UrlDecode(content);
             try
             {

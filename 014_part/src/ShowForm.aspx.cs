@@ -268,6 +268,6 @@ public partial class _3D_ShowForm : System.Web.UI.Page
         return s;
     }
 
-    B_Product bp = new B_Product();
+    B_Products bp = new B_Products();
 
 }

@@ -13,13 +13,13 @@ public partial class _3D_showPro : System.Web.UI.Page
     protected B_Duser bdu = new B_Duser();
     protected B_User bubll = new B_User();
     protected B_DShowUser bdsbll = new B_DShowUser();
-    private B_Product bp = new B_Product();
+    private B_Products bp = new B_Products();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
         {
             int id =string.IsNullOrEmpty(Request.QueryString["id"]) ==true?0:DataConverter.CLng(Request.QueryString["id"]);
-            M_Product model = bp.GetproductByid(id);
+            M_Products model = bp.GetproductByid(id);
             work.Text = model.ProCode;//Item No
             Proname.Text = model.Proname;
             changjia.Text = model.Producer;

@@ -56,9 +56,9 @@ public partial class _3D_ShowShop : System.Web.UI.Page
                 }
             }
             sb.Append("</Move>");
-            if (!FileSystemObject.IsExist("/Config/ShowMove.xml", FsoMethod.File))
+            if (!FileSystemObject.IsExist(HttpContext.Current.Server.MapPath("/Config/ShowMove.xml"), FsoMethod.File))
             {
-                FileSystemObject.Create("/Config/ShowMove.xml", FsoMethod.File);
+                FileSystemObject.Create(HttpContext.Current.Server.MapPath("/Config/ShowMove.xml"), FsoMethod.File);
             }
             FileSystemObject.WriteFile(HttpContext.Current.Server.MapPath("/Config/ShowMove.xml"), sb.ToString());
         }

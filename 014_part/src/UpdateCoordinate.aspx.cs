@@ -67,12 +67,12 @@ public partial class _3D_UpdateCoordinate : System.Web.UI.Page
                 Response.Write(userbll.GetLogin().UserID);
             if (Request.QueryString["type"] == "setmove")
             {
-                string s = Request.Form.ToString();
+                string s = function.FormString();
                 SetMove(s.Split(new string[] { "%2c" }, StringSplitOptions.RemoveEmptyEntries));  //号码解释转换出来后的%2C
             }
             if (Request.QueryString["type"] == "shopuser") //取得展厅在线用户 
             {
-                ShopUser(Request.Form.ToString());
+                ShopUser(function.FormString());
                 UpdateDate();
             }
             if (Request.QueryString["type"] == "msg")
@@ -81,7 +81,7 @@ public partial class _3D_UpdateCoordinate : System.Web.UI.Page
             }
             if (Request.QueryString["type"] == "setshopmove")//保存形象店LOGO地址
             {
-                ShopMove(Request.Form.ToString());
+                ShopMove(function.FormString());
             }
         } 
     }

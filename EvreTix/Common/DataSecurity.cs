@@ -53,6 +53,16 @@ namespace EvreTix.Common
             return Regex.Replace(input, "['\";<>]|--", "").Trim();
         }
 
+        /// <summary>把网站配置 SiteOption/Sensitivity 中的敏感词（以 | 分隔）换成 *</summary>
+        public static string ProcessSen(string input)
+        {
+            if (string.IsNullOrEmpty(input))
+                return input;
+            foreach (string word in EvreTix.Components.SiteConfig.SiteOption.Sensitivity.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+                input = input.Replace(word, new string('*', word.Length));
+            return input;
+        }
+
         /// <summary>以时间和随机数组成的文件名（不含扩展名）</summary>
         public static string MakeFileRndName()
         {

@@ -33,6 +33,13 @@ namespace EvreTix.Common
             sb.Append(value);
         }
 
+        /// <summary>超过 length 个字符时截取前 length 个并接上 tail</summary>
+        public static string SubString(string input, int length, string tail)
+        {
+            input = input ?? "";
+            return input.Length > length ? input.Substring(0, length) + tail : input;
+        }
+
         public static string Base64StringEncode(string input)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(input));

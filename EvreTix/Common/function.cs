@@ -102,6 +102,17 @@ namespace EvreTix.Common
             return ds;
         }
 
+        /// <summary>
+        /// 请求正文（一个值，如 "120,340"），与 .NET 的 Request.Form.ToString() 所得相同：URL 编码（"120%2c340"）。
+        /// Mono 的 Request.Form.ToString() 不编码，且在不含 = 的正文后补 =。
+        /// </summary>
+        public static string FormString()
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            request.InputStream.Position = 0;
+            return HttpUtility.UrlEncode(HttpUtility.UrlDecode(new StreamReader(request.InputStream, request.ContentEncoding).ReadToEnd(), request.ContentEncoding), request.ContentEncoding);
+        }
+
         /// <summary>分页导航：链接为本页网址加查询串 p=页码，其余查询串保留</summary>
         public static string ShowPage(int recordCount, int pageSize, int currentPage, bool showTotal, string unit)
         {

@@ -13,5 +13,7 @@ namespace EvreTix.Components
         public int UploadMdaMaxSize = 10240;
         /// <summary>允许上传的视频扩展名，以 | 分隔</summary>
         public string UploadMdaExts = "flv|mp4";
+        /// <summary>敏感词，以 | 分隔；DataSecurity.ProcessSen 把它们换成 *</summary>
+        public string Sensitivity = "";
     }
 }

@@ -20,6 +20,7 @@ namespace EvreTix.Model
             ProSeller = "";
             ProUnit = "";
             Thumbnails = "";
+            Wholesalesinfo = Preset = ModeTemplate = AddUser = TableName = "";
         }
 
         public bool IsNull { get; set; }
@@ -57,5 +58,35 @@ namespace EvreTix.Model
         public string Thumbnails { get; set; }
         public DateTime UpdateTime { get; set; }
         public int Weight { get; set; }
+        public int Class { get; set; }
+        public int ModelID { get; set; }
+        public int ServerPeriod { get; set; }
+        /// <summary>期限日期格式：3年 2月 1日</summary>
+        public int ServerType { get; set; }
+        public int Properties { get; set; }
+        public int Sales { get; set; }
+        public string Wholesalesinfo { get; set; }
+        public int Wholesales { get; set; }
+        public int Wholesaleone { get; set; }
+        public int StockDown { get; set; }
+        public double Rate { get; set; }
+        public int Rateset { get; set; }
+        public string Preset { get; set; }
+        public int Propeid { get; set; }
+        public int Recommend { get; set; }
+        public int Largesspirx { get; set; }
+        public string ModeTemplate { get; set; }
+        public string AddUser { get; set; }
+        public int DownCar { get; set; }
+        public int ProjectType { get; set; }
+        public DateTime AddTime { get; set; }
+        /// <summary>模型表名（ItemID 为其中的行）</summary>
+        public string TableName { get; set; }
+        public int Istrue { get; set; }
+        public int Isgood { get; set; }
+        public int MakeHtml { get; set; }
+        public int Sold { get; set; }
+        public int Priority { get; set; }
+        public int Largess { get; set; }
     }
 }

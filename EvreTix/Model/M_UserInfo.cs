@@ -34,5 +34,7 @@ namespace EvreTix.Model
         public DateTime RegTime { get; set; }
         /// <summary>0正常，1锁定，2未通过邮件验证，4未通过管理员认证</summary>
         public int Status { get; set; }
+        /// <summary>帐户有效期（3D展会的用户编辑页设置；ZL_User 不存此项）</summary>
+        public DateTime DeadLine { get; set; }
     }
 }

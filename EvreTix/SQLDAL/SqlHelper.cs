@@ -60,8 +60,13 @@ namespace EvreTix.SQLDAL
         /// </summary>
         public static T ExecuteModel<T>(string sql, params MySqlParameter[] parameters) where T : new()
         {
+            return ToModel<T>(ExecuteTable(sql, parameters));
+        }
+
+        /// <summary>把表的第一行填入同名属性（同 ExecuteModel）</summary>
+        public static T ToModel<T>(DataTable table) where T : new()
+        {
             T model = new T();
-            DataTable table = ExecuteTable(sql, parameters);
             if (table.Rows.Count == 0)
                 return model;
             foreach (DataColumn column in table.Columns)
