@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="_3D_showBgRe" %>
