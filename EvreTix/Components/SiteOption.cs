@@ -17,5 +17,7 @@ namespace EvreTix.Components
         public string TemplateDir = "/Template";
         /// <summary>后台管理文件夹（不以 / 开头），如 manage</summary>
         public string ManageDir = "manage";
+        /// <summary>敏感词，以 | 分隔；DataSecurity.ProcessSen 把它们换成 *</summary>
+        public string Sensitivity = "";
     }
 }

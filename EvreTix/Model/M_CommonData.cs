@@ -6,11 +6,19 @@ namespace EvreTix.Model
         public M_CommonData()
         {
             IsNull = true;
-            Title = "";
+            TableName = Title = Inputer = InfoID = SpecialID = Template = "";
         }
 
         public bool IsNull { get; set; }
         public int NodeID { get; set; }
+        public int ModelID { get; set; }
+        public string TableName { get; set; }
         public string Title { get; set; }
+        public int Status { get; set; }
+        public string Inputer { get; set; }
+        public int EliteLevel { get; set; }
+        public string InfoID { get; set; }
+        public string SpecialID { get; set; }
+        public string Template { get; set; }
     }
 }

@@ -43,5 +43,7 @@ namespace EvreTix.Model
         public int UserPoint { get; set; }
         /// <summary>积分</summary>
         public int UserExp { get; set; }
+        /// <summary>帐户有效期（3D展会的用户编辑页设置；ZL_User 不存此项）</summary>
+        public DateTime DeadLine { get; set; }
     }
 }
