@@ -99,7 +99,7 @@ namespace EvreTix.BLL
         /// <summary>按给定的字段、条件与排序查询管理员</summary>
         public static DataTable GetAdminSelect(string fields, string where, string order)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_Manager WHERE " + where + (string.IsNullOrEmpty(order) ? "" : " ORDER BY " + order));
+            return SqlHelper.Select("ZL_Manager", fields, where, order);
         }
 
         public static M_AdminInfo GetAdminByAdminId(int adminId)

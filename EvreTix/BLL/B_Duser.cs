@@ -14,7 +14,7 @@ namespace EvreTix.BLL
         /// <summary>where、fields、order 为调用方给出的SQL片段，order 可为空</summary>
         public DataTable Select_Where(string where, string fields, string order)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_Duser WHERE " + where + (string.IsNullOrWhiteSpace(order) ? "" : " ORDER BY " + order));
+            return SqlHelper.Select("ZL_Duser", fields, where, order);
         }
 
         public M_Duser GetSelect(int duserid)

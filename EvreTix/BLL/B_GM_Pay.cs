@@ -10,7 +10,7 @@ namespace EvreTix.BLL
         /// <summary>strWhere 与 strOrder 为页面给出的SQL片段，原样拼入</summary>
         public DataTable Select_Where(string strWhere, string fields, string strOrder)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM GM_Pay WHERE " + strWhere + (string.IsNullOrEmpty(strOrder) ? "" : " ORDER BY " + strOrder));
+            return SqlHelper.Select("GM_Pay", fields, strWhere, strOrder);
         }
 
         /// <summary>strWhere 为以 where 开头的SQL片段</summary>

@@ -29,7 +29,7 @@ namespace EvreTix.BLL
         /// <summary>strWhere 与 strOrder 为页面给出的SQL片段，原样拼入</summary>
         public DataTable Select_Where(string strWhere, string fields, string strOrder)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_GmSql WHERE " + strWhere + (string.IsNullOrEmpty(strOrder) ? "" : " ORDER BY " + strOrder));
+            return SqlHelper.Select("ZL_GmSql", fields, strWhere, strOrder);
         }
     }
 }

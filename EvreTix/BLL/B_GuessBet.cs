@@ -10,7 +10,7 @@ namespace EvreTix.BLL
         /// <summary>按页面给出的条件、字段与排序列出投注；order 为空时不排序</summary>
         public DataTable Select_Where(string where, string fields, string order)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_GuessBet WHERE " + where + (string.IsNullOrEmpty(order) ? "" : " ORDER BY " + order));
+            return SqlHelper.Select("ZL_GuessBet", fields, where, order);
         }
 
         public M_GuessBet GetSelect(int id)

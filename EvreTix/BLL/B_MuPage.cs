@@ -15,7 +15,7 @@ namespace EvreTix.BLL
         /// <summary>条件、字段与排序由调用者给出（"top n" 由 SqlHelper 换成 LIMIT n）</summary>
         public DataTable Select_Where(string where, string fields, string order)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_MuPage WHERE " + where + (order == "" ? "" : " ORDER BY " + order));
+            return SqlHelper.Select("ZL_MuPage", fields, where, order);
         }
 
         public M_MuPage GetSelect(int id)

@@ -15,7 +15,7 @@ namespace EvreTix.BLL
         /// <summary>条件、字段与排序由调用者给出</summary>
         public DataTable Select_Where(string where, string fields, string order)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_MuTemp WHERE " + where + (order == "" ? "" : " ORDER BY " + order));
+            return SqlHelper.Select("ZL_MuTemp", fields, where, order);
         }
 
         public M_MuTemp GetSelect(int id)

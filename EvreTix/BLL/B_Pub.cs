@@ -9,7 +9,7 @@ namespace EvreTix.BLL
         /// <summary>按给定的条件、字段与排序查询</summary>
         public DataTable Select_Where(string where, string fields, string order)
         {
-            return SqlHelper.ExecuteTable("SELECT " + fields + " FROM ZL_Pub WHERE " + where + (string.IsNullOrEmpty(order) ? "" : " ORDER BY " + order));
+            return SqlHelper.Select("ZL_Pub", fields, where, order);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace EvreTix.BLL
         /// <summary>strWhere、strField、strOrder 为调用方给出的SQL片段，where 与 order 可为空</summary>
         public DataTable Select_Where(string strWhere, string strField, string strOrder)
         {
-            return SqlHelper.ExecuteTable("SELECT " + strField + " FROM ZL_VRoom" + (string.IsNullOrEmpty(strWhere) ? "" : " WHERE " + strWhere) + (string.IsNullOrEmpty(strOrder) ? "" : " ORDER BY " + strOrder));
+            return SqlHelper.Select("ZL_VRoom", strField, strWhere, strOrder);
         }
 
         private static MySql.Data.MySqlClient.MySqlParameter[] Parameters(M_VRoom info)

@@ -82,6 +82,13 @@ namespace EvreTix.SQLDAL
             return model;
         }
 
+        /// <summary>按调用方给出的字段、条件与排序查询一个表；条件或排序为空时省略</summary>
+        public static DataTable Select(string table, string fields, string where, string order)
+        {
+            return ExecuteTable("SELECT " + fields + " FROM " + table + (string.IsNullOrEmpty(where) ? "" : " WHERE " + where)
+                + (string.IsNullOrWhiteSpace(order) ? "" : " ORDER BY " + order));
+        }
+
         /// <summary>执行插入语句，返回新行的自增ID</summary>
         public static int Insert(string sql, params MySqlParameter[] parameters)
         {
