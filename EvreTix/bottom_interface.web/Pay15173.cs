@@ -1,5 +1,4 @@
 using System;
-using System.Security.Cryptography;
 using System.Text;
 
 namespace bottom_interface.web
@@ -36,8 +35,7 @@ namespace bottom_interface.web
         {
             string text = "bargainor_id=" + bargainorId + "&sp_billno=" + Sp_billno + "&total_fee=" + Total_fee + "&pay_type=" + Pay_type
                 + "&return_url=" + returnUrl + "&attach=" + Attach + "&zidy_code=" + Zidy_code + "&key=" + key;
-            using (MD5 md5 = MD5.Create())
-                return BitConverter.ToString(md5.ComputeHash(Encoding.GetEncoding("gb2312").GetBytes(text))).Replace("-", "");
+            return EvreTix.Common.StringHelper.MD5A(text, Encoding.GetEncoding("gb2312")).ToUpper();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Security.Cryptography;
 using System.Text;
 
 namespace tenpay_med_aspx
@@ -34,8 +33,7 @@ namespace tenpay_med_aspx
             foreach (string name in names)
                 text.Append(name + "=" + query[name] + "&");
             text.Append("key=" + Key);
-            using (MD5 md5 = MD5.Create())
-                return BitConverter.ToString(md5.ComputeHash(Encoding.GetEncoding("gb2312").GetBytes(text.ToString()))).Replace("-", "") == query["sign"];
+            return EvreTix.Common.StringHelper.MD5A(text.ToString(), Encoding.GetEncoding("gb2312")).ToUpper() == query["sign"];
         }
     }
 }
