@@ -23,9 +23,7 @@ namespace EvreTix.Tests
         /// <summary>A member with a show record (Dutype 1 = exhibitor of the booth), not yet signed in.</summary>
         private static Browser Member(int dutype = 0, int booth = 0, int scene = 0, string expiry = "2099-01-01", bool record = true)
         {
-            Browser b = new Browser { UserName = Site.Unique("s") };
-            b.UserID = Convert.ToInt32(Site.Scalar("INSERT INTO ZL_User (UserName, UserPwd, Email, RegTime) VALUES (@n, MD5('secret123'), CONCAT(@n, '@example.com'), NOW()); SELECT LAST_INSERT_ID();",
-                "@n", b.UserName));
+            Browser b = Browser.NewMember();
             if (record)
                 Site.Scalar("INSERT INTO ZL_Duser (Duid, Dutype, DuShow, Dscene, Dupicnum, Dexpiry, Dcorp, Dphone) VALUES (@u, @t, @b, @s, 1, @e, CONCAT(@n, '公司'), '010-1234')",
                     "@u", b.UserID, "@t", dutype, "@b", booth, "@s", scene, "@e", expiry, "@n", b.UserName);

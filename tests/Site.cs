@@ -121,11 +121,18 @@ namespace EvreTix.Tests
         /// <summary>A browser signed in as a new member (password secret123, the given group); its name is in UserName.</summary>
         public static Browser NewUser(int groupId = 0)
         {
+            Browser browser = NewMember(groupId);
+            browser.SignInUser(browser.UserName, "secret123");
+            return browser;
+        }
+
+        /// <summary>A browser for a new member (password secret123, the given group), not yet signed in.</summary>
+        public static Browser NewMember(int groupId = 0)
+        {
             Browser browser = new Browser();
             browser.UserName = Site.Unique("u");
             browser.UserID = Convert.ToInt32(Site.Scalar("INSERT INTO ZL_User (UserName, UserPwd, Email, GroupID, RegTime) VALUES (@n, MD5('secret123'), CONCAT(@n, '@example.com'), @g, NOW()); SELECT LAST_INSERT_ID();",
                 "@n", browser.UserName, "@g", groupId));
-            browser.SignInUser(browser.UserName, "secret123");
             return browser;
         }
 
