@@ -115,8 +115,9 @@ namespace EvreTix.Tests
             {
                 case 1:
                     Assert.Equal("https://www.alipay.com/cooperate/gateway.do", action);
-                    Assert.Equal(Md5("body=" + m + "&discount=0&notify_url=" + App + "ReturnZfb.aspx&out_trade_no=" + n + "&partner=" + a + "&payment_type=1&price=100.00&quantity=1&return_url="
-                        + App + "ReturnZfb.aspx&seller_email=seller@example.com&service=create_direct_pay_by_user&subject=" + n + k, Encoding.UTF8).ToLower(), form["sign"]);
+                    Assert.Equal(new[] { App + "User/Game/ReturnZfb.aspx", App + "User/Game/ReturnZfb.aspx" }, new[] { form["return_url"], form["notify_url"] });
+                    Assert.Equal(Md5("body=" + m + "&discount=0&notify_url=" + App + "User/Game/ReturnZfb.aspx&out_trade_no=" + n + "&partner=" + a + "&payment_type=1&price=100.00&quantity=1&return_url="
+                        + App + "User/Game/ReturnZfb.aspx&seller_email=seller@example.com&service=create_direct_pay_by_user&subject=" + n + k, Encoding.UTF8).ToLower(), form["sign"]);
                     break;
                 case 2:
                     Assert.Equal("https://www.99bill.com/gateway/recvMerchantInfoAction.htm", action);
@@ -236,6 +237,22 @@ namespace EvreTix.Tests
             Site.Scalar("UPDATE GM_Pay SET Status=1 WHERE paymentNum=@n", "@n", o.Num);
             Assert.Equal("充值成功", browser.GetText("/User/Game/" + poll + o.Num));
             Assert.Equal("充值失败", browser.GetText("/User/Game/" + poll + "PNnone"));
+        }
+
+        [Fact]
+        public void AcceptedCardShowsTheWaitingScreenThatPollsTheOrder()
+        {
+            GameOrder o = new GameOrder(7);
+            Gateway.Answer(o.Num, "r0_Cmd=ChargeCardDirect\nr1_Code=1\nr6_Order=" + o.Num + "\n");
+            string page = o.PayOnline();
+            string waiting = Browser.Text(new Browser().Post("/User/Game/" + Action(page), new FormUrlEncodedContent(Fields(page))));
+            Assert.Contains("正在充值中请等待！", waiting);
+            Assert.Contains("<script language=\"javascript\" src=\"ajaxrequest.js\"></script>", waiting);
+            Assert.Contains("\"PayYeeCard.aspx?menu=server&Order=" + o.Num + "\",", waiting);
+            Assert.Contains("<span id=\"ReturnStart\"></span>", waiting);
+            HttpResponseMessage script = new Browser().Get("/User/Game/ajaxrequest.js");
+            Assert.Equal(HttpStatusCode.OK, script.StatusCode);
+            Assert.Contains("function AJAXRequest()", Browser.Text(script));
         }
     }
 }

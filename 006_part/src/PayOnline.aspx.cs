@@ -81,8 +81,8 @@ public partial class User_Game_PayOnline : System.Web.UI.Page
                 string partner_host = "www.alipay.com";                                 //支付宝网关
                 string seller_email = cancel;                                 //邮箱账号
                 string MD5_key = sKey;                                              //md5Key
-                string return_url = http + "ReturnZfb.aspx";                                            //返回页面
-                string notify_url = http + "ReturnZfb.aspx";                                           //通知页面
+                string return_url = http + "User/Game/ReturnZfb.aspx";                                            //返回页面
+                string notify_url = http + "User/Game/ReturnZfb.aspx";                                           //通知页面
                 string subject = sOrder_Code;                                                         //交易主题
 
                 string method = "create_direct_pay_by_user";
