@@ -169,6 +169,21 @@ namespace EvreTix.Tests
         }
 
         [Theory]
+        [InlineData("existing")]
+        [InlineData("")]
+        public void AddSiteRefusesAFolderThatExists(string dir)
+        {
+            int adminId;
+            Browser admin = NewAdmin(1, "1", out adminId);
+            string name = Site.Unique("频道");
+            dir = dir == "" ? dir : Site.Unique("site");
+            Directory.CreateDirectory(SiteFolder(dir));
+            Assert.Contains("alert('文件夹已存在！", AddSiteAs(admin, name, dir));
+            Assert.Equal(0, NodeId(name));
+            Assert.False(File.Exists(Path.Combine(SiteFolder(dir), "web.config")));
+        }
+
+        [Theory]
         [InlineData("/ManageSite/Guide/SiteNavigation.aspx?nid=", "AddContent", "信息管理,内容管理", "功能管理,归档数据查询,投票管理")]
         [InlineData("/ManageSite/Guide/SiteSysGuide.aspx?nid=", "GetTool", "实用工具", "系统配置管理,后台访问限制")]
         [InlineData("/ManageSite/LeftGuide/UserManageGuide.aspx?nid=", "UserManage", "用户组管理", "管理员管理,用户中心设置")]
@@ -191,6 +206,19 @@ namespace EvreTix.Tests
             Assert.Contains("name=\"site_right\"", limited);
             Assert.Contains("/ManageSite/JS/Guide.js", limited);
             Assert.Equal(HttpStatusCode.Found, new Browser().Get(path + nodeId).StatusCode);
+        }
+
+        [Fact]
+        public void SiteNavigationListsEachPubTypeInItsOwnGroup()
+        {
+            int nodeId = Convert.ToInt32(Site.Scalar("INSERT INTO ZL_Node (NodeName, NodeDir, NodeBySite) VALUES (@n, @n, 5); SELECT LAST_INSERT_ID();", "@n", Site.Unique("频道")));
+            string survey = Site.Unique("问卷"), counter = Site.Unique("统计");
+            Site.Scalar("INSERT INTO ZL_Pub (PubName, PubType, PubSiteID) VALUES (@a, 4, @s), (@b, 5, @s)", "@a", survey, "@b", counter, "@s", nodeId);
+            int adminId;
+            string menu = NewAdmin(1, "1", out adminId).GetText("/ManageSite/Guide/SiteNavigation.aspx?nid=" + nodeId);
+            Assert.Single(Regex.Matches(menu, ">" + survey + "</a>"));
+            Assert.Single(Regex.Matches(menu, ">" + counter + "</a>"));
+            Assert.True(menu.IndexOf("问券调查管理") < menu.IndexOf(survey) && menu.IndexOf(survey) < menu.IndexOf("统计管理") && menu.IndexOf("统计管理") < menu.IndexOf(counter));
         }
 
         [Fact]

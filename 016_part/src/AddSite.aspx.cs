@@ -181,6 +181,7 @@ public partial class ManageSite_Config_AddSite : System.Web.UI.Page
             if (Request.QueryString["ID"] == null && System.IO.Directory.Exists(Server.MapPath("/Site/" + this.txtFileName.Text)))
             {
                 function.JsAlert("文件夹已存在！请重新输入存放文件夹名！");
+                error = false;
             }
             if (Request.QueryString["ID"] == null && bnbll.CheckSiteName(this.txtSite.Text, this.ddlSite.SelectedValue))
             {

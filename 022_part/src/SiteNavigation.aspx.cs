@@ -499,7 +499,7 @@ public partial class ManageSite_Guide_SiteNavigation : System.Web.UI.Page
                 sb.Append("</tr>\n");
             }
         }
-        dt = pbll.Select_Where("PubIsDel=0 and PubSiteID=" + DataConverter.CLng(nid) + " and PubType=4", "*", "Pubid desc");
+        dt = pbll.Select_Where("PubIsDel=0 and PubSiteID=" + DataConverter.CLng(nid) + " and PubType=5", "*", "Pubid desc");
         if (dt != null && dt.Rows.Count > 0)
         {
             sb.Append("<tr style='display:none' treeItemLevel='2' onmouseover=\"this.className='tdbg-dark';\" onmouseout=\"this.className='tdbg';\">\n");
