@@ -139,6 +139,22 @@ namespace EvreTix.Tests
         }
 
         [Fact]
+        public void OrderListLastPageLinkKeepsTheSearch()
+        {
+            string buyer = Site.Unique("buyer"), first = Site.Unique("DD");
+            for (int i = 0; i < 11; i++)
+                Insert("INSERT INTO ZL_Orderinfo (OrderNo, Reuser, Ordersamount) VALUES (@n, @r, 1)", "@n", i == 0 ? first : Site.Unique("DD"), "@r", buyer);
+            Browser admin = Browser.Admin();
+            HttpResponseMessage search = admin.SubmitPage(Path + "OrderList.aspx", admin.GetText(Path + "OrderList.aspx"), "souchtable", "2", "souchkey", buyer, "souchok", "查询");
+            string page = admin.GetText(new Uri(new Uri(Site.Url + Path), search.Headers.Location).PathAndQuery);
+            string last = WebUtility.HtmlDecode(Regex.Match(page, "<a href=(\\?[^ >]*)>尾页</a>").Groups[1].Value);
+            page = admin.GetText(Path + "OrderList.aspx" + last);
+            Assert.Contains("<span id=\"Nowpage\">2</span>", page);
+            Assert.Contains("<span id=\"Allnum\">11</span>", page);
+            Assert.Contains(">" + first + "</a>", page);
+        }
+
+        [Fact]
         public void OrderListDeletesATickedOrderAndRestoresItsStock()
         {
             int product = Product(Site.Unique("商品"), 3);

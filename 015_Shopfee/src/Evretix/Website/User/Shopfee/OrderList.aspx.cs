@@ -146,10 +146,10 @@ namespace Evretix.Website.User.Shopfee
             catch (Exception)
             { }
 
-            Toppage.Text = "<a href=?quicksouch=" + ddocttype + "&souchtable=" + table + "&souchkey=" + key + " &menu=" + menu + "&Currentpage=0>首页</a>";
+            Toppage.Text = "<a href=?quicksouch=" + ddocttype + "&souchtable=" + table + "&souchkey=" + key + "&menu=" + menu + "&Currentpage=0>首页</a>";
             Nextpage.Text = "<a href=?quicksouch=" + ddocttype + "&souchtable=" + table + "&souchkey=" + key + "&menu=" + menu + "&Currentpage=" + pages + ">上一页</a>";
             Downpage.Text = "<a href=?quicksouch=" + ddocttype + "&souchtable=" + table + "&souchkey=" + key + "&menu=" + menu + "&Currentpage=" + pagedown + ">下一页</a>";
-            Endpage.Text = "<a href=?quicksouch=" + ddocttype + "&souchtable=" + table + " &souchkey=" + key + "&menu=" + menu + "&Currentpage=" + endpage + ">尾页</a>";
+            Endpage.Text = "<a href=?quicksouch=" + ddocttype + "&souchtable=" + table + "&souchkey=" + key + "&menu=" + menu + "&Currentpage=" + endpage + ">尾页</a>";
             PageSize.Text = pagecount.ToString();
             Nowpage.Text = pagenow.ToString();
             pagess.Text = pds.PageSize.ToString();
