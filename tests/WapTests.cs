@@ -261,6 +261,13 @@ namespace EvreTix.Tests
         }
 
         [Fact]
+        public void WapPagesAreSentAsWml()
+        {
+            foreach (string page in new[] { "index.aspx", "WapColumnList.aspx?nodeid=1", "WapContent.aspx?aid=1", "Waplogin.aspx", "WapUser.aspx", "WapSerach.aspx?Sclass=article&key=x", "WapReg.aspx?aid=1" })
+                Assert.Equal("text/vnd.wap.wml", new Browser().Get("/Wap/" + page).Content.Headers.ContentType.MediaType);
+        }
+
+        [Fact]
         public void TemplatePagesRenderTheirTemplatesAsWml()
         {
             HttpResponseMessage index = new Browser().Get("/wap/Wap.aspx");

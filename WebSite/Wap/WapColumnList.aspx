@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="Wap_WapColumnList" %>
+<%@ Page Language="C#" Inherits="Wap_WapColumnList" ContentType="text/vnd.wap.wml" %>

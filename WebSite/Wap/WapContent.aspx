@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="Wap_WapContent" %>
+<%@ Page Language="C#" Inherits="Wap_WapContent" ContentType="text/vnd.wap.wml" %>

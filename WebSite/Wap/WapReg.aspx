@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="Wap_WapReg" %>
+<%@ Page Language="C#" Inherits="Wap_WapReg" ContentType="text/vnd.wap.wml" %>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="Wap_WapSerach" %>
+<%@ Page Language="C#" Inherits="Wap_WapSerach" ContentType="text/vnd.wap.wml" %>

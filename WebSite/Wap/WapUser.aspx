@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="Wap_WapUser" %>
+<%@ Page Language="C#" Inherits="Wap_WapUser" ContentType="text/vnd.wap.wml" %>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="Wap_Waplogin" %>
+<%@ Page Language="C#" Inherits="Wap_Waplogin" ContentType="text/vnd.wap.wml" %>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="Wap_index" %>
+<%@ Page Language="C#" Inherits="Wap_index" ContentType="text/vnd.wap.wml" %>
