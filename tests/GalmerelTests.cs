@@ -78,6 +78,19 @@ namespace EvreTix.Tests
         }
 
         [Fact]
+        public void BrowserChecksTheVideoTitleAndRoomNameBeforePosting()
+        {
+            Browser corp = Browser.NewUser(2);
+            corp.UseBrowserUserAgent();
+            foreach (string[] page in new[] { new[] { "AddVideo.aspx", "RFVn" }, new[] { "VideoHouseApply.aspx", "RFHouseName" } })
+            {
+                string text = corp.GetText(C + page[0]);
+                Assert.Contains("<script src=\"/WebResource.axd?", text);
+                Assert.Matches("var Page_Validators = +new Array\\(document.getElementById \\('" + page[1] + "'\\)\\);", text);
+            }
+        }
+
+        [Fact]
         public void CompanyAddsEditsAndDeletesAJob()
         {
             Browser corp = Browser.NewUser(2);

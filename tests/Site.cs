@@ -56,6 +56,12 @@ namespace EvreTix.Tests
             client.BaseAddress = new Uri(Site.Url);
         }
 
+        /// <summary>From now on, sends a desktop browser's User-Agent, to which ASP.NET serves its client script.</summary>
+        public void UseBrowserUserAgent()
+        {
+            client.DefaultRequestHeaders.Add("User-Agent", "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36");
+        }
+
         public HttpResponseMessage Get(string path)
         {
             return client.GetAsync(path).Result;

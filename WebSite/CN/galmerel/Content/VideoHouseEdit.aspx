@@ -5,7 +5,7 @@
 <body>
 <h3><%= navi %>：<asp:Label ID="Label1" runat="server" /></h3>
 <form id="form1" runat="server">
-<p>房间名称：<asp:TextBox ID="txtHouseName" runat="server" /> <asp:RequiredFieldValidator ID="RFHouseName" runat="server" ControlToValidate="txtHouseName" ErrorMessage="请填写房间名称" EnableClientScript="false" /></p>
+<p>房间名称：<asp:TextBox ID="txtHouseName" runat="server" /> <asp:RequiredFieldValidator ID="RFHouseName" runat="server" ControlToValidate="txtHouseName" ErrorMessage="请填写房间名称" /></p>
 <p>招聘职位：<asp:DropDownList ID="Position" runat="server" /></p>
 <p>房间人数：<asp:DropDownList ID="dlHousePersonNum" runat="server">
 <asp:ListItem Value="5">1-5人</asp:ListItem>
