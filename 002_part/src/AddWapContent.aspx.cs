@@ -76,10 +76,10 @@ public partial class manage_WAP_AddWapContent : System.Web.UI.Page
         {
             if (wa.GetUpdate(upwa))
             {
-                Response.Write("<script language=javascript>alert('更新成功!');location.href='WapArticleManage.aspx?nodeid=" + HiddenNodeid.Value + "';</script>");
+                Response.Write("<script language=javascript>alert('更新成功!');location.href='WapArticleManage.aspx?nodeid=" + upwa.Nodeid + "';</script>");
             }
             else {
-                Response.Write("<script language=javascript>alert('更新失败!');location.href='WapArticleManage.aspx?nodeid=" + HiddenNodeid.Value + "';</script>");
+                Response.Write("<script language=javascript>alert('更新失败!');location.href='WapArticleManage.aspx?nodeid=" + upwa.Nodeid + "';</script>");
             
             }
         }
@@ -90,11 +90,11 @@ public partial class manage_WAP_AddWapContent : System.Web.UI.Page
 
             if (wa.GetInsert(upwa) > 0)
             {
-                Response.Write("<script language=javascript>alert('添加成功!');location.href='WapArticleManage.aspx?nodeid=" + HiddenNodeid.Value + "';</script>");
+                Response.Write("<script language=javascript>alert('添加成功!');location.href='WapArticleManage.aspx?nodeid=" + upwa.Nodeid + "';</script>");
             }
             else
             {
-                Response.Write("<script language=javascript>alert('添加失败!');location.href='WapArticleManage.aspx?nodeid=" + HiddenNodeid.Value + "';</script>");
+                Response.Write("<script language=javascript>alert('添加失败!');location.href='WapArticleManage.aspx?nodeid=" + upwa.Nodeid + "';</script>");
             }
         }  
     }
