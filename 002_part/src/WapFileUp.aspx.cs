@@ -93,7 +93,7 @@ public partial class manage_WAP_WapFileUp : System.Web.UI.Page
 
     private void GetScriptByModuleName(string thumbnailPath)
     {
-        string fileBoxId = HdnCID.Value;
+        string fileBoxId = HttpUtility.JavaScriptStringEncode(HdnCID.Value);
        
         StringBuilder sbWriteScript = new StringBuilder();
         sbWriteScript.Append("<script language=\"javascript\" type=\"text/javascript\">");
