@@ -16,15 +16,14 @@ public partial class manage_WapNodeManage : System.Web.UI.Page
     EvreTix.BLL.B_WapNode bll = new EvreTix.BLL.B_WapNode();
     protected void Page_Load(object sender, EventArgs e)
     {
+        B_Admin badmin = new B_Admin();
+        badmin.CheckMulitLogin();
+        if (badmin.ChkPermissions("NodeManage") == false)
+        {
+            function.WriteErrMsg("没有权限进行此项操作");
+        }
         if (!this.Page.IsPostBack)
         {
-            B_Admin badmin = new B_Admin();
-            badmin.CheckMulitLogin();
-            if (badmin.ChkPermissions("NodeManage") == false)
-            {
-                function.WriteErrMsg("没有权限进行此项操作");
-            }
-
             string menu = Request.QueryString["menu"];
             if (menu == "delete")
             {
@@ -131,7 +130,7 @@ public partial class manage_WapNodeManage : System.Web.UI.Page
 
     protected void Button3_Click(object sender, EventArgs e)
     {
-        string deid = Request.Form["Item"];
+        string deid = Request.Form["Item"] ?? "";
         string[] strArr = deid.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         int i;
         for (i = 0; i < strArr.Length; i++)
