@@ -58,6 +58,17 @@ public class CN_galmerel_Content_AddVideo : System.Web.UI.Page
         bool fileOK = false;
         string fileFolder = "/CN/galmerel/video/";
 
+        if (!string.IsNullOrEmpty(Request.QueryString["ID"]))
+        {
+            M_VideoInfo owned = bnvi.GetSelect(DataConverter.CLng(Request.QueryString["ID"]));
+            M_UserInfo cur = buser.GetLogin();
+            if (owned.UserID != cur.UserID && owned.ComapnyID != cur.UserID)
+            {
+                Response.Write("<script type='text/javascript'>window.alert('无权修改此视频！')</script>");
+                return;
+            }
+        }
+
         string fileFolder0 = Context.Server.MapPath(fileFolder);
 
         if ( FileUpload1.HasFile)
