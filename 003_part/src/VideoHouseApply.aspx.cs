@@ -101,7 +101,7 @@ public class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
     }
     protected void EBtnSubmit_Click(object sender, EventArgs e)
     {
-        int temp = Convert.ToInt32(Position.SelectedValue);
+        int temp = DataConverter.CLng(Position.SelectedValue);
         if (!string.IsNullOrEmpty(Request.Form["rid"]))
         {
             DataTable dt = bnvh.Select_Where("RJob=" + temp + "", "RJob", "");
@@ -123,6 +123,11 @@ public class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
                             break;
                     }
                     M_VideoHouseApply mvh = bnvh.GetSelect(DataConverter.CLng(Request.Form["rid"]));
+                    if (mvh.ComapnyID != buser.GetLogin().UserID)
+                    {
+                        function.WriteErrMsg("您没有权限修改此视频房间");
+                        return;
+                    }
                     mvh.Rname = txtHouseName.Text;
                     mvh.ComapnyID = buser.GetLogin().UserID;
                     mvh.RMaxSize = DataConverter.CLng(dlHousePersonNum.SelectedValue);
@@ -133,6 +138,10 @@ public class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
                 }
                 else
                 {
+                    if (temp == 0)
+                    {
+                        function.WriteErrMsg("请先添加招聘职位");
+                    }
                     if (dt.Rows.Count > 0)
                     {
                         Response.Write("<script>alert('申请失败，该房间正在审核中！请不要重复提交');history.back();</script>");
