@@ -115,6 +115,11 @@ public class CN_galmerel_Content_VideoHouseEdit : System.Web.UI.Page
                             break;
                     }
                     M_VideoHouse mvh = hll.GetSelect(DataConverter.CLng(Request.Form["rid"]));
+                    if (mvh.ComapnyID != buser.GetLogin().UserID)
+                    {
+                        function.WriteErrMsg("您没有权限修改此视频房间");
+                        return;
+                    }
                     mvh.Rname = txtHouseName.Text;
                     mvh.ComapnyID = buser.GetLogin().UserID;
                     mvh.RMaxSize = DataConverter.CLng(dlHousePersonNum.SelectedValue);
