@@ -122,7 +122,7 @@ namespace EvreTix.Tests
                 case 2:
                     Assert.Equal("https://www.99bill.com/gateway/recvMerchantInfoAction.htm", action);
                     Assert.Equal(Md5("inputCharset=1&pageUrl=" + App + "User/Game/ReturnKQ.aspx&bgUrl=" + App + "User/Game/ReturnKQ.aspx&version=v2.0&language=1&signType=1&merchantAcctId=" + a
-                        + "&payerName=payerName&payerContactType=1&orderId=" + n + "&orderAmount=10000.00&orderTime=" + form["orderTime"] + "&productName=" + n + "&productNum=1&productId=" + n
+                        + "&payerName=payerName&payerContactType=1&orderId=" + n + "&orderAmount=10000&orderTime=" + form["orderTime"] + "&productName=" + n + "&productNum=1&productId=" + n
                         + "&productDesc=remark&ext1=" + m + "&payType=00&redoFlag=1&pid=" + a + "&key=" + k, Encoding.UTF8), form["signMsg"]);
                     break;
                 case 3:

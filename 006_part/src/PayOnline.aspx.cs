@@ -135,7 +135,7 @@ public partial class User_Game_PayOnline : System.Web.UI.Page
                 string payerContact = "";
                 string orderId = sOrder_Code;//订单ID
                 decimal oderd = truePay * 100;
-                string orderAmount = oderd.ToString();//订单金额
+                string orderAmount = oderd.ToString("f0");//订单金额
                 string orderTime = DateTime.Now.ToString("yyyyMMddHHmmss");//yyyymmddhh24miss
                 string productName = sOrder_Code;//订单描述
                 string productNum = "1";//默认值
