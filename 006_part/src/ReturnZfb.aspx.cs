@@ -97,8 +97,10 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
 
         M_Payment model = pay.GetPaymentByName(roderid);
 
+        bool isNewPay = false;
         if (mysign == sign && verityResult == "true")
         {
+            isNewPay = model.Status != 1;
             money = model.MoneyTrue.ToString("f2");
             //付款完成后，支付宝系统发送该交易状态通知
             model.Status = 1;
@@ -127,7 +129,7 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
         //*********************************判断是否游戏开区条件自动开区****************************************
 
         #region 根据配置情况，把游戏SQL写入游戏服务器SQL表
-        if (m_GM_Pay.Status == 1) //只有在已支付的情况下，才能自动开区
+        if (m_GM_Pay.Status == 1 && isNewPay) //只有在已支付的情况下，才能自动开区
         {
 
             B_Game_Area bai = new B_Game_Area();
@@ -254,8 +256,9 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
                             }
                         }
 
-                        int time1 = int.Parse(doff);
-                        int time2 = 0;
+                        int time1;
+                        if (!int.TryParse(doff, out time1)) return 0;
+                        double time2 = 0;
                         double time3 = 0 - time1;
                         DateTime date4 = DateTime.MinValue;//多少时间之前
                         if (unit != "")
@@ -268,15 +271,15 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
                                     break;
                                 case "hour":
                                     date4 = DateTime.Now.AddHours(time3);
-                                    time2 = DateTime.Now.Subtract(time).Hours;
+                                    time2 = DateTime.Now.Subtract(time).TotalHours;
                                     break;
                                 case "minute":
                                     date4 = DateTime.Now.AddMinutes(time3);
-                                    time2 = DateTime.Now.Subtract(time).Minutes;
+                                    time2 = DateTime.Now.Subtract(time).TotalMinutes;
                                     break;
                                 case "sec":
                                     date4 = DateTime.Now.AddSeconds(time3);
-                                    time2 = DateTime.Now.Subtract(time).Seconds;
+                                    time2 = DateTime.Now.Subtract(time).TotalSeconds;
                                     break;
                             }
                         }
@@ -301,7 +304,9 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
                                 double time5 = 0 - DataConverter.CDouble(distance);
                                 DateTime dt1 = DateTime.Now.AddDays(time5);
                                 DataRow[] drip = Views1.Select("PayTime<'" + DateTime.Now.ToString() + "' and PayTime>'" + dt1.ToString() + "'");
-                                if (drip.Length < int.Parse(degree))
+                                int degreeNum;
+                                if (!int.TryParse(degree, out degreeNum)) return 0;
+                                if (drip.Length < degreeNum)
                                 {
 
                                     double ratios;
@@ -438,16 +443,18 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
         {
             HttpWebRequest myReq = (HttpWebRequest)HttpWebRequest.Create(a_strUrl);
             myReq.Timeout = timeout;
-            HttpWebResponse HttpWResp = (HttpWebResponse)myReq.GetResponse();
-            Stream myStream = HttpWResp.GetResponseStream();
-            StreamReader sr = new StreamReader(myStream, Encoding.Default);
-            StringBuilder strBuilder = new StringBuilder();
-            while (-1 != sr.Peek())
+            using (HttpWebResponse HttpWResp = (HttpWebResponse)myReq.GetResponse())
+            using (Stream myStream = HttpWResp.GetResponseStream())
+            using (StreamReader sr = new StreamReader(myStream, Encoding.Default))
             {
-                strBuilder.Append(sr.ReadLine());
-            }
+                StringBuilder strBuilder = new StringBuilder();
+                while (-1 != sr.Peek())
+                {
+                    strBuilder.Append(sr.ReadLine());
+                }
 
-            strResult = strBuilder.ToString();
+                strResult = strBuilder.ToString();
+            }
         }
         catch (Exception exp)
         {
