@@ -106,7 +106,7 @@ public partial class User_Game_Pay15173 : System.Web.UI.Page
 
 
             string returnUrl = HttpUrl + "?" + p + "";
-            HttpWebRequest wReq = (HttpWebRequest)WebRequest.Create(returnUrl);
+            HttpWebRequest wReq = (HttpWebRequest)WebRequest.Create(HttpUrl);
             wReq.Method = "POST";
             wReq.ContentType = "application/x-www-form-urlencoded";
 
@@ -114,15 +114,19 @@ public partial class User_Game_Pay15173 : System.Web.UI.Page
             Byte[] bs = System.Text.Encoding.UTF8.GetBytes(p); // 转换为 UTF-8 字节码 
             wReq.ContentLength = bs.Length;
 
-            Stream reqStream = wReq.GetRequestStream();
-            reqStream.Write(bs, 0, bs.Length); // 发送
-            reqStream.Close();
+            using (Stream reqStream = wReq.GetRequestStream())
+            {
+                reqStream.Write(bs, 0, bs.Length); // 发送
+                reqStream.Close();
+            }
 
-            HttpWebResponse wResp = (HttpWebResponse)wReq.GetResponse();
-            System.IO.Stream respStream = wResp.GetResponseStream();
-
-            System.IO.StreamReader reader = new System.IO.StreamReader(respStream, System.Text.Encoding.Default);
-            string sReturnString = reader.ReadToEnd();
+            string sReturnString;
+            using (HttpWebResponse wResp = (HttpWebResponse)wReq.GetResponse())
+            using (System.IO.Stream respStream = wResp.GetResponseStream())
+            using (System.IO.StreamReader reader = new System.IO.StreamReader(respStream, System.Text.Encoding.Default))
+            {
+                sReturnString = reader.ReadToEnd();
+            }
 
             if (sReturnString == "OK")
             {
@@ -135,7 +139,7 @@ public partial class User_Game_Pay15173 : System.Web.UI.Page
                 Response.Write("   //要更新的对象\r\n");
                 Response.Write("    \"ReturnStart\",\r\n");
                 Response.Write("    //请求的URL\r\n");
-                Response.Write("    \"pay15173.aspx?menu=server&sp_billno=" + sp_billno + "\",\r\n");
+                Response.Write("    \"pay15173.aspx?menu=server&sp_billno=" + System.Web.HttpUtility.UrlEncode(sp_billno ?? "") + "\",\r\n");
                 Response.Write("    //更新间隔\r\n");
                 Response.Write("    3000\r\n");
                 Response.Write(");\r\n");
