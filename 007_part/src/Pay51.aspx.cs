@@ -145,7 +145,7 @@ public partial class User_Game_Pay51 : System.Web.UI.Page
                 Response.Write("   //要更新的对象\r\n");
                 Response.Write("    \"ReturnStart\",\r\n");
                 Response.Write("    //请求的URL\r\n");
-                Response.Write("    \"Pay51.aspx?menu=server&sp_billno=" + sdcustomno + "\",\r\n");
+                Response.Write("    \"Pay51.aspx?menu=server&sp_billno=" + HttpUtility.UrlEncode(sdcustomno) + "\",\r\n");
                 Response.Write("    //更新间隔\r\n");
                 Response.Write("    3000\r\n");
                 Response.Write(");\r\n");
