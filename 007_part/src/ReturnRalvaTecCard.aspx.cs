@@ -62,6 +62,7 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
                                 FormatQueryString.GetQueryString("hmac"));
         //M_GM_Pay
         m_GM_Pay = b_GM_Pay.GetPayBypmn(p2_Order);
+        bool paidBefore = m_GM_Pay.Status == 1;
         //游戏支付
         M_Payment pays = new M_Payment();
         pays = pay.GetPaymentByName(p2_Order);
@@ -95,7 +96,7 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
             m_GM_Pay.Status = 0;
         }
 
-        if (m_GM_Pay.Status == 1)
+        if (m_GM_Pay.Status == 1 && !paidBefore)
         {
             B_Game_Area ba = new B_Game_Area();
             M_Game_Area ma = ba.searchGArea(Area_ID);
@@ -206,15 +207,15 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
                             break;
                         case "hour":
                             UnitRearTime = DateTime.Now.AddHours(number);
-                            unitnumber = DateTime.Now.Subtract(LastTime).Hours;
+                            unitnumber = (int)DateTime.Now.Subtract(LastTime).TotalHours;
                             break;
                         case "minute":
                             UnitRearTime = DateTime.Now.AddMinutes(number);
-                            unitnumber = DateTime.Now.Subtract(LastTime).Minutes;
+                            unitnumber = (int)DateTime.Now.Subtract(LastTime).TotalMinutes;
                             break;
                         case "sec":
                             UnitRearTime = DateTime.Now.AddSeconds(number);
-                            unitnumber = DateTime.Now.Subtract(LastTime).Seconds;
+                            unitnumber = (int)Math.Min(DateTime.Now.Subtract(LastTime).TotalSeconds, int.MaxValue);
                             break;
                     }
                 }
