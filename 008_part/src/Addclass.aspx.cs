@@ -48,6 +48,7 @@ public partial class manage_Flex_Addclass : System.Web.UI.Page
                 }
 
                 paiban.SelectedValue = model.cl_Paiban.ToString();
+                cl_Class.Value = model.cl_Class;
             }
         }
     }
