@@ -55,8 +55,11 @@ public partial class User_UserFriend_FriendGroupAdd : System.Web.UI.Page
         if (this.ViewState["id"] != null)
         {
             ufg = ufbll.GetFriendGroupByID(int.Parse(this.ViewState["id"].ToString()));
-            ufg.GroupName = Nametxt.Text;
-            ufbll.UpdateUserFriendGroup(ufg);
+            if (ufg.UserID == uid)
+            {
+                ufg.GroupName = Nametxt.Text;
+                ufbll.UpdateUserFriendGroup(ufg);
+            }
         }
         else
         {
