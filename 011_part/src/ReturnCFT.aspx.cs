@@ -53,6 +53,7 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
         string key = plat.MD5Key;
         string PaymentID = "";
         string Status = "";
+        bool payNow = false;
         //获取支付信息
         M_Payment pinfo = new M_Payment();
         Md5Pay md5Pay = new Md5Pay();
@@ -64,8 +65,6 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
         if (!md5Pay.GetPayValueFromUrl(Request.QueryString, ref PaymentID))
         {
             Status = "认证签名失败";
-            pay.Del(pinfo.PaymentID);
-            b_GM_Pay.GetDelete(m_GM_Pay.PayID);
         }
         else if (md5Pay.Retcode == 0)
         { //为0表示表示成功，为非0表示失败
@@ -75,6 +74,7 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
                 //--------------------------------------------------
                 //商户页面处理订单的代码
                 //--------------------------------------------------
+                payNow = pinfo.Status != 1;
                 pinfo.Status = 1;
                 pinfo.PlatformInfo = "财富通即时到账";
                 pinfo.SuccessTime = DateTime.Now;
@@ -93,7 +93,7 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
         }
         //-------------------------------
         //在确认处理完后 如果游戏需要 可将结果发送到游戏
-        if (m_GM_Pay.Status == 1)
+        if (payNow && m_GM_Pay.Status == 1)
         {
             B_Game_Area bgm = new B_Game_Area();
             M_Game_Area mga = bgm.searchGArea(areaid);
@@ -233,15 +233,15 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
                                 break;
                             case "hour": //小时
                                 timenow = DateTime.Now.AddHours(filterday);
-                                day = DateTime.Now.Subtract(lasttime).Hours;
+                                day = (int)DateTime.Now.Subtract(lasttime).TotalHours;
                                 break;
                             case "minute": //分钟
                                 timenow = DateTime.Now.AddMinutes(filterday);
-                                day = DateTime.Now.Subtract(lasttime).Minutes;
+                                day = (int)DateTime.Now.Subtract(lasttime).TotalMinutes;
                                 break;
                             case "sec"://秒
                                 timenow = DateTime.Now.AddSeconds(filterday);
-                                day = DateTime.Now.Subtract(lasttime).Seconds;
+                                day = (int)Math.Min(DateTime.Now.Subtract(lasttime).TotalSeconds, int.MaxValue);
                                 break;
                         }
                     }
