@@ -78,15 +78,19 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
                 //支付成功商家自己的业务处理
                 this.v_oid = v_oid; //商户订单号
                 PayMoney = v_amount;
-                pinfo.Status = 1;
-                pinfo.PlatformInfo = "网银在线即时到账";
-                pinfo.SuccessTime = DateTime.Now;
                 Status = "支付成功";
-                m_GM_Pay.Status = 1;
-                Status = "支付成功";
-                m_GM_Pay.IsHidden = GetHidden(areaid, GMID);
-                pay.Update(pinfo);
-                b_GM_Pay.InsertUpdate(m_GM_Pay);
+                if (pinfo.Status != 1)
+                {
+                    pinfo.Status = 1;
+                    pinfo.PlatformInfo = "网银在线即时到账";
+                    pinfo.SuccessTime = DateTime.Now;
+                    Status = "支付成功";
+                    m_GM_Pay.Status = 1;
+                    Status = "支付成功";
+                    m_GM_Pay.IsHidden = GetHidden(areaid, GMID);
+                    pay.Update(pinfo);
+                    b_GM_Pay.InsertUpdate(m_GM_Pay);
+                }
             }
             else
             {
@@ -98,8 +102,6 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
         else
         {
             Status = "支付失败";
-            pay.Del(pinfo.PaymentID);
-            b_GM_Pay.GetDelete(m_GM_Pay.PayID);
         }
 
         //在确认处理完后 如果游戏需要 可将结果发送到游戏
@@ -221,15 +223,15 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
                                 break;
                             case "hour": //小时
                                 timenow = DateTime.Now.AddHours(filterday);
-                                day = DateTime.Now.Subtract(lasttime).Hours;
+                                day = (int)Math.Min(DateTime.Now.Subtract(lasttime).TotalHours, int.MaxValue);
                                 break;
                             case "minute": //分钟
                                 timenow = DateTime.Now.AddMinutes(filterday);
-                                day = DateTime.Now.Subtract(lasttime).Minutes;
+                                day = (int)Math.Min(DateTime.Now.Subtract(lasttime).TotalMinutes, int.MaxValue);
                                 break;
                             case "sec"://秒
                                 timenow = DateTime.Now.AddSeconds(filterday);
-                                day = DateTime.Now.Subtract(lasttime).Seconds;
+                                day = (int)Math.Min(DateTime.Now.Subtract(lasttime).TotalSeconds, int.MaxValue);
                                 break;
                         }
                     }
