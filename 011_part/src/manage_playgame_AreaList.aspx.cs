@@ -24,7 +24,7 @@ public partial class manage_playgame_AreaList : System.Web.UI.Page
         if (!IsPostBack)
         {
        
-            if (Request.QueryString["delete"] != null)
+            if (Request.QueryString["delete"] != null && IsOwnArea(Convert.ToInt32(Request.QueryString["delete"])))
             {
                 delGame_Area(Convert.ToInt32(Request.QueryString["delete"]));
 
@@ -38,7 +38,7 @@ public partial class manage_playgame_AreaList : System.Web.UI.Page
                 if (menu == "execute")
                 {
                     M_Game_Area model = b_Game_Area.searchGArea(id);
-                    if (model != null)
+                    if (model != null && IsOwnArea(id))
                     {
                         gid = model .gID;
                         DataTable dd = b_Game.searchGame(gid);
@@ -200,6 +200,11 @@ public partial class manage_playgame_AreaList : System.Web.UI.Page
     private void delGame_Area(int ID)
     {
         b_Game_Area.delGArea(ID);
+    }
+
+    private bool IsOwnArea(int areaId)
+    {
+        return b_Game_Area.searchGArea(areaId).GMID == uinfo.UserID;
     }
 
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
