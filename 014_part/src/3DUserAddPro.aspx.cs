@@ -103,7 +103,8 @@ public partial class _3D_DUserAddPro : System.Web.UI.Page
                 string Dstr = "";
                 int id = DataConverter.CLng(Request.QueryString["id"]);
 
-                bool flag = bll.RealDeleteByID(id, bll.GetproductByid(id));
+                M_Products delpro = bll.GetproductByid(id);
+                bool flag = delpro.AddUser == mu.UserName && bll.RealDeleteByID(id, delpro);
                 if (flag)
                 {
                     Dstr = "Successful operation!";
@@ -384,6 +385,10 @@ public partial class _3D_DUserAddPro : System.Web.UI.Page
             #region Setting up the fine
             if (Request.Form["ClickType"] == "update")
             {
+                if (bll.GetproductByid(tempproduct.ID).AddUser != UserName)
+                {
+                    function.WriteErrMsg("Operation failed!");
+                }
                 B_BindPro bpro = new B_BindPro();
                 bpro.Delete_Where("BindProID = " + tempproduct.ID + "");
                 
