@@ -270,8 +270,8 @@ public partial class _3D_Default : System.Web.UI.Page
     {
         sb.Append("<Shop_" + x + ">");//记录第几个，如0-100有多少条等数据形成数组
         sb.Append("<ShopID>" + id + "</ShopID>");
-        sb.Append("<DboothName>" + name + "</DboothName>");
-        sb.Append("<DboothLogo>" + imglogo + "</DboothLogo>");
+        sb.Append("<DboothName>" + System.Security.SecurityElement.Escape(name) + "</DboothName>");
+        sb.Append("<DboothLogo>" + System.Security.SecurityElement.Escape(imglogo) + "</DboothLogo>");
         sb.Append("<D_Left>" + left + "</D_Left>");
         sb.Append("<D_Top>" + top + "</D_Top>");
         sb.Append("<D_Row>" + Math.Round((left + 60) / (double)40) + "</D_Row>");
