@@ -217,6 +217,8 @@ public partial class _3D_EditDUser : System.Web.UI.Page
             Muser.Dphone = Dphone.Text;
             
             Muser.Dscene = DataConverter.CLng(Request.Form["DropDownList2"]);
+            Muser.DuShow = DataConverter.CLng(Request.Form["DropDownList1"]);
+            Muser.Dutype = DataConverter.CLng(Dutype.SelectedValue);
         
             Muser.DNewInfo = TextBox1.Text;
             Muser.Dlogo = txtDboothLogo.Text;
