@@ -65,7 +65,7 @@ public partial class _3D_ShowChat : System.Web.UI.Page
                     break;
                 case "2":
                     dtdf = bdf.Select_Where(" Duserstate=0 and DendTime<='" + DateTime.Now.ToString() + "'", " * ", " Daddtime desc");
-                    dt = bd.Select_Where(" (ChatType=0  or ChatType=2) and (Ctouid=" + uid + " and Cadduser='" + EscapeSql(bu.GetUserByUserID(DataConverter.CLng(bid)).UserName) + "') or (Ctouid=" + bid + " and Cadduser='" + EscapeSql(bu.GetLogin().UserName) + "')  and Caddtime>='" + fbtime + "' ", " * ", " ");
+                    dt = bd.Select_Where(" (ChatType=0  or ChatType=2) and ((Ctouid=" + uid + " and Cadduser='" + EscapeSql(bu.GetUserByUserID(DataConverter.CLng(bid)).UserName) + "') or (Ctouid=" + bid + " and Cadduser='" + EscapeSql(bu.GetLogin().UserName) + "'))  and Caddtime>='" + fbtime + "' ", " * ", " ");
                     select(dtdf, DataConverter.CLng(dtmu.Rows[0]["Dutype"]));
                     Show();
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -73,7 +73,7 @@ public partial class _3D_ShowChat : System.Web.UI.Page
                         M_DChat mdc = bd.GetSelect(DataConverter.CLng(dt.Rows[i]["ChatID"]));
                         if (mdc.Ctouid == uid && mdc.ChatType == 0)
                         {
-                            mu = bdu.ConvertMD(dtmu);
+                            mu = bdu.ConvertMD(bdu.Select_Where(" Duid=" + uid, " * ",""));
                             if (mu.Dmessage <= 0)
                             {
                                 mu.Dmessage = 0;
@@ -93,14 +93,14 @@ public partial class _3D_ShowChat : System.Web.UI.Page
                 case "3":
                     if (dtmu.Rows.Count > 0)
                     {
-                        dt = bd.Select_Where(" (ChatType=0 or ChatType=2) and (Ctouid=" + uid + " and Cadduser='" + EscapeSql(bu.GetUserByUserID(DataConverter.CLng(bid)).UserName) + "') or (Ctouid=" + bid + " and Cadduser='" + EscapeSql(bu.GetLogin().UserName) + "')  and Caddtime>='" + fbtime + "' ", " * ", " ");
+                        dt = bd.Select_Where(" (ChatType=0 or ChatType=2) and ((Ctouid=" + uid + " and Cadduser='" + EscapeSql(bu.GetUserByUserID(DataConverter.CLng(bid)).UserName) + "') or (Ctouid=" + bid + " and Cadduser='" + EscapeSql(bu.GetLogin().UserName) + "'))  and Caddtime>='" + fbtime + "' ", " * ", " ");
                         Show();
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             M_DChat mdc = bd.GetSelect(DataConverter.CLng(dt.Rows[i]["ChatID"]));
                             if (mdc.Ctouid == uid && mdc.ChatType == 0)
                             {
-                                mu = bdu.ConvertMD(dtmu);
+                                mu = bdu.ConvertMD(bdu.Select_Where(" Duid=" + uid, " * ",""));
                                 if (mu.Dmessage <= 0)
                                 {
                                     mu.Dmessage = 0;
@@ -123,8 +123,8 @@ public partial class _3D_ShowChat : System.Web.UI.Page
                     hyname = bu.GetUserByUserID(DataConverter.CLng(uid)).UserName;
 
                     dt = bd.Select_Where(
-                          "  (ChatType=0 or ChatType=2)  and (Ctouid=" + uid + ") " +//会员ID=登录的一方
-                        "or (Cadduser='" + EscapeSql(hyname) + "') and Ctouid<>0 " +//会员名=登录名称
+                          "  (ChatType=0 or ChatType=2)  and ((Ctouid=" + uid + ") " +//会员ID=登录的一方
+                        "or (Cadduser='" + EscapeSql(hyname) + "' and Ctouid<>0)) " +//会员名=登录名称
                         "and Caddtime>='" + fbtime + "'"
                         , " * ", " ");
 
@@ -138,7 +138,7 @@ public partial class _3D_ShowChat : System.Web.UI.Page
                         M_DChat mdc = bd.GetSelect(DataConverter.CLng(dt.Rows[i]["ChatID"]));
                         if (mdc.Ctouid == uid && mdc.ChatType == 0)
                         {
-                            mu = bdu.ConvertMD(dtmu);
+                            mu = bdu.ConvertMD(bdu.Select_Where(" Duid=" + uid, " * ",""));
                             if (mu.Dmessage <= 0)
                             {
                                 mu.Dmessage = 0;
