@@ -88,17 +88,17 @@ public partial class _3D_ShowForm : System.Web.UI.Page
             }
             else
             {
-                Label2.Text = "<a href='javascript:void(0);' onclick=\"showInfo('shopid=" + HttpUtility.UrlEncode(Hiddenshopid.Value) + "')\">" + CutText(dt.Rows[0]["DNewInfo"].ToString(), 100) + "</a>";
+                Label2.Text = "<a href='javascript:void(0);' onclick=\"showInfo('shopid=" + HttpUtility.UrlEncode(Hiddenshopid.Value) + "')\">" + HttpUtility.HtmlEncode(CutText(dt.Rows[0]["DNewInfo"].ToString(), 100)) + "</a>";
 
                 string strwz = "";
-                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Daddress"].ToString())) ? "" : "邮寄地址 : " + dt.Rows[0]["Daddress"].ToString() + "<br />";
-                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Dphone"].ToString())) ? "" : "电话 : " + dt.Rows[0]["Dphone"].ToString() + "<br />";
-                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Dmobile"].ToString())) ? "" : "移动电话号码 : " + dt.Rows[0]["Dmobile"].ToString() + "<br />";
-                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Dfax"].ToString())) ? "" : "传真 : " + dt.Rows[0]["Dfax"].ToString() + "<br />";
-                strwz += (String.IsNullOrEmpty(dt.Rows[0]["DEmail"].ToString())) ? "" : "电邮 : " + dt.Rows[0]["DEmail"].ToString() + "<br />";
+                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Daddress"].ToString())) ? "" : "邮寄地址 : " + HttpUtility.HtmlEncode(dt.Rows[0]["Daddress"].ToString()) + "<br />";
+                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Dphone"].ToString())) ? "" : "电话 : " + HttpUtility.HtmlEncode(dt.Rows[0]["Dphone"].ToString()) + "<br />";
+                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Dmobile"].ToString())) ? "" : "移动电话号码 : " + HttpUtility.HtmlEncode(dt.Rows[0]["Dmobile"].ToString()) + "<br />";
+                strwz += (String.IsNullOrEmpty(dt.Rows[0]["Dfax"].ToString())) ? "" : "传真 : " + HttpUtility.HtmlEncode(dt.Rows[0]["Dfax"].ToString()) + "<br />";
+                strwz += (String.IsNullOrEmpty(dt.Rows[0]["DEmail"].ToString())) ? "" : "电邮 : " + HttpUtility.HtmlEncode(dt.Rows[0]["DEmail"].ToString()) + "<br />";
                 Label3.Text = strwz;
                 Label4.Text = "";
-                Label7.Text = dt.Rows[0]["Dcorp"].ToString();
+                Label7.Text = HttpUtility.HtmlEncode(dt.Rows[0]["Dcorp"].ToString());
                 Label6.Text = getlogo(dt.Rows[0]["Dlogo"].ToString());
                 int userid = DataConverter.CLng(dt.Rows[0]["Duid"]);
                 int pro = DataConverter.CLng(dt.Rows[0]["Dupicnum"]) < 0 ? 0 : DataConverter.CLng(dt.Rows[0]["Dupicnum"]);
