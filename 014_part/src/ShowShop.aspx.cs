@@ -50,7 +50,7 @@ public partial class _3D_ShowShop : System.Web.UI.Page
                     sb.Append("<DIV_X>" + dtshow.Rows[i]["D_ShowX"].ToString() + "</DIV_X>");
                     sb.Append("<DIV_Y>" + dtshow.Rows[i]["D_ShowY"].ToString() + "</DIV_Y>");
                     sb.Append("<DIV_type>" + (dt.Rows[j]["Dutype"].ToString() == "0" ? "买家" : "商家") + "</DIV_type>");
-                    sb.Append("<DIV_Name>" + dt.Rows[j]["Dcorp"].ToString() + "</DIV_Name>");
+                    sb.Append("<DIV_Name>" + System.Security.SecurityElement.Escape(dt.Rows[j]["Dcorp"].ToString()) + "</DIV_Name>");
                     sb.Append("<DIV_Img>" + (sex ? "http://www.showroom-images.example/upload/15/20081113/16.gif" : "http://www.showroom-images.example/upload/15/20081113/16.gif") + "</DIV_Img>");
                     sb.Append("</DIV_" + dtshow.Rows[i]["D_Sid"].ToString() + ">");
                 }
