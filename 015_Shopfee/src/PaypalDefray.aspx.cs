@@ -26,7 +26,7 @@ public partial class User_Shopfee_PaypalDefray : System.Web.UI.Page {
                         Response.End();
                     }
                     string OID = cart.Rows[0]["id"].ToString();
-                    int OID2 = Convert.ToInt16(cart.Rows[0]["id"]);
+                    int OID2 = Convert.ToInt32(cart.Rows[0]["id"]);
                     DataTable codedt = oll.GetPaypayIs(OID);
                     DataRow[] drs = codedt.Select();
                     if (drs.Length < 1) {
@@ -44,7 +44,7 @@ public partial class User_Shopfee_PaypalDefray : System.Web.UI.Page {
                         oll.AddPaypal(omod);
                     }
                     codedt = oll.GetPaypayIs(OID);
-                    int pid = Convert.ToInt16(codedt.Rows[0]["id"]);
+                    int pid = Convert.ToInt32(codedt.Rows[0]["id"]);
                     oll.UpCartPro(OID2, pid);
                     if (page.Equals("1")) {
                         // 英镑
@@ -103,7 +103,7 @@ public partial class User_Shopfee_PaypalDefray : System.Web.UI.Page {
             string OID = cart.Rows[0]["id"].ToString();
             DataTable codedt = oll.GetPaypayIs(OID);
             OrderCodeno = codedt.Rows[0]["orderno"].ToString();
-            int pid = Convert.ToInt16(codedt.Rows[0]["id"]);
+            int pid = Convert.ToInt32(codedt.Rows[0]["id"]);
             string word = "ordersamount=" + allsum;
             oll.UpOrderinfo(word, pid);
         } else {
