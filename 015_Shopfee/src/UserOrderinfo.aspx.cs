@@ -76,16 +76,24 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page
         Delivery.DataTextField = "deliname";
         Delivery.DataBind();
 
-        Receiver.Text = buser.GetLogin().UserName;
-        int aauserid = buser.GetLogin().UserID;
-        M_Uinfo mp = buser.GetUserBaseByuserid(aauserid);
-        Jiedao.Text = mp.Address;
-        RadioButtonList1.Items[0].Text = mp.Address;
+        if (!IsPostBack)
+        {
+            Receiver.Text = buser.GetLogin().UserName;
+            int aauserid = buser.GetLogin().UserID;
+            M_Uinfo mp = buser.GetUserBaseByuserid(aauserid);
+            Jiedao.Text = mp.Address;
+            RadioButtonList1.Items[0].Text = mp.Address;
+        }
     }
 
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Request.Cookies["Shopby"] == null || Request.Cookies["Shopby"]["OrderNo"] == null)
+        {
+            Label1.Text = this.infotable.Rows[0]["message27"].ToString();
+            return;
+        }
         string lng = Request.Cookies["Shopby"]["OrderNo"];
 
         DataTable DT_cart = ACl.FondCartno(lng);
