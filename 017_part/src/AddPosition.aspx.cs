@@ -71,6 +71,10 @@ public partial class CN_galmerel_Position_AddPosition : System.Web.UI.Page
         {
 
             M_VJobInfo mj = vll.GetSelect(jid);
+            if (mj.JSclass != (buser.GetLogin()).UserID)
+            {
+                return;
+            }
             mj.Jaddtime = DateTime.Now;
             mj.Jname = Jname.Text;
             mj.Jnum = DataConverter.CLng(Jnum.Text);
