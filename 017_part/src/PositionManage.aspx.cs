@@ -45,8 +45,11 @@ public partial class CN_galmerel_Position_PositionManage : System.Web.UI.Page
                 case "del":
                     int did = DataConverter.CLng(Request.QueryString["ID"]);
 
-                    vll.GetDelete(did);
-                    vpp.Delete_Where("RJob=" + did + "");
+                    if (vll.GetSelect(did).JSclass == muser.UserID)
+                    {
+                        vll.GetDelete(did);
+                        vpp.Delete_Where("RJob=" + did + "");
+                    }
 
                     break;
 
