@@ -25,8 +25,12 @@ public partial class CN_galmerel_VideoHouseApplyManage : System.Web.UI.Page
         {
             if (!String.IsNullOrEmpty(Request.QueryString["ID"]))
             {
-                vll.GetDelete(Convert.ToInt32(Request.QueryString["ID"]));
-                Response.Write("<script>alert('删除成功！');</script>");
+                int applyId = Convert.ToInt32(Request.QueryString["ID"]);
+                if (vll.GetSelect(applyId).ComapnyID == buser.GetLogin().UserID)
+                {
+                    vll.GetDelete(applyId);
+                    Response.Write("<script>alert('删除成功！');</script>");
+                }
             }
             int id = buser.GetLogin().UserID;
 
