@@ -19,6 +19,7 @@ public partial class manage_GuessGame_GuessGameBet : System.Web.UI.Page
     B_GuessGame b_GuessGame = new B_GuessGame();
     M_GuessGame m_GuessGame = new M_GuessGame();
     B_User buser = new B_User();
+    private static readonly object betLock = new object();
     public String UserName="";
     int matchid;
     int team;
@@ -129,6 +130,8 @@ public partial class manage_GuessGame_GuessGameBet : System.Web.UI.Page
             Response.Write("<script>alert('对不起，不能重复投注！');javascript:parent.document.getElementById('x_open_win').style.display=\"none\";</script>");
             return;
         }
+        lock (betLock)
+        {
         m_GuessMP = b_GuessMP.GetMpByUN(UserName);
 
         if (m_GuessMP.ID != 0)
@@ -161,6 +164,7 @@ public partial class manage_GuessGame_GuessGameBet : System.Web.UI.Page
         else
         {
             Response.Write("<script>alert('您没有足够的余额！');javascript:parent.document.getElementById('x_open_win').style.display=\"none\";</script>");
+        }
         }
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
