@@ -27,7 +27,7 @@ public partial class manage_GuessGame_GuessGameMP : System.Web.UI.Page
         {
             if (Request.QueryString["UserName"] != null && Request.QueryString["UserName"] != "")
             {
-                lblUserName.Text = Request.QueryString["UserName"];
+                lblUserName.Text = HttpUtility.HtmlEncode(Request.QueryString["UserName"]);
                 m_GuessMP = b_GuessMP.GetMpByUN(Request.QueryString["UserName"]);
                 if (m_GuessMP.ID == 0)
                 {
