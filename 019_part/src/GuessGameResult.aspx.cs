@@ -45,6 +45,11 @@ public partial class manage_GuessGame_GuessGameResult : System.Web.UI.Page
     /// <param name="e"></param>
     protected void EBtnSubmit_Click(object sender, EventArgs e)
     {
+        if (m_GuessGame.IsOver == "2")
+        {
+            Response.Redirect("../GuessGame/GuessGameManage.aspx");
+            return;
+        }
         m_GuessGame.IsOver = "2";
         m_GuessGame.concedeResult = txtConResult.Text;
         m_GuessGame.bsResult = txtBSResult.Text;
