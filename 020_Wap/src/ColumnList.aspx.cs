@@ -74,7 +74,7 @@ public partial class Wap_WapColumnList : System.Web.UI.Page
         string urlNodeid = HttpUtility.UrlEncode(nodeid);
 
         int CurrentPage;
-        int iPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        int iPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
 
         CurrentPage = iPage;
         if (CurrentPage <= 0)
