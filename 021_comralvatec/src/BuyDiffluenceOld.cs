@@ -87,7 +87,8 @@ namespace com.ralvatec
 			strUrl += "<input type='hidden' name='p8_Url' value='"+  AttributeValue(p8_Url) +"'>";
 			strUrl += "<input type='hidden' name='pa0_Mode' value='"+ AttributeValue(pa0_Mode) +"'>";
 			strUrl += "<input type='hidden' name='pa1_Mode' value='"+ AttributeValue(pa1_Mode) +"'>";
-			strUrl += "<input type='hidden' name='pc_MinAmount' value='"+ AttributeValue(pa2_Mode) +"'>";
+			strUrl += "<input type='hidden' name='pa2_Mode' value='"+ AttributeValue(pa2_Mode) +"'>";
+			strUrl += "<input type='hidden' name='pc_MinAmount' value='"+ AttributeValue(pc_MinAmount) +"'>";
 			strUrl += "<input type='hidden' name='hmac' value='" + AttributeValue(Digest.HmacSign(hmac, keyValue)) + "'>";
 			strUrl += "</form>";
 			return strUrl;
