@@ -9,8 +9,8 @@ namespace com.ralvatec
 	public abstract class FormatQueryString
 	{
 		/// <summary>
-		/// Returns the decoded value of the first segment whose text contains strParaName anywhere,
-		/// key or value, so "id" also matches "orderid=5". Returns "" when nothing matches; a
+		/// Returns the decoded value of the first segment whose key (ignoring any text up to a '?')
+		/// equals strParaName. Returns "" when nothing matches; a
 		/// matching segment without '=' throws IndexOutOfRangeException.
 		/// </summary>
 		public static string GetQueryString(string strParaName, string strUrl,char strSplitChar)
@@ -19,7 +19,8 @@ namespace com.ralvatec
 			string[] array = (strUrl).Split(strSplitChar);
 			for(int i=0;i<array.Length;i++)
 			{
-				if  (array[i].IndexOf(strParaName) >=0)
+				string sKey = array[i].Split('=')[0];
+				if  (sKey.Substring(sKey.LastIndexOf('?') + 1) == strParaName)
 				{
 					// Takes only the text between the first and second '=', so a value containing
 					// '=' is cut short; decoding uses gb2312, not UTF-8.
