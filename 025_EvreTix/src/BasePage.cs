@@ -21,7 +21,7 @@ public class BasePage : System.Web.UI.Page {
         }
         set
         {
-            this.currentUser = value;
+            HttpContext.Current.Response.Cookies["UserState"]["UserID"] = value.ToString();
         }
     }
 	public BasePage() {}
