@@ -42,7 +42,7 @@ namespace EvreTix.Common
                 }
                 return;
             }
-            Directory.Delete(dir);
+            Directory.Delete(dir, true);
         }      
     }
 }
