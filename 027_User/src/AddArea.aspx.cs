@@ -119,7 +119,7 @@ public partial class playgame_AddArea : System.Web.UI.Page
         sb.Append(moshou.Text);
         sb.Append("</msk>");
         sb.Append("<zfk>");
-        sb.Append(moshou.Text);
+        sb.Append(zfk.Text);
         sb.Append("</zfk>");
         sb.Append("<w517>");
         sb.Append(wyqk.Text);
