@@ -265,7 +265,7 @@ namespace EvreTix.WebSite.User
         }
         protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Response.Redirect("PaymentNotSend.aspx?Currentpage=" + DropDownList1.SelectedValue);
+            Response.Redirect(Request.Path + "?Currentpage=" + DropDownList1.SelectedValue);
         }
     }
 }
