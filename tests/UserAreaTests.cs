@@ -55,10 +55,14 @@ namespace EvreTix.Tests
         public void ProducerlistListsAndPagesTheManufacturers()
         {
             string name = Site.Unique("厂商");
+            while (Convert.ToInt32(Site.Scalar("SELECT COUNT(*) FROM ZL_Manufacturers")) < 21)
+                Site.Scalar("INSERT INTO ZL_Manufacturers (Producername, CreateTime) VALUES (@n, NOW())", "@n", Site.Unique("厂商"));
             Site.Scalar("INSERT INTO ZL_Manufacturers (Producername, CreateTime) VALUES (@n, NOW())", "@n", name);
             int count = Convert.ToInt32(Site.Scalar("SELECT COUNT(*) FROM ZL_Manufacturers"));
-            string page = Browser.NewUser().GetText("/manage/Shop/Producerlist.aspx");
-            Assert.Contains(">" + name + "</a>", page);
+            Browser user = Browser.NewUser();
+            string page = user.GetText("/manage/Shop/Producerlist.aspx");
+            Assert.Equal(20, Regex.Matches(page, "SelectProducer\\(this").Count);
+            Assert.Contains(">" + name + "</a>", user.GetText("/manage/Shop/Producerlist.aspx?p=" + (count + 19) / 20));
             Assert.Contains("共 " + count + " 个", page);
             Assert.Contains("页次：1/" + (count + 19) / 20 + "页", page);
             Assert.DoesNotContain("没有厂商", page);

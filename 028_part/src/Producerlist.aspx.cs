@@ -45,7 +45,12 @@ public partial class manage_Shop_Producerlist : System.Web.UI.Page
         DataTable dt = bll.GetManufacturersAll("");
         // The empty-list notice is shown only when no maker rows come back.
         DivUserName.Visible = dt.Rows.Count == 0 ? true : false;
-        RepUser.DataSource = dt.DefaultView;
+        PagedDataSource pds = new PagedDataSource();
+        pds.DataSource = dt.DefaultView;
+        pds.AllowPaging = true;
+        pds.PageSize = PageSize;
+        pds.CurrentPageIndex = Math.Max(0, Math.Min(CurrentPageIndex, pds.PageCount) - 1);
+        RepUser.DataSource = pds;
         int allcount = dt.Rows.Count;
         // With 20 per page, 45 rows gives a pager of three pages.
         pager1.InnerHtml = function.ShowPage(allcount, PageSize, CurrentPageIndex, true, "个");
