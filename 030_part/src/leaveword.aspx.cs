@@ -187,7 +187,7 @@ public class BBS_leaveword : System.Web.UI.Page
             {
                 IP += addressList[i].ToString();
             }
-            model.IP = IP;
+            model.IP = this.Request.UserHostAddress;
             // The category is captured so the redirect goes to the category the message was posted
             // in.
             int cateid = model.CateID;
