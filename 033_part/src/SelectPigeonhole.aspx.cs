@@ -365,12 +365,12 @@ public class ManageSite_File_SelectPigeonhole : System.Web.UI.Page, IRequiresSes
         string Sql = "";
         if (DataConverter.CLng(NID) == NodeID)
         {
-            Sql = "<a href=\"ShowContent.aspx?nid=" + NID + "&GID=" + ItemID + "&modeid=" + modeid + "\">" + Title + "</a>";
+            Sql = "<a href=\"ShowContent.aspx?nid=" + NID + "&GID=" + ItemID + "&modeid=" + modeid + "\">" + HttpUtility.HtmlEncode(Title) + "</a>";
         }
         else
         {
             B_Node nBLL = new B_Node();
-            Sql = "<strong>【<a href=\"ContentManage.aspx?nid=" + NID + "\">" + nBLL.GetNode(DataConverter.CLng(NID)).NodeName + "</a>】</strong>&nbsp;<a href=\"ShowContent.aspx?nid=" + NID + "&GID=" + ItemID + "&modeid=" + modeid + "\">" + Title + "</a>";
+            Sql = "<strong>【<a href=\"ContentManage.aspx?nid=" + NID + "\">" + nBLL.GetNode(DataConverter.CLng(NID)).NodeName + "</a>】</strong>&nbsp;<a href=\"ShowContent.aspx?nid=" + NID + "&GID=" + ItemID + "&modeid=" + modeid + "\">" + HttpUtility.HtmlEncode(Title) + "</a>";
 
 
         }
@@ -580,6 +580,11 @@ public class ManageSite_File_SelectPigeonhole : System.Web.UI.Page, IRequiresSes
         if (ctime.Trim().StartsWith("and")) ctime = ctime.Trim().Substring(3);
 
 
+        string prevFilter = dataTable.DefaultView.RowFilter;
+        if (!string.IsNullOrEmpty(prevFilter) && ctime.Trim() != "")
+            ctime = "(" + prevFilter + ") and (" + ctime + ")";
+        else if (!string.IsNullOrEmpty(prevFilter))
+            ctime = prevFilter;
         dataTable.DefaultView.RowFilter = ctime;
         //填充数据
         pds.DataSource = dataTable.DefaultView;
