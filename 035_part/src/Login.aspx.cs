@@ -23,6 +23,7 @@ public partial class ManageSite_Login :System.Web.UI.Page
             function.WriteErrMsg("<li>验证码无效，请刷新验证码重新登录</li>", "/ManageSite/Login.aspx");
         }
         string SessionCode = HttpContext.Current.Session["ValidateCode"].ToString();
+        HttpContext.Current.Session.Remove("ValidateCode");
         if (string.IsNullOrEmpty(SessionCode))
         {
             function.WriteErrMsg("<li>验证码无效，请刷新验证码重新登录</li>", "/ManageSite/Login.aspx");
