@@ -93,7 +93,7 @@ public class CN_galmerel_Content_VideoHouseEdit : System.Web.UI.Page
     }
     protected void EBtnSubmit_Click(object sender, EventArgs e)
     {
-        int temp = Convert.ToInt32(Position.SelectedValue);
+        int temp = DataConverter.CLng(Position.SelectedValue);
         if (!string.IsNullOrEmpty(Request.Form["rid"]))
         {
             DataTable dt = bnvh.Select_Where("RJob=" + temp + "", "RJob", "");
