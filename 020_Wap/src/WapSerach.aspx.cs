@@ -50,7 +50,7 @@ public partial class Wap_WapSerach : System.Web.UI.Page
     private string Bind(System.Data.DataTable dd, string key, int pagesize, string Sclass)
     {
         int CurrentPage;
-        int iPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        int iPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
 
         CurrentPage = iPage;
         if (CurrentPage <= 0)
