@@ -41,7 +41,8 @@ public partial class _3D_ShowForm : System.Web.UI.Page
         {
             string strMessage = "";
             Int32 strID = DataConverter.CLng(Request.QueryString["id"]);
-            Boolean bRetu = bp.RealDeleteByID(strID, bp.GetproductByid(strID));
+            M_Products delpro = bp.GetproductByid(strID);
+            Boolean bRetu = delpro.AddUser == bubll.GetLogin().UserName && bp.RealDeleteByID(strID, delpro);
             if (bRetu == true)
             {
                 strMessage = "操作成功!";
