@@ -512,7 +512,7 @@ public class ManageSite_File_SelectPigeonhole : System.Web.UI.Page, IRequiresSes
             if (ViewState["flag"] != null)
             {
                 if (ViewState["flag"].ToString() == "Elite")
-                    dataTable.DefaultView.RowFilter = "EliteLevel>0";
+                    dataTable.DefaultView.RowFilter = (dataTable.DefaultView.RowFilter == "" ? "" : dataTable.DefaultView.RowFilter + " and ") + "EliteLevel>0";
             }
         }
 
