@@ -18,7 +18,7 @@ public partial class User_Shopfee_PaypalDefray : System.Web.UI.Page {
             string page = "";
             page = Request.QueryString["page"];
             if (!string.IsNullOrEmpty(page)) {
-                string orderno = System.Web.HttpContext.Current.Request.Cookies["Shopby"]["OrderNo"];
+                string orderno = Request.Cookies["Shopby"] == null ? null : Request.Cookies["Shopby"]["OrderNo"];
                 if (!string.IsNullOrEmpty(orderno)) {
                     DataTable cart = ACl.FondCartno(orderno);
                     if (cart.Rows.Count < 1) {
