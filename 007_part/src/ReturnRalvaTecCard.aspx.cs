@@ -193,7 +193,8 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
                         LastTime = DataConverter.CDate(isHiddentimes.DefaultView[0]["PayTime"]);
                     }
                 }
-                int hiddentimeS = int.Parse(doff);
+                int hiddentimeS;
+                if (!int.TryParse(doff, out hiddentimeS)) return 0;
                 int unitnumber = 0;
                 double number = 0 - hiddentimeS;
                 DateTime UnitRearTime = DateTime.MinValue;//单位判断时间
@@ -239,7 +240,9 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
                         double Time = 0 - DataConverter.CDouble(distance);//时间间隔  天  
                         DateTime AddTime = DateTime.Now.AddDays(Time);//过去天的日期
                         DataRow[] Customerwaterint = isHiddentimesss.Select("PayTime<'" + DateTime.Now + "' and PayTime>'" + AddTime + "'");
-                        if (Customerwaterint.Length < int.Parse(degree))
+                        int degreeNum;
+                        if (!int.TryParse(degree, out degreeNum)) return 0;
+                        if (Customerwaterint.Length < degreeNum)
                         {
                             double reratio;
                             if (m_Rules != null && m_Rules != "")

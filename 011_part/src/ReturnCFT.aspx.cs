@@ -219,7 +219,8 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
                             lasttime = DataConverter.CDate(dt1.DefaultView[0]["PayTime"]);
                         }
                     }
-                    int doffint = int.Parse(doff);
+                    int doffint;
+                    if (!int.TryParse(doff, out doffint)) return 0;
                     int day = 0;
                     double filterday = 0 - doffint;
                     DateTime timenow = DateTime.MinValue; ;
@@ -263,7 +264,9 @@ public class User_Game_ReturnCFT : System.Web.UI.Page
                             double filterdate = 0 - DataConverter.CDouble(distance);
                             DateTime terminaltime = DateTime.Now.AddDays(filterdate);
                             DataRow[] dr = dt2.Select("PayTime<'" + DateTime.Now.ToString() + "' and PayTime>'" + terminaltime.ToString() + "'");
-                            if (dr.Length < int.Parse(degree))
+                            int degreeNum;
+                            if (!int.TryParse(degree, out degreeNum)) return 0;
+                            if (dr.Length < degreeNum)
                             {
                                 double ratiodb = 0;
                                 if (str != null && str != "")
