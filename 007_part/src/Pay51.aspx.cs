@@ -90,7 +90,7 @@ public partial class User_Game_Pay51 : System.Web.UI.Page
 
         string p = "noticeurl=" + noticeurl + "&customerid=" + customerid + "&sdcustomno=" + sdcustomno + "&ordermoney=" + ordermoney + "&cardno=" + cardno + "&faceno=" + faceno + "&cardnum=" + cardnum + "&cardpass=" + cardpass + "&remarks=" + remarks + "&mark=" + mark + "&sign=" + sign + "";
         String returnUrl = HttpUrl + "?" + p;
-        HttpWebRequest wReq = (HttpWebRequest)WebRequest.Create(returnUrl);
+        HttpWebRequest wReq = (HttpWebRequest)WebRequest.Create(HttpUrl);
         wReq.Method = "POST";
         wReq.ContentType = "application/x-www-form-urlencoded";
 
@@ -99,18 +99,20 @@ public partial class User_Game_Pay51 : System.Web.UI.Page
         Byte[] bs = System.Text.Encoding.UTF8.GetBytes(p); // 转换为 UTF-8 字节码 
         wReq.ContentLength = bs.Length;
 
-        Stream reqStream = wReq.GetRequestStream();
-        reqStream.Write(bs, 0, bs.Length); // 发送
-        reqStream.Close();
+        using (Stream reqStream = wReq.GetRequestStream())
+        {
+            reqStream.Write(bs, 0, bs.Length); // 发送
+        }
 
-        HttpWebResponse wResp = (HttpWebResponse)wReq.GetResponse();
-        System.IO.Stream respStream = wResp.GetResponseStream();
+        string r;
+        using (HttpWebResponse wResp = (HttpWebResponse)wReq.GetResponse())
+        using (System.IO.Stream respStream = wResp.GetResponseStream())
+        using (System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(respStream))
+        {
+            xmlReader.MoveToContent();
 
-        System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(respStream);
-
-        xmlReader.MoveToContent();
-
-        string r = xmlReader.ReadInnerXml();
+            r = xmlReader.ReadInnerXml();
+        }
 
         r = r.Replace("&lt;", "<");
         r = r.Replace("&gt;", ">");
@@ -160,7 +162,6 @@ public partial class User_Game_Pay51 : System.Web.UI.Page
             }
 
         }
-        xmlReader.Close();
 
     }
     private static string GetMD5(string encypStr)
