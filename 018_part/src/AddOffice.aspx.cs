@@ -13,10 +13,7 @@ public partial class manage_Guild_AddOffice : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!this.Page.IsPostBack)
-        {
-            admin.CheckIsLogin();
-        }
+        admin.CheckIsLogin();
     }
     protected void btnSave_Click(object sender, EventArgs e)
     {

@@ -18,9 +18,9 @@ public partial class manage_Guild_GHManage : System.Web.UI.Page
     int CurrentPageNum;
     protected void Page_Load(object sender, EventArgs e)
     {
+        admin.CheckIsLogin();
         if (!Page.IsPostBack)
         {
-            admin.CheckIsLogin();
             if (Request.QueryString["Currentpage"] != null)
             {
                 CurrentPageNum = Convert.ToInt32(Request.QueryString["Currentpage"]);

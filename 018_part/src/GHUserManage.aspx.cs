@@ -19,9 +19,9 @@ public partial class manage_Guild_GHUserManage : System.Web.UI.Page
     B_User Buser = new B_User();
     protected void Page_Load(object sender, EventArgs e)
     {
+        admin.CheckIsLogin();
         if (!Page.IsPostBack)
         {
-            admin.CheckIsLogin();
             if (Request.QueryString["Currentpage"] != null)
             {
                 CurrentPageNum = Convert.ToInt32(Request.QueryString["Currentpage"]);

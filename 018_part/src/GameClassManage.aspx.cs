@@ -21,9 +21,9 @@ public partial class manage_Guild_GameClassManage : System.Web.UI.Page
         {
             this.CurrentPageNum = Convert.ToInt32(Request.QueryString["Currentpage"]);
         }
+        admin.CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
-            admin.CheckIsLogin();
             GetRepeaterBind();
         }
     }

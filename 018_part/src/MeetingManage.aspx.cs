@@ -17,9 +17,9 @@ public partial class manage_Guild_MeetingManage : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        bAdmin.CheckIsLogin();
         if (!IsPostBack)
         {
-            bAdmin.CheckIsLogin();
 			
             if (Request.QueryString["Currentpage"] != null)
             {

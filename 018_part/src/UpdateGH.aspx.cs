@@ -15,10 +15,10 @@ public partial class manage_Guild_UpdateGH : System.Web.UI.Page
     int check;
     protected void Page_Load(object sender, EventArgs e)
     {
+        //验证是否登陆
+        admin.CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
-            //验证是否登陆
-            admin.CheckIsLogin();
             if (!string.IsNullOrEmpty(Request.QueryString["id"]))
             {
                 //获取封装数据

@@ -12,9 +12,9 @@ public partial class manage_Guild_UpdateGameClass : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        admin.CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
-            admin.CheckIsLogin();
             if (!string.IsNullOrEmpty(Request.QueryString["id"]))
             {
                 int id = DataConverter.CLng(Request.QueryString["id"]);

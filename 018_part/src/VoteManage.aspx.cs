@@ -17,9 +17,9 @@ public partial class manage_Guild_VoteManage : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        admin.CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
-            admin.CheckIsLogin();
             if (Request.QueryString["Currentpage"] != null)
             {
                 CurrentPageNum = Convert.ToInt32(Request.QueryString["Currentpage"]);

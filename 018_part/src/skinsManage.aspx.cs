@@ -17,10 +17,10 @@ public partial class manage_Guild_skinsManage : System.Web.UI.Page
     int CurrentPageNum;
     protected void Page_Load(object sender, EventArgs e)
     {
+        //验证是否登陆
+        admin.CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
-            //验证是否登陆
-            admin.CheckIsLogin();
             if (Request.QueryString["Currentpage"] != null)
             {
                 CurrentPageNum = Convert.ToInt32(Request.QueryString["Currentpage"]);
