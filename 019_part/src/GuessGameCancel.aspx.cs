@@ -39,6 +39,10 @@ public partial class manage_GuessGame_GuessGameCancel : System.Web.UI.Page
     {
         if (Request.QueryString["CancelID"] != null && Request.QueryString["CancelID"] != "")
         {
+            if (bgg.GetSelect(Convert.ToInt32(Request.QueryString["CancelID"])).IsOver == "2")
+            {
+                Response.Redirect("../GuessGame/GuessGameManage.aspx");
+            }
             bgg.GetUpdateStatus(Convert.ToInt32(Request.QueryString["CancelID"]), "2");
             //取消比赛后，退回比赛的竞猜币。
             System.Data.DataTable dt_bet = new System.Data.DataTable();
