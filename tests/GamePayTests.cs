@@ -211,6 +211,36 @@ namespace EvreTix.Tests
             Assert.Equal(signed ? 1L : 0L, Site.Scalar("SELECT COUNT(*) FROM ZL_GmSql WHERE ExecuteGid=@a AND ExecuteSql='INSERT INTO opened VALUES (1)' AND IsExecute=0", "@a", o.AreaID));
         }
 
+        [Theory]
+        [InlineData("ReturnWYZX")]
+        [InlineData("ReturnZfb")]
+        [InlineData("ReturnCFT")]
+        [InlineData("ReturnRalvaTecCard")]
+        public void RepeatedCallbackQueuesTheAreasSqlOnce(string page)
+        {
+            GameOrder o = new GameOrder(1);
+            new Browser().GetText(Callback(page, o, true));
+            new Browser().GetText(Callback(page, o, true));
+            Assert.True(o.Paid);
+            Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM ZL_GmSql WHERE ExecuteGid=@a", "@a", o.AreaID));
+        }
+
+        [Theory]
+        [InlineData("ReturnWYZX")]
+        [InlineData("ReturnZfb")]
+        [InlineData("ReturnCFT")]
+        [InlineData("ReturnRalvaTecCard")]
+        public void CallbackPaysWhenTheAreasHidingRulesLeaveTheirNumbersEmpty(string page)
+        {
+            GameOrder o = new GameOrder(1);
+            Site.Scalar("UPDATE GM_Game SET Doff='1' WHERE gID=@g", "@g", o.GameID);
+            Site.Scalar("UPDATE GM_Area SET Rules='<GameConfig><isopen>open</isopen><doff></doff><degree></degree></GameConfig>' WHERE ID=@a", "@a", o.AreaID);
+            HttpResponseMessage response = new Browser().Get(Callback(page, o, true));
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.True(o.Paid);
+            Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM ZL_GmSql WHERE ExecuteGid=@a", "@a", o.AreaID));
+        }
+
         [Fact]
         public void AlipayCallbackWhoseNotifyTheGatewayDeniesRemovesTheUnpaidOrder()
         {
