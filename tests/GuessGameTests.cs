@@ -192,6 +192,20 @@ namespace EvreTix.Tests
         }
 
         [Fact]
+        public void ASettledGameIsNeitherSettledNorRefundedAgain()
+        {
+            int game = Game("3", -1);
+            string name = Member(0);
+            Bet(name, game, 0, 0, 100);
+            Browser admin = Browser.Admin();
+            for (int i = 0; i < 2; i++)
+                admin.Submit(Dir + "GuessGameResult.aspx?matchID=" + game, "txtConResult", "1", "txtBSResult", "2", "txtScore", "2:1", "EBtnSubmit", "公布结果");
+            Assert.Equal(150.0, Money(name));
+            admin.Submit(Dir + "GuessGameCancel.aspx?CancelID=" + game, "txtCancel", "取消", "EBtnSubmit", "取消比赛");
+            Assert.Equal(150.0, Money(name));
+        }
+
+        [Fact]
         public void CancelRefundsEveryBetAndMybetShowsWhy()
         {
             int game = Game("1", 60);
