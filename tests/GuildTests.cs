@@ -45,12 +45,12 @@ namespace EvreTix.Tests
             return Regex.Matches(page, "<tr>.*?</tr>").Cast<Match>().Select(m => m.Value).FirstOrDefault(r => r.Contains(text));
         }
 
-        /// <summary>Clicks a row's link (Del, Edit, View ...) in the row that shows the text.</summary>
-        private HttpResponseMessage Command(string path, string text, string command)
+        /// <summary>Clicks a row's link (Del, Edit, View ...) in the row that shows the text, as the admin or from another browser.</summary>
+        private HttpResponseMessage Command(string path, string text, string command, Browser by = null)
         {
             string page = admin.GetText(path);
             string target = Regex.Match(Row(page, text), @"__doPostBack\(&#39;(Repeater1\$ctl\d+\$" + command + ")&#39;").Groups[1].Value;
-            return admin.SubmitPage(path, page, "__EVENTTARGET", target);
+            return (by ?? admin).SubmitPage(path, page, "__EVENTTARGET", target);
         }
 
         /// <summary>Ticks the rows that show the texts and clicks the button.</summary>
@@ -291,6 +291,24 @@ namespace EvreTix.Tests
             Assert.NotNull(Row(admin.GetText(G + path), text));
             Command(G + path, text, command);
             Assert.Null(Row(admin.GetText(G + path), text));
+        }
+
+        [Theory]
+        [InlineData("GHManage.aspx", "ZL_Game_Gh", "Gname", "Del")]
+        [InlineData("GHUserManage.aspx", "ZL_Game_GHUser", "UID", "del")]
+        [InlineData("GameClassManage.aspx", "ZL_Game_Class", "GClassName", "Del")]
+        [InlineData("MeetingManage.aspx", "ZL_Game_Meeting", "Title", "Del")]
+        [InlineData("VoteManage.aspx", "ZL_Game_Vote", "Vtitle", "Del")]
+        [InlineData("SpaceLogManage.aspx", "ZL_Game_SpaceLog", "LTitle", "Del")]
+        [InlineData("Disprove.aspx", "ZL_Game_Feedback", "ArticleTitle", "Del")]
+        [InlineData("SkinsManage.aspx", "ZL_Game_Skins", "SName", "Del")]
+        [InlineData("SkinTypeManage.aspx", "ZL_Game_SkinsClass", "ClassName", "Del")]
+        [InlineData("GameRegisterManage.aspx", "ZL_Game_Register", "GuildName", "Del")]
+        public void SignedOutDeleteGoesToTheLoginAndKeepsTheRow(string path, string table, string column, string command)
+        {
+            string text = SeedRow(table, column);
+            Assert.Equal(HttpStatusCode.Found, Command(G + path, text, command, new Browser()).StatusCode);
+            Assert.NotNull(Row(admin.GetText(G + path), text));
         }
 
         [Theory]

@@ -55,6 +55,9 @@ namespace EvreTix.Tests
             admin.GetText("/manage/WAP/WapNodeManage.aspx?menu=delete&NodeID=" + NodeId(child));
             Assert.Null(NodeId(child));
             int other = NewNode(Site.Unique("n"));
+            string listing = admin.GetText("/manage/WAP/WapNodeManage.aspx");
+            Assert.Equal(HttpStatusCode.Found, new Browser().SubmitPage("/manage/WAP/WapNodeManage.aspx", listing, "Item", id + "," + other, "Button3", "批量删除").StatusCode);
+            Assert.Equal(HttpStatusCode.OK, admin.Submit("/manage/WAP/WapNodeManage.aspx", "Button3", "批量删除").StatusCode);
             Assert.Contains("alert('批量删除成功!')", Browser.Text(admin.Submit("/manage/WAP/WapNodeManage.aspx", "Item", id + "," + other, "Button3", "批量删除")));
             Assert.Null(Site.Scalar("SELECT N_ID FROM ZL_WapNode WHERE N_ID IN (@a, @b)", "@a", id, "@b", other));
         }
@@ -175,6 +178,7 @@ namespace EvreTix.Tests
             string title = Site.Unique("t");
             int aid = NewArticle(node, title, rate: 2);
             Assert.Contains("<a href=\"WapContent.aspx?aid=" + aid + "\">" + title + "</a>", new Browser().GetText("/Wap/WapColumnList.aspx?nodeid=" + node));
+            Assert.Contains(title, new Browser().GetText("/Wap/WapColumnList.aspx?nodeid=" + node + "&CurrentPage="));
             Assert.Contains(title, new Browser().GetText("/Wap/WapColumnList.aspx?type=2&nodeid=" + node));
             Assert.Contains("当前没有记录！", new Browser().GetText("/Wap/WapColumnList.aspx?type=3&nodeid=" + node));
         }
@@ -240,6 +244,7 @@ namespace EvreTix.Tests
             int aid = NewArticle(NewNode(Site.Unique("n")), word + "测试");
             string page = new Browser().GetText("/Wap/WapSerach.aspx?Sclass=article&key=" + Uri.EscapeDataString(word));
             Assert.Contains("<a href=\"WapContent.aspx?aid=" + aid + "\">" + word + "测试</a>", page);
+            Assert.Contains(word + "测试", new Browser().GetText("/Wap/WapSerach.aspx?Sclass=article&key=" + Uri.EscapeDataString(word) + "&CurrentPage="));
             Assert.Contains("<go href=\"WapSerach.aspx\" method=\"get\">", page);
             Assert.Contains("当前没有记录！", new Browser().GetText("/Wap/WapSerach.aspx?Sclass=article&key=" + Site.Unique("z")));
         }
