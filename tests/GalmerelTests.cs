@@ -233,6 +233,14 @@ namespace EvreTix.Tests
             Assert.Equal(0, Int("SELECT COUNT(*) FROM ZL_VideoHouseApply WHERE Rid=@r", "@r", rid));
         }
 
+        [Fact]
+        public void CompanyWithoutAFreeJobIsAskedToAddOne()
+        {
+            Browser corp = Browser.NewUser(2);
+            Assert.Contains("请先添加招聘职位", Send(corp, C + "VideoHouseApply.aspx", null, "txtHouseName", "面试间", "dlHousePersonNum", "10", "EBtnSubmit", "申请"));
+            Assert.Equal(0, Int("SELECT COUNT(*) FROM ZL_VideoHouseApply WHERE ComapnyID=@c", "@c", corp.UserID));
+        }
+
         [Theory]
         [InlineData(0, "", "您没有申请或修改视频房间权限")]
         [InlineData(2, "?EidteID=", "您没有权限修改此视频房间")]

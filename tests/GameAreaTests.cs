@@ -67,12 +67,22 @@ namespace EvreTix.Tests
             GameOrder game = new GameOrder(1, gm.UserID);
             string name = Site.Unique("a");
             HttpResponseMessage response = gm.Submit("/playgame/AddArea.aspx?ID=" + game.GameID, "areaName", name, "serverIP", "10.0.0.2", "commPort", "3306",
-                "commPwd", "pw", "exchangeScale", "10", "coinName", "元宝", "Condition", "1", "PointMax", "500", "payOnline", "5", "sqlTxt", "UPDATE x", "submit", "添加");
+                "commPwd", "pw", "exchangeScale", "10", "coinName", "元宝", "Condition", "1", "PointMax", "500", "payOnline", "5", "moshou", "3", "zfk", "7", "sqlTxt", "UPDATE x", "submit", "添加");
             Assert.Equal(HttpStatusCode.Found, response.StatusCode);
             Assert.Equal("/manage/playgame/AreaList.aspx?gID=" + game.GameID, response.Headers.Location.OriginalString);
             Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM GM_Area WHERE areaName=@n AND gID=@g AND GMID=@u AND ExchangeScale=10 AND PointMax=500 AND `Condition`=1"
-                + " AND Sqlstr='UPDATE x' AND Reward LIKE '<xml><payOnline>5</payOnline><szx></szx>%</xml>'", "@n", name, "@g", game.GameID, "@u", gm.UserID));
+                + " AND Sqlstr='UPDATE x' AND Reward LIKE '<xml><payOnline>5</payOnline><szx></szx>%<zfk>7</zfk>%</xml>'", "@n", name, "@g", game.GameID, "@u", gm.UserID));
             Assert.Contains(name, gm.GetText(response.Headers.Location.OriginalString));
+        }
+
+        [Fact]
+        public void PaymentPagerOpensTheChosenPageOfThisList()
+        {
+            int group = new Random().Next(100000, 999999);
+            Browser gm = Browser.NewUser(group);
+            for (int i = 0; i < 21; i++)
+                new GameOrder(1, gm.UserID, group, "player", 1);
+            Assert.Equal("/User/Payment.aspx?Currentpage=2", gm.Submit("/User/Payment.aspx", "DropDownList1", "2").Headers.Location.OriginalString);
         }
 
         [Fact]

@@ -51,11 +51,11 @@ namespace EvreTix.Tests
             int product, cart;
             string name;
             Browser user = UserWithCart(5, out product, out cart, out name);
-            string page = Browser.Text(user.Submit(Path + "UserOrderinfo.aspx", "Phone", "010-1234", "Button1", "提交订单"));
+            string page = Browser.Text(user.Submit(Path + "UserOrderinfo.aspx", "Phone", "010-1234", "Jiedao", "人民路1号", "Button1", "提交订单"));
 
             string orderNo = Regex.Match(page, "您的订单已提交成功，订单号：(DD\\d+)!").Groups[1].Value;
             Assert.Contains("location.href='ChinaMoney.htm?OrderCode=" + orderNo + "&money=88.00'", page);
-            int order = Convert.ToInt32(Site.Scalar("SELECT id FROM ZL_Orderinfo WHERE OrderNo=@n AND Userid=@u AND Ordersamount=88 AND Phone='010-1234'", "@n", orderNo, "@u", user.UserID));
+            int order = Convert.ToInt32(Site.Scalar("SELECT id FROM ZL_Orderinfo WHERE OrderNo=@n AND Userid=@u AND Ordersamount=88 AND Phone='010-1234' AND Jiedao='人民路1号'", "@n", orderNo, "@u", user.UserID));
             Assert.Equal(3, Stock(product));
             Assert.Equal(order, Convert.ToInt32(Site.Scalar("SELECT Orderlistid FROM ZL_CartPro WHERE CartID=@c", "@c", cart)));
             Assert.Null(Site.Scalar("SELECT id FROM ZL_Cart WHERE id=@c", "@c", cart));
@@ -73,6 +73,14 @@ namespace EvreTix.Tests
             Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM ZL_Orderinfo WHERE Userid=@u", "@u", user.UserID));
             Assert.Equal(2, Stock(product));
             Assert.NotNull(Site.Scalar("SELECT id FROM ZL_Cart WHERE id=@c", "@c", cart));
+        }
+
+        [Fact]
+        public void UserOrderinfoWithoutACartSaysTheCartIsEmpty()
+        {
+            HttpResponseMessage response = Browser.NewUser().Submit(Path + "UserOrderinfo.aspx", "Button1", "提交订单");
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Contains("您的购物车中没有商品！", Browser.Text(response));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Text;
 using Xunit;
@@ -68,6 +69,22 @@ namespace EvreTix.Tests
             Assert.NotNull(exhibitor.CookieValue("UserState"));
             Assert.Equal(1, Duser(exhibitor, "Dislogin"));
             Assert.Contains("<ShopID>" + booth + "</ShopID>", File.ReadAllText(Path.Combine(Site.Root, "Config", "ShowXML.xml")));
+        }
+
+        [Fact]
+        public void ABoothNameWithAnAmpersandIsWrittenIntoTheShowXml()
+        {
+            string name = Site.Unique("A&B");
+            object booth = Site.Scalar("INSERT INTO ZL_Dbooth (DboothName) VALUES (@n); SELECT LAST_INSERT_ID();", "@n", name);
+            try
+            {
+                Assert.Equal(HttpStatusCode.OK, new Browser().Get("/3D/Default.aspx").StatusCode);
+                Assert.Contains("<DboothName>" + name.Replace("&", "&amp;") + "</DboothName>", File.ReadAllText(Path.Combine(Site.Root, "Config", "ShowXML.xml")));
+            }
+            finally
+            {
+                Site.Scalar("DELETE FROM ZL_Dbooth WHERE Dboothid=@b", "@b", booth);
+            }
         }
 
         [Theory]
