@@ -104,7 +104,7 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
             int Condition = ma.Condition;
             switch (Condition)
             {
-                case 0: //金额达到最大值，就执行sql
+                case (int)GameOpenConditionType.充值: //金额达到最大值，就执行sql
                     if (DataConverter.CLng(p3_Amt) >= TopNumber)
                     {
                         B_GmSql search = new B_GmSql();
@@ -115,7 +115,7 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
                         search.GetInsert(m_search);
                     }
                     break;
-                case 1: //获得点数达到最大值，就执行sql
+                case (int)GameOpenConditionType.积分: //获得点数达到最大值，就执行sql
                     M_GM_Pay m_game = b_GM_Pay.GetPayBypmn(p2_Order);
                     int Point = m_game.Points;
                     if (DataConverter.CLng(Point) >= TopNumber)

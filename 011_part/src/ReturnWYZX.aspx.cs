@@ -113,7 +113,7 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
             int Condition = mga.Condition;
             switch (Condition)
             {
-                case 0: if (DataConverter.CLng(PayMoney) >= Point)
+                case (int)GameOpenConditionType.充值: if (DataConverter.CLng(PayMoney) >= Point)
                     {
                         B_GmSql bg = new B_GmSql();
                         M_GmSql mg = new M_GmSql();
@@ -123,7 +123,7 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
                         bg.GetInsert(mg);
                     }
                     break;
-                case 1:
+                case (int)GameOpenConditionType.积分:
                     {
                         //获得该游戏已经成功支付的点数
                         M_GM_Pay _m_GM_Pay = b_GM_Pay.GetPayBypmn(v_oid);
