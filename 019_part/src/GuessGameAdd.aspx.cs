@@ -49,7 +49,7 @@ public partial class manage_GuessGame_GuessGameAdd : System.Web.UI.Page
         GG.bsPoints = txtBSPoints.Text;
         if (GetSingleNode("TimeSpan") != null && GetSingleNode("TimeSpan") != "")
         {
-            GG.OverTime = GG.matchTime.AddMinutes((int)Convert.ToInt32(GetSingleNode("TimeSpan")));
+            GG.OverTime = GG.matchTime.AddMinutes(Convert.ToInt32(GetSingleNode("TimeSpan")));
         }
         else 
         {
