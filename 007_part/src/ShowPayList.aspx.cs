@@ -41,8 +41,8 @@ public partial class manage_playgame_ShowPayList : System.Web.UI.Page
             Button1_Click(null, null);
             if (Request.QueryString["Currentpage"] != null)
             {
-                string int32 = Request.QueryString["Currentpage"];
-                DropDownList1.SelectedValue = int32;
+                string Currentpage = Request.QueryString["Currentpage"];
+                DropDownList1.SelectedValue = Currentpage;
             }
         }
     }
