@@ -117,7 +117,6 @@ public partial class User_Game_Pay15173 : System.Web.UI.Page
             using (Stream reqStream = wReq.GetRequestStream())
             {
                 reqStream.Write(bs, 0, bs.Length); // 发送
-                reqStream.Close();
             }
 
             string sReturnString;

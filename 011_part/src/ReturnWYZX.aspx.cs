@@ -84,9 +84,7 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
                     pinfo.Status = 1;
                     pinfo.PlatformInfo = "网银在线即时到账";
                     pinfo.SuccessTime = DateTime.Now;
-                    Status = "支付成功";
                     m_GM_Pay.Status = 1;
-                    Status = "支付成功";
                     m_GM_Pay.IsHidden = GetHidden(areaid, GMID);
                     pay.Update(pinfo);
                     b_GM_Pay.InsertUpdate(m_GM_Pay);
@@ -224,11 +222,11 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
                                 break;
                             case "hour": //小时
                                 timenow = DateTime.Now.AddHours(filterday);
-                                day = (int)Math.Min(DateTime.Now.Subtract(lasttime).TotalHours, int.MaxValue);
+                                day = (int)DateTime.Now.Subtract(lasttime).TotalHours;
                                 break;
                             case "minute": //分钟
                                 timenow = DateTime.Now.AddMinutes(filterday);
-                                day = (int)Math.Min(DateTime.Now.Subtract(lasttime).TotalMinutes, int.MaxValue);
+                                day = (int)DateTime.Now.Subtract(lasttime).TotalMinutes;
                                 break;
                             case "sec"://秒
                                 timenow = DateTime.Now.AddSeconds(filterday);

@@ -38,7 +38,7 @@ public partial class manage_playgame_AreaList : System.Web.UI.Page
                 if (menu == "execute")
                 {
                     M_Game_Area model = b_Game_Area.searchGArea(id);
-                    if (model != null && IsOwnArea(id))
+                    if (model != null && model.GMID == uinfo.UserID)
                     {
                         gid = model .gID;
                         DataTable dd = b_Game.searchGame(gid);

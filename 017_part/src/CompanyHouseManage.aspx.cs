@@ -27,8 +27,7 @@ public partial class CN_galmerel_CompanyHouseManage : System.Web.UI.Page
             if (!String.IsNullOrEmpty(Request.QueryString["ID"]))
             {
                 int delId = Convert.ToInt32(Request.QueryString["ID"]);
-                M_VideoHouse mdel = vll.GetSelect(delId);
-                if (mdel.ComapnyID == buser.GetLogin().UserID)
+                if (vll.GetSelect(delId).ComapnyID == buser.GetLogin().UserID)
                 {
                     vll.GetDelete(delId);
                     Response.Write("<script>alert('删除成功！');</script>");

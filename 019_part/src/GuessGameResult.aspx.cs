@@ -48,7 +48,6 @@ public partial class manage_GuessGame_GuessGameResult : System.Web.UI.Page
         if (m_GuessGame.IsOver == "2")
         {
             Response.Redirect("../GuessGame/GuessGameManage.aspx");
-            return;
         }
         m_GuessGame.IsOver = "2";
         m_GuessGame.concedeResult = txtConResult.Text;
