@@ -10,9 +10,9 @@ namespace EvreTix.Tests
     /// <summary>The 3D show (/3D/): the tests play its Flash/JS client, signed in through Default.aspx.</summary>
     public class ShowTests
     {
-        private static int NewBooth()
+        private static int NewBooth(string name = null)
         {
-            return Convert.ToInt32(Site.Scalar("INSERT INTO ZL_Dbooth (DboothName) VALUES (@n); SELECT LAST_INSERT_ID();", "@n", Site.Unique("展位")));
+            return Convert.ToInt32(Site.Scalar("INSERT INTO ZL_Dbooth (DboothName) VALUES (@n); SELECT LAST_INSERT_ID();", "@n", name ?? Site.Unique("展位")));
         }
 
         private static int NewScene(string div)
@@ -75,7 +75,7 @@ namespace EvreTix.Tests
         public void ABoothNameWithAnAmpersandIsWrittenIntoTheShowXml()
         {
             string name = Site.Unique("A&B");
-            object booth = Site.Scalar("INSERT INTO ZL_Dbooth (DboothName) VALUES (@n); SELECT LAST_INSERT_ID();", "@n", name);
+            int booth = NewBooth(name);
             try
             {
                 Assert.Equal(HttpStatusCode.OK, new Browser().Get("/3D/Default.aspx").StatusCode);
