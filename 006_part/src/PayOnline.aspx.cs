@@ -401,7 +401,6 @@ public partial class User_Game_PayOnline : System.Web.UI.Page
                 string pr_NeedResponse = "0";
                 string pz_userId = "";
                 string pz1_userRegTime = "";
-                string keyword = sKey;
                 sHiddenValue.Append("<input type='hidden' name='p0_Cmd' value='" + p0_Cmd + "'>\n");
                 sHiddenValue.Append("<input type='hidden' name='p1_MerId' value='" + p1_MerId + "'>\n");
                 sHiddenValue.Append("<input type='hidden' name='p2_Order' value='" + p2_Order + "'>\n");
@@ -419,7 +418,6 @@ public partial class User_Game_PayOnline : System.Web.UI.Page
                 sHiddenValue.Append("<input type='hidden' name='pr_NeedResponse' value='" + pr_NeedResponse + "'>\n");
                 sHiddenValue.Append("<input type='hidden' name='pz_userId' value='" + pz_userId + "'>\n");
                 sHiddenValue.Append("<input type='hidden' name='pz1_userRegTime' value='" + pz1_userRegTime + "'>\n");
-                sHiddenValue.Append("<input type='hidden' name='keyword' value='" + keyword + "'>\n");
                 break;
             #endregion
             #region 一网一起富接口

@@ -83,7 +83,7 @@ public class User_Game_PayYeeCard : System.Web.UI.Page
         string pr_NeedResponse = Request.Form["pr_NeedResponse"];
         string pz_userId = Request.Form["pz_userId"];
         string pz1_userRegTime = Request.Form["pz1_userRegTime"];
-        string keyvalue = Request.Form["keyword"];
+        string keyvalue = new EvreTix.BLL.B_PayPlat().GetPayPlatByid(new EvreTix.BLL.B_Payment().GetPaymentByName(p2_Order).PayPlatID).MD5Key;
         try
         {
             com.ralvatec.cmbn.SZXResult result = com.ralvatec.cmbn.SZX.AnnulCard(keyvalue, p1_MerId, p2_Order, p3_Amt, p4_verifyAmt, p5_Pid, p6_Pcat, p7_Pdesc, p8_Url, pa_MP, pa7_cardAmt, pa8_cardNo, pa9_cardPwd, pd_FrpId, pr_NeedResponse, pz_userId, pz1_userRegTime);
