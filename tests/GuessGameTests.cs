@@ -70,7 +70,7 @@ namespace EvreTix.Tests
         [Fact]
         public void CategoryIsAddedEditedListedAndDeleted()
         {
-            Browser browser = new Browser();
+            Browser browser = Browser.Admin();
             string name = Site.Unique("分类");
             Assert.Contains("添加竞猜游戏分类", browser.GetText(Dir + "GuessGameCate.aspx"));
             Assert.Equal("/manage/GuessGame/GuessGameCateManage.aspx", browser.Submit(Dir + "GuessGameCate.aspx", "txtGameCate", name, "txtGameColor", "#00ff00", "txtOrder", "0", "btnAdd", "添加").Headers.Location.OriginalString);
@@ -90,6 +90,9 @@ namespace EvreTix.Tests
         [InlineData("GuessGameResult.aspx?matchID=1")]
         [InlineData("GuessGameCancel.aspx?CancelID=1")]
         [InlineData("GuessGameMP.aspx?UserName=x")]
+        [InlineData("GuessGameCate.aspx")]
+        [InlineData("GuessGameCateManage.aspx")]
+        [InlineData("GuessGameConfig.aspx")]
         public void ConsolePagesWithoutSignInGoToTheLogin(string page)
         {
             Assert.Equal("/ManageSite/Login.aspx", new Browser().Get(Dir + page).Headers.Location.OriginalString);

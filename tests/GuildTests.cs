@@ -118,6 +118,12 @@ namespace EvreTix.Tests
         [InlineData("GHManage.aspx")]
         [InlineData("OfficeManage.aspx")]
         [InlineData("AddSkins.aspx?type=add")]
+        [InlineData("AddGh.aspx")]
+        [InlineData("AddGameClass.aspx")]
+        [InlineData("ViewSpaceLog.aspx?id=1")]
+        [InlineData("EditOffice.aspx?id=1")]
+        [InlineData("EditDisprove.aspx?id=1")]
+        [InlineData("DisproveDetail.aspx?Did=1")]
         public void SignedOutAdminPageGoesToTheLogin(string path)
         {
             Assert.Equal("/ManageSite/Login.aspx", Location(new Browser().Get(G + path)));
@@ -304,6 +310,8 @@ namespace EvreTix.Tests
         [InlineData("SkinsManage.aspx", "ZL_Game_Skins", "SName", "Del")]
         [InlineData("SkinTypeManage.aspx", "ZL_Game_SkinsClass", "ClassName", "Del")]
         [InlineData("GameRegisterManage.aspx", "ZL_Game_Register", "GuildName", "Del")]
+        [InlineData("MeetRecordManage.aspx", "ZL_Game_MeetRecord", "UserID", "Del")]
+        [InlineData("Caller.aspx", "ZL_Game_Log", "Content", "Del")]
         public void SignedOutDeleteGoesToTheLoginAndKeepsTheRow(string path, string table, string column, string command)
         {
             string text = SeedRow(table, column);

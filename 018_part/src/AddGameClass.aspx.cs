@@ -13,6 +13,7 @@ public partial class manage_Guild_AddGameClass : System.Web.UI.Page
     B_Game_Class bame = new B_Game_Class();
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
 
     }
     protected void btnSave_Click(object sender, EventArgs e)

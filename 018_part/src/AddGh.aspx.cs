@@ -15,6 +15,7 @@ public partial class manage_Guild_AddGh : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
 
     }
     protected void btnSave_Click(object sender, EventArgs e)

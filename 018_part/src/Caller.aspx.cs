@@ -11,6 +11,7 @@ public partial class manage_Guild_Caller : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
         if (!IsPostBack)
         {
             GetCeller();

@@ -11,6 +11,7 @@ public partial class manage_Guild_DisproveDetail : System.Web.UI.Page
     B_User user = new B_User();
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
             if (!string.IsNullOrEmpty(Request.QueryString["Did"]))

@@ -16,6 +16,7 @@ public partial class manage_Guild_EditDisprove : System.Web.UI.Page
     B_Game_Feedback back = new B_Game_Feedback();
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
         id = EvreTix.Common.DataConverter.CLng(Request.QueryString["id"]);
         if (!IsPostBack)
         {

@@ -18,6 +18,7 @@ public partial class manage_Guild_EditOffice : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        admin.CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
             if (!string.IsNullOrEmpty(Request.QueryString["id"]))

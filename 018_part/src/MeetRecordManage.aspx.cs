@@ -19,6 +19,7 @@ public partial class manage_Guild_MeetRecordManage : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
             if (Request.QueryString["Currentpage"] != null)

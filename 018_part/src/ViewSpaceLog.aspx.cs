@@ -13,6 +13,7 @@ public partial class manage_Guild_ViewSpaceLog : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        admin.CheckIsLogin();
         if (!this.Page.IsPostBack)
         {
             if (!string.IsNullOrEmpty(Request.QueryString["id"]))

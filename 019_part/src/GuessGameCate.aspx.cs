@@ -18,6 +18,7 @@ public partial class manage_GuessGame_GuessGameCate : System.Web.UI.Page
     int cateID;
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
         cateID = Convert.ToInt32(Request.QueryString["cateID"]);
         if (!IsPostBack)
         {

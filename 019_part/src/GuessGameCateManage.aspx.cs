@@ -10,6 +10,7 @@ public partial class manage_GuessGame_GuessGameCateManage : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
         if (!IsPostBack)
         {
             if (Request.QueryString["del"] != null && Request.QueryString["del"] != "")

@@ -18,6 +18,7 @@ public partial class manage_GuessGame_GuessGameConfig : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new B_Admin().CheckIsLogin();
         if (!IsPostBack)
         {
             MPup.Text = GetSingleNode("MPup");
