@@ -230,6 +230,8 @@ namespace EvreTix.Tests
             Assert.Equal("<response><bgname>" + Duser(exhibitor, "Duserid") + "</bgname><bgimage>" + bg + "</bgimage></response>",
                 exhibitor.GetText("/3D/ShowBgReceive.aspx?shopid=" + booth + "&scen=" + scene));
             Assert.Equal(scene, Duser(exhibitor, "Dscene"));
+            SignedIn().GetText("/3D/ShowBgReceive.aspx?shopid=" + booth + "&scen=" + NewScene(""));
+            Assert.Equal(scene, Duser(exhibitor, "Dscene"));
             exhibitor.GetText("/3D/ShowShop.aspx");
             string move = File.ReadAllText(Path.Combine(Site.Root, "Config", "ShowMove.xml"));
             Assert.Contains("<DIV_UserID>" + exhibitor.UserID + "</DIV_UserID>", move);

@@ -28,7 +28,7 @@ public partial class _3D_showBgRe : System.Web.UI.Page
             string xmlStr = "";
 
             DataTable dtable = bdu.Select_Where(" Dutype=1 and DuShow=" + DataConverter.CLng(shopid), " * ", "");
-            if (dtable.Rows.Count > 0)
+            if (dtable.Rows.Count > 0 && DataConverter.CLng(dtable.Rows[0]["Duid"]) == bus.GetLogin().UserID)
             {
                 M_Duser mduser = bdu.ConvertMD(dtable);
                 mduser.Dscene = DataConverter.CLng(scene);
