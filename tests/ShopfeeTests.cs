@@ -51,13 +51,17 @@ namespace EvreTix.Tests
             int product, cart;
             string name;
             Browser user = UserWithCart(5, out product, out cart, out name);
-            string page = Browser.Text(user.Submit(Path + "UserOrderinfo.aspx", "Phone", "010-1234", "Jiedao", "人民路1号", "Button1", "提交订单"));
+            int added = Insert("INSERT INTO ZL_Commodities (Proname, ProUnit, ShiPrice) VALUES (@n, '件', 30)", "@n", Site.Unique("商品"));
+            string page = Browser.Text(user.Submit(Path + "UserOrderinfo.aspx", "Phone", "010-1234", "Jiedao", "人民路1号", "prodectid", added.ToString(), "projectjiage", "1",
+                "Button1", "提交订单"));
 
             string orderNo = Regex.Match(page, "您的订单已提交成功，订单号：(DD\\d+)!").Groups[1].Value;
             Assert.Contains("location.href='ChinaMoney.htm?OrderCode=" + orderNo + "&money=88.00'", page);
             int order = Convert.ToInt32(Site.Scalar("SELECT id FROM ZL_Orderinfo WHERE OrderNo=@n AND Userid=@u AND Ordersamount=88 AND Phone='010-1234' AND Jiedao='人民路1号'", "@n", orderNo, "@u", user.UserID));
             Assert.Equal(3, Stock(product));
             Assert.Equal(order, Convert.ToInt32(Site.Scalar("SELECT Orderlistid FROM ZL_CartPro WHERE CartID=@c", "@c", cart)));
+            // A product the order page adds goes in at the shop's price, not at the one the form posts.
+            Assert.Equal(30.0, Convert.ToDouble(Site.Scalar("SELECT Shijia FROM ZL_CartPro WHERE ProID=@p AND Orderlistid=@o", "@p", added, "@o", order)));
             Assert.Null(Site.Scalar("SELECT id FROM ZL_Cart WHERE id=@c", "@c", cart));
         }
 

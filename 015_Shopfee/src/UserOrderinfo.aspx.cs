@@ -129,10 +129,10 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page
 
             model.ProID = userid;
             model.Pronum = 1;
-            model.Shijia = DataConverter.CDouble(Request.Form["projectjiage"]);
+            model.Shijia = mp.ShiPrice;
             model.Danwei = mp.ProUnit;
             model.Proname = mp.Proname;
-            model.AllMoney = DataConverter.CDouble(Request.Form["projectjiage"]);
+            model.AllMoney = mp.ShiPrice;
             model.Username = UserName;
             model.Bindpro = "";
             Cll.Add(model);
