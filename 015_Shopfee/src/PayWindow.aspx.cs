@@ -105,13 +105,13 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
             }
             if (RadioButtonList2.SelectedValue == "2")//PAYPAL
             {
-                url = "PaypalDefray.aspx?d="+sid+"&t=a&n=" + EvreTix.Common.BaseClass.ToBase64String(Label1.Text);
+                url = "PaypalDefray.aspx?d="+DataConverter.CLng(sid)+"&t=a&n=" + EvreTix.Common.BaseClass.ToBase64String(Label1.Text);
             }
 
         }
         if (RadioButtonList1.SelectedValue == "3")//个人汇款
         {
-            url = "PaypalDefray.aspx?d=" + sid + "&n=" + EvreTix.Common.BaseClass.ToBase64String(Label1.Text);
+            url = "PaypalDefray.aspx?d=" + DataConverter.CLng(sid) + "&n=" + EvreTix.Common.BaseClass.ToBase64String(Label1.Text);
         }
         Response.Write("<script>window.open('" + url + "')</script>");
         Button3.Enabled = false;
