@@ -144,7 +144,8 @@ namespace EvreTix.Tests
                     break;
                 case 7:
                     Assert.Equal("PayYeeCard.aspx", action);
-                    Assert.Equal(new[] { n, "100.00", k }, new[] { form["p2_Order"], form["p3_Amt"], form["keyword"] });
+                    Assert.Equal(new[] { n, "100.00" }, new[] { form["p2_Order"], form["p3_Amt"] });
+                    Assert.DoesNotContain("value='" + k + "'", page);
                     break;
                 case 8:
                     Assert.Equal("Pay15173.aspx", action);
@@ -242,6 +243,19 @@ namespace EvreTix.Tests
         }
 
         [Fact]
+        public void WYZXCallbackPaysOnlyTheOrdersAmountAndOpensTheOrdersArea()
+        {
+            GameOrder o = new GameOrder(1), other = new GameOrder(1);
+            string query = "/User/Game/ReturnWYZX.aspx?v_oid=" + o.Num + "&v_pstatus=20&v_moneytype=CNY&remark1="
+                + Uri.EscapeDataString(o.PlatID + "{payonleysplit}" + o.GameID + "{payonleysplit}" + other.AreaID + "{payonleysplit}player{payonleysplit}0");
+            Assert.Contains("支付失败", new Browser().GetText(query + "&v_amount=1.00&v_md5str=" + Md5(o.Num + "201.00CNY" + o.Key, Encoding.UTF8)));
+            Assert.False(o.Paid);
+            Assert.Contains("支付成功", new Browser().GetText(query + "&v_amount=100.00&v_md5str=" + Md5(o.Num + "20100.00CNY" + o.Key, Encoding.UTF8)));
+            Assert.True(o.Paid);
+            Assert.Equal(new[] { 1L, 0L }, new[] { o.AreaID, other.AreaID }.Select(a => (long)Site.Scalar("SELECT COUNT(*) FROM ZL_GmSql WHERE ExecuteGid=@a", "@a", a)));
+        }
+
+        [Fact]
         public void AlipayCallbackWhoseNotifyTheGatewayDeniesRemovesTheUnpaidOrder()
         {
             GameOrder o = new GameOrder(1);
@@ -273,9 +287,14 @@ namespace EvreTix.Tests
         public void AcceptedCardShowsTheWaitingScreenThatPollsTheOrder()
         {
             GameOrder o = new GameOrder(7);
-            Gateway.Answer(o.Num, "r0_Cmd=ChargeCardDirect\nr1_Code=1\nr6_Order=" + o.Num + "\n");
             string page = o.PayOnline();
-            string waiting = Browser.Text(new Browser().Post("/User/Game/" + Action(page), new FormUrlEncodedContent(Fields(page))));
+            Dictionary<string, string> form = Fields(page);
+            // The gateway accepts the card only when the request is signed with the platform's key, whatever key a form carries.
+            Gateway.Answer(Hmac("ChargeCardDirect" + string.Concat(new[] { "p1_MerId", "p2_Order", "p3_Amt", "p4_verifyAmt", "p5_Pid", "p6_Pcat", "p7_Pdesc", "p8_Url", "pa_MP",
+                "pa7_cardAmt", "pa8_cardNo", "pa9_cardPwd", "pd_FrpId", "pr_NeedResponse", "pz_userId", "pz1_userRegTime" }.Select(name => form[name])), o.Key),
+                "r0_Cmd=ChargeCardDirect\nr1_Code=1\nr6_Order=" + o.Num + "\n");
+            form["keyword"] = "chosen";
+            string waiting = Browser.Text(new Browser().Post("/User/Game/" + Action(page), new FormUrlEncodedContent(form)));
             Assert.Contains("正在充值中请等待！", waiting);
             Assert.Contains("<script language=\"javascript\" src=\"ajaxrequest.js\"></script>", waiting);
             Assert.Contains("\"PayYeeCard.aspx?menu=server&Order=" + o.Num + "\",", waiting);

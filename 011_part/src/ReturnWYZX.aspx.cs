@@ -50,9 +50,9 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
         #region 获取平台参数
         string str = remark1; 
         string[] sourceB = str.Split(new string[] { "{payonleysplit}" }, StringSplitOptions.None);
-        int paypid = Convert.ToInt32(sourceB[0]);
+        int paypid = pay.GetPaymentByName(v_oid).PayPlatID;
         int userid = Convert.ToInt32(sourceB[1]);
-        int areaid = Convert.ToInt32(sourceB[2]);
+        int areaid = b_GM_Pay.GetPayBypmn(v_oid).AreaID;
         string paytype = sourceB[3];
         int GMID = b_Game_Area.getGMIDByAreaID(areaid);
         plat = bll.GetPayPlatByid(paypid);
@@ -69,7 +69,7 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
         pinfo = pay.GetPaymentByName(v_oid);
         m_GM_Pay.Status = 0;
         string PayMoney = "";
-        if (hmac == v_md5str) //MD5密钥检查正确
+        if (hmac == v_md5str && DataConverter.CDecimal(v_amount) == pinfo.MoneyPay) //MD5密钥检查正确，金额与订单相符
         {//返回加密MD5串一致
             //商家自己的业务处理
             //根据返回状态码处理需要的业务，必须处理的状态码如下：
