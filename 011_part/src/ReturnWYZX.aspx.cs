@@ -47,12 +47,16 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
         string remark1 = Request["remark1"];      //备注1
         string remark2 = Request["remark2"]; //备注2
 
+        //取得订单，并获得判断是否已经返回
+        m_GM_Pay = b_GM_Pay.GetPayBypmn(v_oid);
+        pinfo = pay.GetPaymentByName(v_oid);
+
         #region 获取平台参数
         string str = remark1; 
         string[] sourceB = str.Split(new string[] { "{payonleysplit}" }, StringSplitOptions.None);
-        int paypid = pay.GetPaymentByName(v_oid).PayPlatID;
+        int paypid = pinfo.PayPlatID;
         int userid = Convert.ToInt32(sourceB[1]);
-        int areaid = b_GM_Pay.GetPayBypmn(v_oid).AreaID;
+        int areaid = m_GM_Pay.AreaID;
         string paytype = sourceB[3];
         int GMID = b_Game_Area.getGMIDByAreaID(areaid);
         plat = bll.GetPayPlatByid(paypid);
@@ -64,9 +68,6 @@ public class User_Game_ReturnWYZX : System.Web.UI.Page
         string hmac = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(hmactext, "md5").ToUpper();
         #endregion
 
-        //取得订单，并获得判断是否已经返回
-        m_GM_Pay = b_GM_Pay.GetPayBypmn(v_oid);
-        pinfo = pay.GetPaymentByName(v_oid);
         m_GM_Pay.Status = 0;
         string PayMoney = "";
         if (hmac == v_md5str && DataConverter.CDecimal(v_amount) == pinfo.MoneyPay) //MD5密钥检查正确，金额与订单相符
