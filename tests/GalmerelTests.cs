@@ -207,6 +207,7 @@ namespace EvreTix.Tests
             string show = corp.GetText(C + "ShowVideo.aspx?uID=" + invited.UserID + "&jid=" + jid);
             Assert.Contains("应聘人：" + invited.UserName, show);
             Assert.Contains((string)Site.Scalar("SELECT SendVideoUrl FROM ZL_VResume WHERE JobID=@j AND UserID=@u", "@j", jid, "@u", invited.UserID), show);
+            Assert.DoesNotContain("应聘人：", dropped.GetText(C + "ShowVideo.aspx?uID=" + invited.UserID + "&jid=" + jid));
             string target = Regex.Match(page, ">" + invited.UserName + "</a>.*?__doPostBack\\(&#39;(gvJob\\$ctl\\d+\\$LinkButton1)", RegexOptions.Singleline).Groups[1].Value;
             Assert.Contains("已经发出您的邀请！", Send(corp, C + "ResumeManage.aspx", null, "__EVENTTARGET", target));
             Assert.Equal(0, Int("SELECT COUNT(*) FROM ZL_VResume WHERE JobID=@j AND UserID=@u", "@j", jid, "@u", invited.UserID));

@@ -51,7 +51,7 @@ public class CN_galmerel_Content_ShowVideo : System.Web.UI.Page
         {
             uptr.Visible = false;
             Label1.Text = "<a href=\"ResumeManage.aspx\" >应聘职位简历列表</a>";
-            DataTable dt = bvr.Select_Where(" JobID=" + DataConverter.CLng(jid) + " and UserID=" + DataConverter.CLng(uid), " * ", "");
+            DataTable dt = bvr.Select_Where(" JobID=" + DataConverter.CLng(jid) + " and UserID=" + DataConverter.CLng(uid) + " and ComapnyID=" + mui.UserID, " * ", "");
             if (dt != null && dt.Rows.Count > 0)
             {
                 this.title = "应聘人：" + bubll.GetUserByUserID(DataConverter.CLng(uid)).UserName;
