@@ -59,10 +59,12 @@ namespace EvreTix.Tests
                 Site.Scalar("INSERT INTO ZL_Manufacturers (Producername, CreateTime) VALUES (@n, NOW())", "@n", Site.Unique("厂商"));
             Site.Scalar("INSERT INTO ZL_Manufacturers (Producername, CreateTime) VALUES (@n, NOW())", "@n", name);
             int count = Convert.ToInt32(Site.Scalar("SELECT COUNT(*) FROM ZL_Manufacturers"));
-            Browser user = Browser.NewUser();
-            string page = user.GetText("/manage/Shop/Producerlist.aspx");
+            // Only an administrator reaches the page; a member goes to the console sign-in.
+            Assert.Equal("/ManageSite/Login.aspx", Browser.NewUser().Get("/manage/Shop/Producerlist.aspx").Headers.Location.OriginalString);
+            Browser admin = Browser.Admin();
+            string page = admin.GetText("/manage/Shop/Producerlist.aspx");
             Assert.Equal(20, Regex.Matches(page, "SelectProducer\\(this").Count);
-            Assert.Contains(">" + name + "</a>", user.GetText("/manage/Shop/Producerlist.aspx?p=" + (count + 19) / 20));
+            Assert.Contains(">" + name + "</a>", admin.GetText("/manage/Shop/Producerlist.aspx?p=" + (count + 19) / 20));
             Assert.Contains("共 " + count + " 个", page);
             Assert.Contains("页次：1/" + (count + 19) / 20 + "页", page);
             Assert.DoesNotContain("没有厂商", page);
@@ -72,7 +74,6 @@ namespace EvreTix.Tests
         [InlineData("/User/UserFriend/FriendGroup.aspx")]
         [InlineData("/User/UserFriend/FriendGroupAdd.aspx")]
         [InlineData("/User/PrintServer/ImageList.aspx")]
-        [InlineData("/manage/Shop/Producerlist.aspx")]
         public void SignedOutVisitorGoesToTheSignIn(string path)
         {
             HttpResponseMessage response = new Browser().Get(path);

@@ -23,7 +23,7 @@ public partial class manage_Shop_Producerlist : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         // The admin login check runs before any query string or form value is read.
-        buser.CheckIsLogin();
+        new B_Admin().CheckIsLogin();
         function.SetPageNoCache();
         m_UserInput = Request.QueryString["OpenerText"];
         PageSize = 20;                 //每页20条
@@ -69,9 +69,9 @@ public partial class manage_Shop_Producerlist : System.Web.UI.Page
         {
             // The first item goes in without a leading comma, and later items are comma-joined.
             if (string.IsNullOrEmpty(m_allUser))
-                m_allUser = e.Item.DataItem.ToString();
+                m_allUser = DataBinder.Eval(e.Item.DataItem, "Producername").ToString();
             else
-                m_allUser += "," + e.Item.DataItem.ToString();
+                m_allUser += "," + DataBinder.Eval(e.Item.DataItem, "Producername").ToString();
         }
     }
 }
