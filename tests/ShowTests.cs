@@ -143,8 +143,10 @@ namespace EvreTix.Tests
         {
             Browser a = SignedIn(), b = SignedIn();
             Send(a, "/3D/InsertContext.aspx?type=user", Convert.ToBase64String(Encoding.UTF8.GetBytes("hi$" + b.UserID)));
+            Assert.Equal(1, Duser(b, "Dmessage"));
             Assert.Equal(a.UserID + "," + a.UserName, b.GetText("/3D/UpdateCoordinate.aspx?type=msg"));
             Assert.Contains("&nbsp;&nbsp; hi<br />", b.GetText("/3D/ShowChat.aspx?type=3&uid=" + a.UserID));
+            Assert.Equal(0, Duser(b, "Dmessage"));
             Assert.Equal("", b.GetText("/3D/UpdateCoordinate.aspx?type=msg"));
             Assert.Equal(2, Site.Scalar("SELECT ChatType FROM ZL_DChat WHERE Ctouid=@u", "@u", b.UserID));
             Send(a, "/3D/InsertContext.aspx?type=user", Convert.ToBase64String(Encoding.UTF8.GetBytes("大家好")));
@@ -160,6 +162,9 @@ namespace EvreTix.Tests
             Assert.Equal(exhibitor.UserID, Site.Scalar("SELECT Ctouid FROM ZL_DChat WHERE Cadduser=@n", "@n", visitor.UserName));
             string notes = new Browser().GetText("/3D/ShowNote.aspx?ShopID=" + booth);
             Assert.Contains("<td>" + visitor.UserName + "</td><td>" + exhibitor.UserName + "</td><td>询价</td>", notes);
+            // A booth that has no exhibitor still gets the line.
+            Send(visitor, "/3D/InsertContext.aspx?type=Suser", Convert.ToBase64String(Encoding.UTF8.GetBytes("有人吗$" + NewBooth())));
+            Assert.Equal(0, Site.Scalar("SELECT Ctouid FROM ZL_DChat WHERE Cadduser=@n AND Ccontent='有人吗'", "@n", visitor.UserName));
         }
 
         [Fact]

@@ -48,6 +48,7 @@ public partial class _3D_InsertContext : System.Web.UI.Page
                     }
                     
                     dt = bduser.Select_Where(" Duid=" + md.Ctouid, " * ", "");
+                    mduser = bduser.ConvertMD(dt);
                     if (dt.Rows.Count > 0 && mduser.Dislogin == 0)
                     {
                         mduser.Dmessage = mduser.Dmessage + 1;
@@ -57,6 +58,7 @@ public partial class _3D_InsertContext : System.Web.UI.Page
                 {
                     md.Ctouid = DataConverter.CLng(s[1]);
                     dt = bduser.Select_Where(" Duid=" + md.Ctouid, " * ", "");
+                    mduser = bduser.ConvertMD(dt);
                     mduser.Dmessage = mduser.Dmessage + 1;
                 }
                 md.Ccontent = BaseClass.Htmlcode(s[0]);
@@ -80,7 +82,8 @@ public partial class _3D_InsertContext : System.Web.UI.Page
     /// </summary>
     private void SetUserContext()
     {
-        mduser = bduser.GetSelect(DataConverter.CLng(dt.Rows[0]["Duserid"].ToString()));
+        if (mduser.Duserid == 0)
+            mduser = bduser.ConvertMD(dt);
         mduser.DtopicTime = System.DateTime.Now;       
         bduser.GetUpdate(mduser);
     }
