@@ -166,9 +166,9 @@ namespace EvreTix.Tests
             int tid = Template(Site.Unique("t"), 1, 1, "a|UploadFiles/b.jpg");
             string page = Flex + "EditModelxml.aspx?id=" + tid;
             Assert.Contains("src=\"../../UploadFiles/b.jpg\" style=\"height:400px;width:580px;\"", admin.GetText(page));
-            string html = "<IMG style=\"top: 10px; left: 20px; width: 100px; height: 50px; border-bottom-color: blue;\"><p>x</p><img style=\"top: 1px; left: 2px; width: 3px; height: 4px; border-bottom-color: yellow;\">";
+            string html = "<IMG style=\"top: 10px; left: 20px; width: 100px; height: 50px; border-bottom-color: blue;\"><p>x</p><img style=\"top: 5px; left: 6px; border-bottom-color: red;\"><img style=\"top: 1px; left: 2px; width: 3px; height: 4px; border-bottom-color: yellow;\">";
             Assert.Contains("alert('操作成功!');location.href='FlexTemplate.aspx'", Browser.Text(admin.Submit(page, "HiddenField1", html, "Button3", "保存版面")));
-            Assert.Equal("<item type=\"img\"><x>10</x><y>20</y><width>100</width><height>50</height></item><item type=\"model\"><x>1</x><y>2</y><width>3</width><height>4</height></item>{xml_content}" + html.ToLower(),
+            Assert.Equal("<item type=\"img\"><x>10</x><y>20</y><width>100</width><height>50</height></item><item type=\"text\"></item><item type=\"model\"><x>1</x><y>2</y><width>3</width><height>4</height></item>{xml_content}" + html.ToLower(),
                 Site.Scalar("SELECT Mu_Xml FROM ZL_MuTemp WHERE Mu_ID=@id", "@id", tid));
             Assert.Contains("mapIframe.document.body.innerHTML+=\"<img style='top: 10px;", admin.GetText(page));
             Site.Scalar("DELETE FROM ZL_MuTemp WHERE Mu_ID=@id", "@id", tid);

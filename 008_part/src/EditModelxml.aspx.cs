@@ -104,6 +104,9 @@ public partial class manage_Flex_EditModelxml : System.Web.UI.Page
                 catch (ArgumentException)
                 {
                 }
+                catch (IndexOutOfRangeException)
+                {
+                }
                 xmlstr.Append("</item>");
             }
             else if (a.IndexOf("border-bottom-color: red") > -1)
@@ -137,6 +140,9 @@ public partial class manage_Flex_EditModelxml : System.Web.UI.Page
                 catch (ArgumentException)
                 {
                 }
+                catch (IndexOutOfRangeException)
+                {
+                }
                 xmlstr.Append("</item>");
             }
             else if (a.IndexOf("border-bottom-color: yellow") > -1)
@@ -168,6 +174,9 @@ public partial class manage_Flex_EditModelxml : System.Web.UI.Page
 
                 }
                 catch (ArgumentException)
+                {
+                }
+                catch (IndexOutOfRangeException)
                 {
                 }
                 xmlstr.Append("</item>");
