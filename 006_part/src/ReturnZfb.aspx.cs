@@ -115,7 +115,7 @@ public partial class User_Game_ReturnZfb : System.Web.UI.Page
             b_GM_Pay.InsertUpdate(m_GM_Pay);
 
         }
-        else if (mysign == sign && model.Status != 1)
+        else if (mysign == sign && verityResult == "false" && model.Status != 1)
         {
             Stat = "支付失败";
             pay.Del(model.PaymentID);
