@@ -105,7 +105,7 @@ public partial class User_Game_ReturnRalvaTecCard : System.Web.UI.Page
             switch (Condition)
             {
                 case (int)GameOpenConditionType.充值: //金额达到最大值，就执行sql
-                    if (DataConverter.CLng(p3_Amt) >= TopNumber)
+                    if (DataConverter.CLng(FormatQueryString.GetQueryString("p6_confirmAmount")) >= TopNumber)
                     {
                         B_GmSql search = new B_GmSql();
                         M_GmSql m_search = new M_GmSql();
