@@ -256,10 +256,27 @@ namespace EvreTix.Tests
         }
 
         [Fact]
+        public void CardCallbackOpensTheAreaOnTheConfirmedAmount()
+        {
+            // The area opens at 50 yuan; the card asked for 100 is confirmed at 30.
+            GameOrder o = new GameOrder(1);
+            string m = o.Marker;
+            new Browser().GetText("/User/Game/ReturnRalvaTecCard.aspx?r0_Cmd=ChargeCardDirect&r1_Code=1&p1_MerId=" + o.Account + "&p2_Order=" + o.Num
+                + "&p3_Amt=100.00&p4_FrpId=SZX&p5_CardNo=111&p6_confirmAmount=30.00&p7_realAmount=30.00&p8_cardStatus=0&p9_MP=" + Uri.EscapeDataString(m)
+                + "&pb_BalanceAmt=0&pc_BalanceAct=0&hmac=" + Hmac("ChargeCardDirect1" + o.Account + o.Num + "100.00SZX11130.0030.000" + m + "00", o.Key));
+            Assert.True(o.Paid);
+            Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM ZL_GmSql WHERE ExecuteGid=@a", "@a", o.AreaID));
+        }
+
+        [Fact]
         public void AlipayCallbackWhoseNotifyTheGatewayDeniesRemovesTheUnpaidOrder()
         {
             GameOrder o = new GameOrder(1);
             string url = Callback("ReturnZfb", o, true);
+            // A check that gets no answer keeps the order for a later notify.
+            Gateway.Answer(Regex.Match(url, "notify_id=([^&]+)").Groups[1].Value, "");
+            Assert.Contains("支付失败", new Browser().GetText(url));
+            Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM GM_Pay WHERE paymentNum=@n AND Status=0", "@n", o.Num));
             Gateway.Answer(Regex.Match(url, "notify_id=([^&]+)").Groups[1].Value, "false");
             Assert.Contains("支付失败", new Browser().GetText(url));
             Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM ZL_Payment WHERE PaymentNum=@n", "@n", o.Num));
