@@ -201,6 +201,9 @@ namespace EvreTix.Tests
             string name = Member(0);
             Bet(name, game, 0, 0, 100);
             Browser admin = Browser.Admin();
+            // A result left empty is not taken: the game stays open for the real one.
+            admin.Submit(Dir + "GuessGameResult.aspx?matchID=" + game, "txtConResult", "", "txtBSResult", "", "txtScore", "", "EBtnSubmit", "公布结果");
+            Assert.Equal("3", Field(game, "IsOver"));
             for (int i = 0; i < 2; i++)
                 admin.Submit(Dir + "GuessGameResult.aspx?matchID=" + game, "txtConResult", "1", "txtBSResult", "2", "txtScore", "2:1", "EBtnSubmit", "公布结果");
             Assert.Equal(150.0, Money(name));

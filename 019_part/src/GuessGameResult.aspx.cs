@@ -53,7 +53,6 @@ public partial class manage_GuessGame_GuessGameResult : System.Web.UI.Page
         m_GuessGame.concedeResult = txtConResult.Text;
         m_GuessGame.bsResult = txtBSResult.Text;
         m_GuessGame.score = txtScore.Text;
-        b_GuessGame.GetUpdate(m_GuessGame);
         //确定让球结果
         double concedeResult = Convert.ToDouble(m_GuessGame.concedeResult);
         double concedePoints = Convert.ToDouble(m_GuessGame.concedePoints);
@@ -77,6 +76,7 @@ public partial class manage_GuessGame_GuessGameResult : System.Web.UI.Page
         double sp_return = Convert.ToDouble(m_GuessGame.sPReturn);
         System.Data.DataTable dt_bs_smallPoint = new System.Data.DataTable();
         dt_bs_smallPoint = b_GuessBet.Select_Where(" betGameID=" + this.matchID + " and betType=1 and betTeam=1", "*", "");
+        b_GuessGame.GetUpdate(m_GuessGame);
         //进入判断，计算输赢。
         //当主队赢的时候
         if ((concedeResult > concedePoints))
