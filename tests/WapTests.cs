@@ -169,6 +169,10 @@ namespace EvreTix.Tests
             Assert.True(File.Exists(Site.Root + saved.Groups[1].Value));
             Assert.Contains("parent.DealwithUploadErrMessage(\"上传的文件不是符合扩展名gif|jpg|png的文件\")", upload("a.exe"));
             Assert.Contains("parent.DealwithUploadErrMessage(\"请指定一个上传文件\")", upload(null));
+            // The general mode saves a Flash file too, and links it for download.
+            path = "/manage/WAP/WapFileUp.aspx?CID=tx_info&ftype=0";
+            saved = Regex.Match(upload("a.swf"), "\\[url=(/UploadFiles/Wap/" + DateTime.Now.Year + DateTime.Now.Month + "/\\d+\\.swf)\\]点击下载\\[/url\\]");
+            Assert.True(File.Exists(Site.Root + saved.Groups[1].Value));
         }
 
         [Fact]

@@ -79,10 +79,7 @@ public partial class manage_WAP_WapFileUp : System.Web.UI.Page
 
         string strNewFileName = FileSystemObject.CreateFileFolder(strDir, System.Web.HttpContext.Current) + strNewID + strFileExt;
 
-        if (strFileExt != ".swf")
-        {
-            FupFile.SaveAs(strNewFileName);
-        }
+        FupFile.SaveAs(strNewFileName);
        
         string thumbnailPath = m_ShowPath + strNewID + strFileExt;
 
