@@ -272,12 +272,12 @@ namespace EvreTix.Tests
         public void AlipayCallbackWhoseNotifyTheGatewayDeniesRemovesTheUnpaidOrder()
         {
             GameOrder o = new GameOrder(1);
-            string url = Callback("ReturnZfb", o, true);
+            string url = Callback("ReturnZfb", o, true), notifyId = Regex.Match(url, "notify_id=([^&]+)").Groups[1].Value;
             // A check that gets no answer keeps the order for a later notify.
-            Gateway.Answer(Regex.Match(url, "notify_id=([^&]+)").Groups[1].Value, "");
+            Gateway.Answer(notifyId, "");
             Assert.Contains("支付失败", new Browser().GetText(url));
             Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM GM_Pay WHERE paymentNum=@n AND Status=0", "@n", o.Num));
-            Gateway.Answer(Regex.Match(url, "notify_id=([^&]+)").Groups[1].Value, "false");
+            Gateway.Answer(notifyId, "false");
             Assert.Contains("支付失败", new Browser().GetText(url));
             Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM ZL_Payment WHERE PaymentNum=@n", "@n", o.Num));
             Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM GM_Pay WHERE paymentNum=@n", "@n", o.Num));

@@ -13,7 +13,6 @@ using EvreTix.Common;
 public partial class manage_Shop_Producerlist : System.Web.UI.Page
 {
     B_Manufacturers bll = new B_Manufacturers();
-    B_User buser = new B_User();
     protected int i;
     protected string m_allUser = "";
     protected string m_allUserName = "";
